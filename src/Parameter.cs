@@ -5,7 +5,6 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.Threading;
 using Modbus.Device;
-using Modbus.Data;
 using System.Data;
 using System.Security.Cryptography;
 
