@@ -750,8 +750,7 @@ namespace DorneVo
                 }
                 else if (Parameter.MeterModel == 0)
                 {
-                    // Model 0 shows the message, but success is set true further down all the
-                    // same.
+                    // Model 0 shows the message and the connection fails.
                     if (Parameter.iLanguage == 4)
                     {
                         MessageBox.Show("Meter's ID is wrong", "Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -769,7 +768,7 @@ namespace DorneVo
                         MessageBox.Show("Meter's ID is wrong", "Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
 
-                    success = false;
+                    return false;
                 }
                 if (Parameter.MeterModel == 1)
                 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
-using nModbusPC;
 using System.Threading;
 using System.Net.Sockets;
 using Microsoft.Win32;

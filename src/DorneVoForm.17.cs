@@ -4,7 +4,6 @@ using System.Data;
 using System.Net.Sockets;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using nModbusPC;
 using Excel = Microsoft.Office.Interop.Excel;
 
 namespace DorneVo
@@ -18,13 +17,5 @@ namespace DorneVo
         public static Form Connection_Setup = new ConnectSettingForm();
         public static bool First_Choice_Meter = true;
         private static readonly bool IS_OPEN_PCPO_FUNCTION = false;
-
-        /// <summary>
-        /// Each callback takes an array of views, so one marshalled call can refresh several tables
-        /// on the UI thread.
-        /// </summary>
-        private delegate void UpdateVoltageCallback(DataView[] DV);
-        private delegate void UpdateMaxMinCallback(DataView[] DV);
-        private delegate void UpdateGroupCallback(DataView[] DV);
     }
 }

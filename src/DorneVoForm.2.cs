@@ -5,9 +5,6 @@ namespace DorneVo {
     using System.Windows.Forms;
     using System.Threading;
     using System.IO.Ports;
-    using DorneVo.DomainModels.Module;
-    using DorneVo.Modules;
-    using DorneVo.DomainModels;
 
     public partial class DorneVoForm : Form {
 
@@ -189,94 +186,94 @@ namespace DorneVo {
                     // shifts every value after it. NaN is shown as "Nan", and other values are
                     // shown with three decimals.
                     double sz = dMeterData[numIndex++];
-                    PropertyChange.Van = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.PhaseVoltageAn = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Vbn = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.PhaseVoltageBn = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Vcn = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.PhaseVoltageCn = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
                     PropertyChange.VPhase = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Vab = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.LineVoltageAb = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Vbc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.LineVoltageBc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Vca = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.LineVoltageCa = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
                     PropertyChange.VLine = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     //電流有效值
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Ia = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.CurrentA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Ib = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.CurrentB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Ic = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.CurrentC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.I = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
+                    PropertyChange.Current = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     //功率
                     sz = dMeterData[numIndex++];
-                    PropertyChange.P = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Pa = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Pb = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Pc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Q = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Qa = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Qb = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Qc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.S = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Sa = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Sb = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.Sc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     //電能
 
                     sz = dMeterData[numIndex++];
-                    PropertyChange.AEd = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.AEr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.REd = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.REr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApEd = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApEr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.AEdpAEr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.AEdmAEr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.REdpREr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.REdmREr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApEdpApEr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApEdmApEr = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     //畸变率
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDIa = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.CurrentThdA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDIb = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.CurrentThdB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDIc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.CurrentThdC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDVa = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThdA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDVb = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThdB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDVc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThdC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     // The last three values of the 0x017C block (slots 42 to 44) are skipped.
                     // These three increments keep the next two reads aligned with the 0x0188
                     // block.
@@ -286,16 +283,16 @@ namespace DorneVo {
                     sz = dMeterData[numIndex++];
                     PropertyChange.THDI = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDV = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThd = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     //功率因數
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PF = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactor = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PFa = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactorA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PFb = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactorB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PFc = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactorC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
                 } catch(Exception e) {
                     // Any failure, including a short reply that runs past ReadData, drops the
                     // whole poll. Fields already assigned keep their new values, and the rest keep

@@ -117,7 +117,7 @@ namespace DorneVo
                             regReadLen[0] = 1;
                             REG_READ = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("056C", 16), regReadLen);
                             System.Threading.Thread.Sleep(50);
-                            Parameter.EnergyType = (int)REG_READ[0];
+                            Parameter.EnergyType = (ushort)REG_READ[0];
                         }
                         for (int i = 0; i < regRead.Length; i++)
                         {
@@ -136,13 +136,13 @@ namespace DorneVo
                                     if (i == 0)
                                     {
                                         if (j < 12)
-                                            Parameter.EnergyType = (int)REG_READ[0];
+                                            Parameter.EnergyType = (ushort)REG_READ[0];
                                         else
                                             Parameter.EnergyType = 0;
                                     }
                                     else
                                     {
-                                        Parameter.EnergyType = (int)REG_READ[0];
+                                        Parameter.EnergyType = (ushort)REG_READ[0];
                                     }
                                 }
                                 // The value is stored with the low word first in bRead, so bRead[j

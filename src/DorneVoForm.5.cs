@@ -73,11 +73,6 @@ namespace DorneVo
 		//Auto Reset
 		private System.Windows.Forms.GroupBox grpAutoReset;
 		private System.Windows.Forms.ComboBox cboAutoResetInterval_value;
-		/// <summary>
-		/// Static and null until assigned elsewhere. The menu handler below needs it set before the
-		/// menu item is clicked.
-		/// </summary>
-		public static Form Connection_Setup = null;
 		
 		/// <summary>
 		/// Reads the meter's advanced settings over Modbus function 3 (read holding registers) and

@@ -12,11 +12,7 @@ namespace DorneVo
 {    
     public partial class DorneVoForm : Form
     {
-        public bool IsSettingProcess = false;
-        public bool IsNormalProcess = false;
         public bool IsCompleteGroupSetting = false;
-
-        public int totalPage = 0;
 
         ProgressForm prgf = new ProgressForm();
         private PropertyChangeClass PropertyChange = new PropertyChangeClass();
@@ -35,65 +31,68 @@ namespace DorneVo
 
             // The bindings refer to property names as strings. A name that does not match a
             // property of PropertyChangeClass fails at runtime, not at compile time.
-            txtVab_value.DataBindings.Add("Text", PropertyChange, "Vab");
-            txtVbc_value.DataBindings.Add("Text", PropertyChange, "Vbc");
-            txtVca_value.DataBindings.Add("Text", PropertyChange, "Vca");
+            txtVab_value.DataBindings.Add("Text", PropertyChange, "LineVoltageAb");
+            txtVbc_value.DataBindings.Add("Text", PropertyChange, "LineVoltageBc");
+            txtVca_value.DataBindings.Add("Text", PropertyChange, "LineVoltageCa");
             txtVLineAverage_value.DataBindings.Add("Text", PropertyChange, "VLine");
-            txtVan_value.DataBindings.Add("Text", PropertyChange, "Van");
-            txtVbn_value.DataBindings.Add("Text", PropertyChange, "Vbn");
-            txtVcn_value.DataBindings.Add("Text", PropertyChange, "Vcn");
+            txtVan_value.DataBindings.Add("Text", PropertyChange, "PhaseVoltageAn");
+            txtVbn_value.DataBindings.Add("Text", PropertyChange, "PhaseVoltageBn");
+            txtVcn_value.DataBindings.Add("Text", PropertyChange, "PhaseVoltageCn");
             txtVPhaseAverage_value.DataBindings.Add("Text", PropertyChange, "VPhase");
-            txtIa_value.DataBindings.Add("Text", PropertyChange, "Ia");
-            txtIb_value.DataBindings.Add("Text", PropertyChange, "Ib");
-            txtIc_value.DataBindings.Add("Text", PropertyChange, "Ic");
-            txtIAverage_value.DataBindings.Add("Text", PropertyChange, "I");
-            txtPa_value.DataBindings.Add("Text", PropertyChange, "Pa");
-            txtPb_value.DataBindings.Add("Text", PropertyChange, "Pb");
-            txtPc_value.DataBindings.Add("Text", PropertyChange, "Pc");
-            txtPtotal_value.DataBindings.Add("Text", PropertyChange, "P");
-            txtQa_value.DataBindings.Add("Text", PropertyChange, "Qa");
-            txtQb_value.DataBindings.Add("Text", PropertyChange, "Qb");
-            txtQc_value.DataBindings.Add("Text", PropertyChange, "Qc");
-            txtQtotal_value.DataBindings.Add("Text", PropertyChange, "Q");
-            txtSa_value.DataBindings.Add("Text", PropertyChange, "Sa");
-            txtSb_value.DataBindings.Add("Text", PropertyChange, "Sb");
-            txtSc_value.DataBindings.Add("Text", PropertyChange, "Sc");
-            txtStotal_value.DataBindings.Add("Text", PropertyChange, "S");
+            txtIa_value.DataBindings.Add("Text", PropertyChange, "CurrentA");
+            txtIb_value.DataBindings.Add("Text", PropertyChange, "CurrentB");
+            txtIc_value.DataBindings.Add("Text", PropertyChange, "CurrentC");
+            txtIAverage_value.DataBindings.Add("Text", PropertyChange, "Current");
+            txtPa_value.DataBindings.Add("Text", PropertyChange, "ActivePowerA");
+            txtPb_value.DataBindings.Add("Text", PropertyChange, "ActivePowerB");
+            txtPc_value.DataBindings.Add("Text", PropertyChange, "ActivePowerC");
+            txtPtotal_value.DataBindings.Add("Text", PropertyChange, "ActivePower");
+            txtQa_value.DataBindings.Add("Text", PropertyChange, "ReactivePowerA");
+            txtQb_value.DataBindings.Add("Text", PropertyChange, "ReactivePowerB");
+            txtQc_value.DataBindings.Add("Text", PropertyChange, "ReactivePowerC");
+            txtQtotal_value.DataBindings.Add("Text", PropertyChange, "ReactivePower");
+            txtSa_value.DataBindings.Add("Text", PropertyChange, "ApparentPowerA");
+            txtSb_value.DataBindings.Add("Text", PropertyChange, "ApparentPowerB");
+            txtSc_value.DataBindings.Add("Text", PropertyChange, "ApparentPowerC");
+            txtStotal_value.DataBindings.Add("Text", PropertyChange, "ApparentPower");
 
-            txtAEd_value.DataBindings.Add("Text", PropertyChange, "AEd");
-            txtAEr_value.DataBindings.Add("Text", PropertyChange, "AEr");
-            txtAEdpAEr_value.DataBindings.Add("Text", PropertyChange, "AEdpAEr");
-            txtAEdmAEr_value.DataBindings.Add("Text", PropertyChange, "AEdmAEr");
+            txtAEd_value.DataBindings.Add("Text", PropertyChange, "ActiveEnergyDelivered");
+            txtAEr_value.DataBindings.Add("Text", PropertyChange, "ActiveEnergyReceived");
+            txtAEdpAEr_value.DataBindings.Add("Text", PropertyChange, "ActiveEnergyDeliveredPlusReceived");
+            txtAEdmAEr_value.DataBindings.Add("Text", PropertyChange, "ActiveEnergyDeliveredMinusReceived");
 
-            txREd_value.DataBindings.Add("Text", PropertyChange, "REd");
-            txtREr_value.DataBindings.Add("Text", PropertyChange, "REr");
-            txtREdpREr_value.DataBindings.Add("Text", PropertyChange, "REdpREr");
-            txtREdmREr_value.DataBindings.Add("Text", PropertyChange, "REdmREr");
+            txtREd_value.DataBindings.Add("Text", PropertyChange, "ReactiveEnergyDelivered");
+            txtREr_value.DataBindings.Add("Text", PropertyChange, "ReactiveEnergyReceived");
+            txtREdpREr_value.DataBindings.Add("Text", PropertyChange, "ReactiveEnergyDeliveredPlusReceived");
+            txtREdmREr_value.DataBindings.Add("Text", PropertyChange, "ReactiveEnergyDeliveredMinusReceived");
 
-            txtApEd_value.DataBindings.Add("Text", PropertyChange, "ApEd");
-            txtApEr_value.DataBindings.Add("Text", PropertyChange, "ApEr");
-            txtApEdpApEr_value.DataBindings.Add("Text", PropertyChange, "ApEdpApEr");
-            txtApEdmApEr_value.DataBindings.Add("Text", PropertyChange, "ApEdmApEr");
+            txtApEd_value.DataBindings.Add("Text", PropertyChange, "ApparentEnergyDelivered");
+            txtApEr_value.DataBindings.Add("Text", PropertyChange, "ApparentEnergyReceived");
+            txtApEdpApEr_value.DataBindings.Add("Text", PropertyChange, "ApparentEnergyDeliveredPlusReceived");
+            txtApEdmApEr_value.DataBindings.Add("Text", PropertyChange, "ApparentEnergyDeliveredMinusReceived");
 
-            txtTHDVa_value.DataBindings.Add("Text", PropertyChange, "THDVa");
-            txtTHDVb_value.DataBindings.Add("Text", PropertyChange, "THDVb");
-            txtTHDVc_value.DataBindings.Add("Text", PropertyChange, "THDVc");
-            txtTHDVtotal_value.DataBindings.Add("Text", PropertyChange, "THDV");
+            txtTHDVa_value.DataBindings.Add("Text", PropertyChange, "VoltageThdA");
+            txtTHDVb_value.DataBindings.Add("Text", PropertyChange, "VoltageThdB");
+            txtTHDVc_value.DataBindings.Add("Text", PropertyChange, "VoltageThdC");
+            txtTHDVtotal_value.DataBindings.Add("Text", PropertyChange, "VoltageThd");
 
-            txtTHDIa_value.DataBindings.Add("Text", PropertyChange, "THDIa");
-            txtTHDIb_value.DataBindings.Add("Text", PropertyChange, "THDIb");
-            txtTHDIc_value.DataBindings.Add("Text", PropertyChange, "THDIc");
+            txtTHDIa_value.DataBindings.Add("Text", PropertyChange, "CurrentThdA");
+            txtTHDIb_value.DataBindings.Add("Text", PropertyChange, "CurrentThdB");
+            txtTHDIc_value.DataBindings.Add("Text", PropertyChange, "CurrentThdC");
             txtTHDItotal_value.DataBindings.Add("Text", PropertyChange, "THDI");
 
-            txtPFa_value.DataBindings.Add("Text", PropertyChange, "PFa");
-            txtPFb_value.DataBindings.Add("Text", PropertyChange, "PFb");
-            txtPFc_value.DataBindings.Add("Text", PropertyChange, "PFc");
-            txtPFtotal_value.DataBindings.Add("Text", PropertyChange, "PF");
+            txtPFa_value.DataBindings.Add("Text", PropertyChange, "PowerFactorA");
+            txtPFb_value.DataBindings.Add("Text", PropertyChange, "PowerFactorB");
+            txtPFc_value.DataBindings.Add("Text", PropertyChange, "PowerFactorC");
+            txtPFtotal_value.DataBindings.Add("Text", PropertyChange, "PowerFactor");
 
-            lblSaveEnergyModeTime_value.DataBindings.Add("Text", PropertyChange, "EST");
-            lblSaveEnergyModeAccumulate_value.DataBindings.Add("Text", PropertyChange, "ESV");
+            lblSaveEnergyModeTime_value.DataBindings.Add("Text", PropertyChange, "EnergySummaryTotal");
+            lblSaveEnergyModeAccumulate_value.DataBindings.Add("Text", PropertyChange, "EnergySummaryValue");
             lblNonSaveEnergyModeTime_value.DataBindings.Add("Text", PropertyChange, "NEST");
             lblNonEnergySavingModeAccumulate_value.DataBindings.Add("Text", PropertyChange, "NESV");
+            // Mono's bindings do not listen to INotifyPropertyChanged, so each change is read into
+            // the controls bound to it.
+            PropertyChange.PropertyChanged += (o, e) => ReadBoundValues(this, e.PropertyName);
 
         }
 

@@ -140,13 +140,13 @@ namespace DorneVo
                     // Ten registers starting at 0x06B6 hold a day-and-time stamp, a 2-register
                     // value, a second stamp and a second value. The post-increments consume them
                     // in argument order.
-                    PropertyChange.EST = int1[AddID++].ToString() + " " + API.UShort2Time(int1[AddID++], int1[AddID++]);
+                    PropertyChange.EnergySummaryTotal = int1[AddID++].ToString() + " " + API.UShort2Time(int1[AddID++], int1[AddID++]);
                     // EnergyType 0 decodes the pair as a float. Any other value decodes it as an
                     // unsigned integer. Both use the reversed word order.
                     if (Parameter.EnergyType == 0)
-                        PropertyChange.ESV = API.UShort2FloatReverse(int1[AddID++], int1[AddID++]).ToString();
+                        PropertyChange.EnergySummaryValue = API.UShort2FloatReverse(int1[AddID++], int1[AddID++]).ToString();
                     else
-                        PropertyChange.ESV = API.UShort2UIntReverse(int1[AddID++], int1[AddID++]).ToString();
+                        PropertyChange.EnergySummaryValue = API.UShort2UIntReverse(int1[AddID++], int1[AddID++]).ToString();
                     PropertyChange.NEST = int1[AddID++].ToString() + "    " + API.UShort2Time(int1[AddID++], int1[AddID++]);
                     if (Parameter.EnergyType == 0)
                         PropertyChange.NESV = API.UShort2FloatReverse(int1[AddID++], int1[AddID++]).ToString();

@@ -345,6 +345,31 @@ namespace DorneVo
 
         internal static int ImportMode = 0;
 
+        internal enum Language { English = 4, TraditionalChinese = 5, SimplifiedChinese = 6, Japanese = 7, Thai = 8 }
+
+        internal enum ImportExportMode { RealTime = 0, Import = 1 }
+
+        /// <summary>
+        /// Page numbers of DisplayChange that the pages' threads draw on.
+        /// </summary>
+        internal enum MeterData { THD = 2, Demand = 3 }
+
+        internal enum MeterMode_List { Three_Three = 1, Three_Two = 2 }
+
+        /// <summary>
+        /// Model codes (register 6) under the names of the measurement pages.
+        /// </summary>
+        internal enum MeterModel_List { PD4200D = 1, PM2110 = 2, PD4200S = 3, PM2220 = 4, PM2230 = 5, PD4313A = 6, PM7330 = 7, PD8000 = 10, PD4313_PD4323N = 11, PM2540 = 12 }
+
+        /// <summary>
+        /// The same model codes under the names of the alarm and group pages; constants, because
+        /// they are compared with the ushort MeterModel.
+        /// </summary>
+        internal static class Driver
+        {
+            internal const ushort Q_APM320 = 1, PMC340 = 2, Q_APM380 = 3, PMG450 = 4, PMG530 = 5, Q9_PO = 6, APM320_PCPO = 7, C5_3 = 10, PMG450_PO = 11, C5_2S1A = 12;
+        }
+
         internal static bool FirstConnection = true;
 
         internal static bool FirstDisconnection = false;
@@ -667,6 +692,8 @@ namespace DorneVo
         public static string[] MeterModel = new string[] { "None", "DPM-C530A", "DPM-C520", "DPM-D520I" };
 
     }
+
+    public enum MENU_LANGUAGE { ENGLISH_LANGUAGE = 4, TW_LANGUAGE = 5, CH_LANGUAGE = 6, JAPAN_LANGUAGE = 7, THAI_LANGUAGE = 8 }
 
     public class GroupItem
     {
