@@ -821,10 +821,9 @@ namespace DorneVo
                 Hashtable UnitHas = new Hashtable();
                 for (int icount = 0; icount < DataFromExcel_data.Tables.Count; icount++)
                 {
-                    // The sheet names must match exactly as written, including the spelling
-                    // "Imformation". Only the first matching sheet is used, because of the break
-                    // below.
-                    if (DataFromExcel_data.Tables[icount].TableName == "Imformation" ||
+                    // The sheet names must match exactly as written. Only the first matching
+                    // sheet is used, because of the break below.
+                    if (DataFromExcel_data.Tables[icount].TableName == "Information" ||
                         DataFromExcel_data.Tables[icount].TableName == "資訊" ||
                         DataFromExcel_data.Tables[icount].TableName == "资讯")
                     {
