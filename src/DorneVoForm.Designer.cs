@@ -5134,6 +5134,7 @@ namespace DorneVo
             this.dataGridView1Description.HeaderText = "Description";
             this.dataGridView1Description.Name = "dataGridView1Description";
             this.dataGridView1Description.ReadOnly = true;
+            this.dataGridView1Description.Width = 260;
             // 
             // dataGridView1Value
             // 
@@ -5187,6 +5188,7 @@ namespace DorneVo
             this.dataGridView2Description.HeaderText = "Description";
             this.dataGridView2Description.Name = "dataGridView2Description";
             this.dataGridView2Description.ReadOnly = true;
+            this.dataGridView2Description.Width = 260;
             // 
             // dataGridView2Date
             // 
@@ -5254,6 +5256,7 @@ namespace DorneVo
             this.dataGridView3Description.HeaderText = "Description";
             this.dataGridView3Description.Name = "dataGridView3Description";
             this.dataGridView3Description.ReadOnly = true;
+            this.dataGridView3Description.Width = 260;
             // 
             // dataGridView3Value
             // 
@@ -5277,6 +5280,7 @@ namespace DorneVo
             // 
             this.GroupSetting.HeaderText = "Group Setting";
             this.GroupSetting.Name = "GroupSetting";
+            this.GroupSetting.Width = 260;
             // 
             // dataGridView3
             // 
@@ -5307,6 +5311,7 @@ namespace DorneVo
             this.dataGridView4Type.HeaderText = "Type";
             this.dataGridView4Type.Name = "dataGridView4Type";
             this.dataGridView4Type.ReadOnly = true;
+            this.dataGridView4Type.Width = 260;
             // 
             // dataGridView4Count
             // 

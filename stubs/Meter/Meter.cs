@@ -183,6 +183,15 @@ namespace Meter
                 }
                 if (function == 3 || function == 4)
                 {
+                    // Each group slot (a pair from 0x050C) shows the value of the register it
+                    // names, from 0x0600.
+                    for (int k = 0; k < 35; k++)
+                    {
+                        int source = Bank[0x050C + 2 * k];
+                        if (source == 0) continue;
+                        Bank[0x0600 + 2 * k] = Bank[source];
+                        Bank[0x0601 + 2 * k] = Bank[source + 1];
+                    }
                     reply.Add((byte)(count * 2));
                     for (int i = 0; i < count; i++) AddWord(reply, Bank[address + i]);
                     return reply.ToArray();
