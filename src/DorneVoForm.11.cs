@@ -278,16 +278,17 @@ namespace DorneVo
                     wr_Data[0] = num_ofData;
                     ushort[] _D = API.nModbus(Parameter.Meter_Station, 3, AddressS, wr_Data);
                     int index = 0;
-                    this.chkAlarmEnable_value.Checked = _D[index++] == 0 ? true : false;
+                    this.chkAlarmEnable_value.Checked = _D[index++] != 0;
                     // SelectedIndex here is at most 10, so this branch is always taken when a read
                     // succeeds.
                     if (cboAlarmType_value.SelectedIndex < 28)
                     {
-                        this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2Float(_D[index++], _D[index++]));
+                        // The floats are stored low word first, as btnAlarmSet_Click writes them.
+                        this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2FloatReverse(_D[index++], _D[index++]));
                         // Skip the upper delay register. This combo's alarm types use only the
                         // pickup and dropout values.
                         index++;
-                        this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2Float(_D[index++], _D[index++]));
+                        this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2FloatReverse(_D[index++], _D[index++]));
                         // Skip the lower delay register, so that all 7 words of the block are
                         // still accounted for.
                         index++;

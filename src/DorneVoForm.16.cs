@@ -63,6 +63,13 @@ namespace DorneVo
                 cboTransformerNumber3P3W_value.SelectedIndex = 0;
             }
         }
+        // Register 18 goes to the transformer list of the chosen power system; 1P3W and 1P2W
+        // have a fixed code.
+        private void LoadTransformerNumber(ushort value)
+        {
+            if (cboPowerSystem_value.Text == "3P4W") cboTransformerNumber3P4W_value.SelectedIndex = value;
+            else if (cboPowerSystem_value.Text == "3P3W") cboTransformerNumber3P3W_value.SelectedIndex = value;
+        }
         //change log Interval out of range
         private void dtpDataLogInterval_value_ValueChanged(System.Object sender, System.EventArgs e)
         {

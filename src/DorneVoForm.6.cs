@@ -49,7 +49,7 @@ namespace DorneVo
                     Parameter.Meter_Connection = false;
                     Parameter.myserialport.Close();
                     Thread.Sleep(50);
-                    API.SerialPort_ConnectTest();
+                    if (Parameter.ConnectModeCOM) API.SerialPort_ConnectTest();
                     Parameter.Meter_Connection = true;
 
                     iTemp[0] = Convert.ToUInt16(cboMode_value.SelectedIndex);
@@ -65,7 +65,7 @@ namespace DorneVo
                     Parameter.Meter_Connection = false;
                     Parameter.myserialport.Close();
                     Thread.Sleep(50);
-                    API.SerialPort_ConnectTest();
+                    if (Parameter.ConnectModeCOM) API.SerialPort_ConnectTest();
                     Parameter.Meter_Connection = true;
 
                     iTemp[0] = Convert.ToUInt16(cboDataBit_value.SelectedIndex);
@@ -75,7 +75,7 @@ namespace DorneVo
                     Parameter.Meter_Connection = false;
                     Parameter.myserialport.Close();
                     Thread.Sleep(50);
-                    API.SerialPort_ConnectTest();
+                    if (Parameter.ConnectModeCOM) API.SerialPort_ConnectTest();
                     Parameter.Meter_Connection = true;
 
                     iTemp[0] = Convert.ToUInt16(cboParity_value.SelectedIndex);
@@ -92,7 +92,7 @@ namespace DorneVo
                     Parameter.Meter_Connection = false;
                     Parameter.myserialport.Close();
                     Thread.Sleep(50);
-                    API.SerialPort_ConnectTest();
+                    if (Parameter.ConnectModeCOM) API.SerialPort_ConnectTest();
                     Parameter.Meter_Connection = true;
 
                     iTemp[0] = Convert.ToUInt16(cboStopBit_value.SelectedIndex);
@@ -105,7 +105,7 @@ namespace DorneVo
                     Parameter.Meter_Connection = false;
                     Parameter.myserialport.Close();
                     Thread.Sleep(50);
-                    API.SerialPort_ConnectTest();
+                    if (Parameter.ConnectModeCOM) API.SerialPort_ConnectTest();
                     Parameter.Meter_Connection = true;
 
                     iTemp[0] = Convert.ToUInt16(nudStation_value.Value);
@@ -183,7 +183,7 @@ namespace DorneVo
                             txtIP3_value.Text = Parameter.Meter_Station.ToString();
                         }
                     }
-                    API.SerialPort_ConnectTest();
+                    if (Parameter.ConnectModeCOM) API.SerialPort_ConnectTest();
                     Parameter.Meter_Connection = true;
                 }
 

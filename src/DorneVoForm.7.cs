@@ -355,11 +355,11 @@ namespace DorneVo
                 UInt16 iAddress = Convert.ToUInt16("00DE", 16);
 
                 Value = new UInt16[2];
-                // The text is parsed as UInt16, so non-numeric text or anything above 65535 throws
-                // and lands in the catch. For 1234 the words are 0 and 1234; for 65535 they are 1
-                // and 0.
-                Value[0] = Convert.ToUInt16(Convert.ToUInt16(txtBACnetDeviceID_value.Text) / 0xFFFF);
-                Value[1] = Convert.ToUInt16(Convert.ToUInt16(txtBACnetDeviceID_value.Text) % 0xFFFF);
+                // The ID goes out high word first, as the page reads it back (high × 65536 + low);
+                // non-numeric text throws and lands in the catch. For 70000 the words are 1 and
+                // 4464.
+                Value[0] = Convert.ToUInt16(Convert.ToUInt32(txtBACnetDeviceID_value.Text) / 65536);
+                Value[1] = Convert.ToUInt16(Convert.ToUInt32(txtBACnetDeviceID_value.Text) % 65536);
 
                 API.nModbus(Parameter.Meter_Station, 16, iAddress, Value);
 

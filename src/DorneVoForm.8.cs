@@ -75,23 +75,23 @@ namespace DorneVo
                 }
                 else if (Parameter.iLanguage == 4)
                 {
-                    MessageBox.Show("Please select 'Com' in the 'Relay Output1' list first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Please select 'Com' in the 'Relay Output2' list first!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else if (Parameter.iLanguage == 5)
                 {
-                    MessageBox.Show("請先在 Relay Output1 下拉式選單，選擇 'Com'!", "資訊", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("請先在 Relay Output2 下拉式選單，選擇 'Com'!", "資訊", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else if (Parameter.iLanguage == 6)
                 {
-                    MessageBox.Show("请先在 Relay Output1 下拉式选单，选择 'Com'!", "资讯", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("请先在 Relay Output2 下拉式选单，选择 'Com'!", "资讯", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else if (Parameter.iLanguage == 7)
                 {
-                    MessageBox.Show("Relay Output1ドロップダウンメニューで「Com」を選択してください", "情報", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Relay Output2ドロップダウンメニューで「Com」を選択してください", "情報", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else if (Parameter.iLanguage == 8)
                 {
-                    MessageBox.Show("โปรดเลือก 'Com' ในเมนูแบบเลื่อนลง Relay Output1", "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("โปรดเลือก 'Com' ในเมนูแบบเลื่อนลง Relay Output2", "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             catch (Exception exception)
@@ -464,7 +464,7 @@ namespace DorneVo
                 // Schedule 2 uses the same layout, shifted to 0x507: the enable flag, then date
                 // registers at 0x508 to 0x50B.
                 ushort num = Convert.ToUInt16("507", 0x10);
-                if (this.chkAutoRecording1_value.Checked)
+                if (this.chkAutoRecording2_name.Checked)
                 {
                     numArray[0] = 1;
                 }

@@ -281,7 +281,7 @@ namespace DorneVo
                     cboCT2_value.SelectedIndex = int1[AddID++];
                     nudPT1_value.Value = int1[AddID++];
                     nudPT2_value.Value = int1[AddID++];
-                    cboTransformerNumber3P4W_value.SelectedIndex = int1[AddID++];
+                    LoadTransformerNumber(int1[AddID++]);
 
                     cboLanguage_value.Enabled = true;
                     cboLanguage_value.SelectedIndex = int1[AddID++];
@@ -372,7 +372,7 @@ namespace DorneVo
                     cboCT2_value.SelectedIndex = int1[AddID++];
                     nudPT1_value.Value = int1[AddID++];
                     nudPT2_value.Value = int1[AddID++];
-                    cboTransformerNumber3P4W_value.SelectedIndex = int1[AddID++];
+                    LoadTransformerNumber(int1[AddID++]);
                     AddID++; //third current transformer
 
                     #region language && backlight && timeout
@@ -550,7 +550,7 @@ namespace DorneVo
                     cboCT2_value.SelectedIndex = int1[AddID++];
                     nudPT1_value.Value = int1[AddID++];
                     nudPT2_value.Value = int1[AddID++];
-                    cboTransformerNumber3P4W_value.SelectedIndex = int1[AddID++];
+                    LoadTransformerNumber(int1[AddID++]);
                     // Model 3 lays out rotation like models 1 and 7, but then skips the third CT,
                     // language and timeout slots like models 2 to 12.
                     AddID++; //third current transformer

@@ -9,7 +9,8 @@ using Xunit;
 namespace DorneVo.Tests
 {
     // Runs the program's windows on one thread of their own, as Program.Main does, and plays the
-    // user: every message box is noted and closed; the connection dialog is answered on request.
+    // user: every message box is noted and answered with its first button (OK, or Yes); the
+    // connection dialog is answered on request.
     public static class Ui
     {
         private static Form host;
@@ -46,7 +47,8 @@ namespace DorneVo.Tests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        box.Close();
+                        // The first button: OK, or Yes to a question.
+                        ((Button[])box.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box))[0].PerformClick();
                     }
                 };
                 closer.Start();
