@@ -866,12 +866,13 @@ namespace DorneVo
                 try
                 {
                     Commanddata[0] = 8;
-                    // 8 registers from 0x015C hold 4 unsigned 32-bit energy counts, low word
-                    // first, scaled by 0.001; e.g. 123456 becomes 123.456.
+                    // 8 registers from 0x015C hold 4 energies, low word first, as the Information
+                    // page decodes them: floats for EnergyType 0, else unsigned 32-bit counts
+                    // scaled by 0.001; e.g. 123456 becomes 123.456.
                     ushort[] nModbusResult = nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("015C", 16), Commanddata);
                     for (int i = 0; i < 8; i += 2)
                     {
-                        E[i / 2] = UShort2UInt(nModbusResult[i + 1], nModbusResult[i]) * 1e-3f;
+                        E[i / 2] = Parameter.EnergyType == 0 ? UShort2Float(nModbusResult[i + 1], nModbusResult[i]) : UShort2UInt(nModbusResult[i + 1], nModbusResult[i]) * 1e-3f;
                     }
                     // A zero first energy value is logged with the raw words for later inspection.
                     if (E[0] == 0)

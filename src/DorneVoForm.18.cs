@@ -193,8 +193,10 @@ namespace DorneVo
             if (Parameter.OPTimes != "") lblOperationTimetime_value.Text = Parameter.OPTimes;
             btnSaveDataLog.Visible = !Parameter.bDataLogStart;
             btnStopSave.Visible = Parameter.bDataLogStart;
+            // A save that ends, cleanly, stopped or failed, leaves DataLog_Save_Finish set.
             if (Parameter.DataLog_Save_Finish)
             {
+                Parameter.bDataLogStart = false;
                 groupBox1.Enabled = true;
                 grpDataLogInterval.Enabled = true;
                 grpDataStoreSetting.Enabled = true;

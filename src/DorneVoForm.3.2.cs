@@ -30,6 +30,7 @@ namespace DorneVo
                 Parameter.LastStatus = "Start Save Data Log!";
                 Parameter.bDataLogStart = true;
                 Parameter.bStopSave = false;
+                Parameter.DataLog_error = false;
                 // A background thread does not keep the process alive when the form closes.
                 Parameter.ThreadSaveDataLog = new System.Threading.Thread(SaveDataLog);
                 Parameter.ThreadSaveDataLog.IsBackground = true;
@@ -473,7 +474,7 @@ namespace DorneVo
                         catch (Exception)
                         {
                             // Failure after a stop request is not an error; any other failure sets
-                            // the error flag and disposes the information timer.
+                            // the error flag and stops the information timer.
                             Parameter.DataLog_Save_Finish = true;
                             if (Parameter.bStopSave)
                             {
@@ -482,7 +483,7 @@ namespace DorneVo
                             else
                             {
                                 Parameter.DataLog_error = true;
-                                Parameter.InformationTimer.Dispose();
+                                Parameter.InformationTimer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
                             }
                         }
                     }
@@ -499,7 +500,7 @@ namespace DorneVo
                 else
                 {
                     Parameter.DataLog_error = true;
-                    Parameter.InformationTimer.Dispose();
+                    Parameter.InformationTimer.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite);
                 }
                 API.Log("Save Data Log fail. " + ex.Message);
             }

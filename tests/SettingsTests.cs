@@ -92,7 +92,7 @@ namespace DorneVo.Tests
             // (year - 2000) << 8 | month, day << 8 | weekday (Sunday 1: a Tuesday is 3), hour << 8 | minute, second.
             Assert.Equal(new ushort[] { 0x1903, 0x0403, 0x0506, 7 }, Bank(1, 4));
             Open("btnSystemSetting");
-            Assert.Equal("2025/03/04 05:06:07", Ui.Run(() => Control<Label>("lblMeterTime_value").Text));
+            Assert.True(Ui.WaitFor(() => Control<Label>("lblMeterTime_value").Text == "2025/03/04 05:06:07"));
         }
 
         [Fact]

@@ -9,12 +9,14 @@ using Xunit;
 namespace DorneVo.Tests
 {
     // Runs the program's windows on one thread of their own, as Program.Main does, and plays the
-    // user: every message box is noted and answered with its first button (OK, or Yes); the
-    // connection dialog is answered on request.
+    // user: every message box is noted and answered with its first button (OK, or Yes), a file
+    // dialog chooses FileName; the connection dialog is answered on request.
     public static class Ui
     {
         private static Form host;
         public static readonly List<string> Messages = new List<string>();
+        // The file that the next file dialog chooses.
+        public static string FileName;
         private static DorneVoForm window;
 
         // Started on first use, not from a static constructor, which the UI thread would wait for.
@@ -44,6 +46,13 @@ namespace DorneVo.Tests
                 System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
                 closer.Tick += (s, e) =>
                 {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList())
+                    {
+                        // A file dialog gets FileName typed in and its Open or Save button pressed.
+                        FileDialog files = (FileDialog)box.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                        ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(files)).Text = FileName;
+                        typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(files, new object[] { null, EventArgs.Empty });
+                    }
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));

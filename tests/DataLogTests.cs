@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DorneVo.Tests
+{
+    // The Data Log page's save and the Information page's V/I/E log write real CSV files from the
+    // meter stand-in's log and values.
+    [Collection("Meter")]
+    public class DataLogTests : IDisposable
+    {
+        private readonly MeterFixture meter;
+        private readonly ushort[] saved = new ushort[65536];
+        private readonly string file = Path.Combine(Path.GetTempPath(), "DorneVoTest-" + Guid.NewGuid().ToString("N") + ".csv");
+
+        public DataLogTests(MeterFixture fixture)
+        {
+            meter = fixture;
+            meter.Meter.Bank.CopyTo(saved, 0);
+            Ui.FileName = file;
+        }
+
+        public void Dispose()
+        {
+            saved.CopyTo(meter.Meter.Bank, 0);
+            File.Delete(file);
+        }
+
+        private static T Control<T>(string name)
+        {
+            return (T)Ui.Find(name);
+        }
+
+        private static void OpenDataLog()
+        {
+            DorneVoForm window = Ui.Window;
+            Ui.Run(() => Control<Button>("btnDataLog").PerformClick());
+        }
+
+        private string[] SaveLog()
+        {
+            OpenDataLog();
+            Ui.Run(() => Control<Button>("btnSaveDataLog").PerformClick());
+            Assert.True(Ui.WaitFor(() => Ui.Messages.Contains("Saving data is finish") && Control<GroupBox>("groupBox1").Enabled));
+            Ui.Messages.Clear();
+            return File.ReadAllLines(file);
+        }
+
+        [Fact]
+        public void SavingTheLogWritesEveryRecordAndFinishes()
+        {
+            string[] lines = SaveLog();
+            Assert.Equal("Date,Time,Phase Voltage (V),Current (A),Active Power (kW),Active Energy Delivered (kWh)", lines[0].TrimStart('\uFEFF'));
+            Assert.Equal("2024/05/15,10:00:00,230.000,5.000,3.200,12340.000", lines[1]);
+            Assert.Equal("2024/05/15,11:30:00,230.600,5.300,3.260,12344.800", lines[7]);
+            Assert.Equal(8, lines.Length);
+            Assert.True(Ui.Run(() => Control<Button>("btnSaveDataLog").Visible && !Control<Button>("btnStopSave").Visible));
+        }
+
+        [Fact]
+        public void RecordsDecodeDateTimeAndUInt32EnergyChannels()
+        {
+            // Model 1 with firmware 10020 keeps energies as unsigned thousandths; its channel list
+            // has no Japanese names, so the channels are named from the English list.
+            meter.Meter.Load("0x0006 = 1", "0x0009 = 10020", "0x055B = 1, 10, 0, 0", "0x056C = 1");
+            meter.Meter.LogRecords.Insert(0, new System.Collections.Generic.KeyValuePair<DateTime, ushort[]>(new DateTime(2024, 1, 2, 3, 4, 5), new ushort[] { 0x0000, 0x4366, 0xE240, 0x0001 }));
+            try
+            {
+                Ui.Reconnect();
+                Parameter.EnergyType = 1;
+                string[] lines = SaveLog();
+                Assert.Equal("2024/01/02,03:04:05,230.000,123456.000", lines[1]);
+                Assert.Equal(9, lines.Length);
+            }
+            finally
+            {
+                meter.Meter.LogRecords.RemoveAt(0);
+                saved.CopyTo(meter.Meter.Bank, 0);
+                Ui.Reconnect();
+            }
+        }
+
+        [Fact]
+        public void StopEndsASaveAndGivesTheControlsBack()
+        {
+            // A log that does not end before the stop: every address answers with records.
+            for (int i = 0; i < 30000; i++)
+                meter.Meter.LogRecords.Add(new System.Collections.Generic.KeyValuePair<DateTime, ushort[]>(new DateTime(2024, 6, 1).AddMinutes(i), new ushort[8]));
+            try
+            {
+                OpenDataLog();
+                Ui.Run(() => Control<Button>("btnSaveDataLog").PerformClick());
+                Assert.True(Ui.WaitFor(() => Control<Button>("btnStopSave").Visible));
+                Ui.Run(() => Control<Button>("btnStopSave").PerformClick());
+                Assert.Contains("Data saving stopped!", Ui.Messages);
+                Assert.True(Ui.WaitFor(() => Control<GroupBox>("groupBox1").Enabled && Control<Button>("btnSaveDataLog").Visible));
+                Assert.True(File.ReadAllLines(file).Length < 30000);
+            }
+            finally
+            {
+                meter.Meter.LogRecords.RemoveRange(7, 30000);
+            }
+        }
+
+        [Fact]
+        public void VieLogWritesAHeaderAndALineASecond()
+        {
+            DorneVoForm window = Ui.Window;
+            Ui.Run(() => Control<Button>("btnInfomation").PerformClick());
+            Ui.Run(() => Control<Button>("btnStartVIELog").PerformClick());
+            Assert.True(Ui.WaitFor(() => File.Exists(file) && File.ReadAllLines(file).Length >= 3));
+            Ui.Run(() => Control<Button>("btnStopVIE").PerformClick());
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal("Date,Time,Va,Vb,Vc,VavgPhase,Vab,Vbc,Vca,VavgLine,Ia,Ib,Ic,Iavg,E+,E-,Q+,Q-", lines[0]);
+            Assert.EndsWith(",230.1,229.8,230.4,230.1,398.5,398,398.9,398.5,5.02,4.96,5.08,5.02,12345.68,12.5,2345.6,3.4", lines[1]);
+        }
+
+        [Fact]
+        public void IntervalSetWritesMinutesAndSecondsAndChannelSetWritesTheCodes()
+        {
+            OpenDataLog();
+            Ui.Run(() =>
+            {
+                Control<ComboBox>("cboDSS05_value").SelectedIndex = 16;
+                Control<Button>("btnSetDataLogSetting").PerformClick();
+                Control<DateTimePicker>("dtpDataLogInterval_value").Value = new DateTime(2000, 1, 1, 0, 15, 30);
+                Control<Button>("btnDataLogIntervalSet").PerformClick();
+            });
+            Assert.Equal(new ushort[] { 1, 3, 7, 10, 16 }, meter.Meter.Bank.Skip(0x055B).Take(5).ToArray());
+            Assert.Equal(0x0F1E, meter.Meter.Bank[0x0501]);
+        }
+    }
+}
