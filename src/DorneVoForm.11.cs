@@ -379,8 +379,15 @@ namespace DorneVo
                     return;
                 }
                 // ImportMode is set before the read, so it stays 1 even if READExcel throws.
+                // A file that READExcel cannot read leaves the earlier data and mode as they were.
+                DataSet data = READExcel(ofd.FileName);
+                if (data == null)
+                {
+                    MessageBox.Show("Error: Could not read file from disk.");
+                    return;
+                }
                 Parameter.ImportMode = 1;
-                DataFromExcel_data = READExcel(ofd.FileName);
+                DataFromExcel_data = data;
                 if (Parameter.iLanguage == 4)
                 {
                     MessageBox.Show("Successful import excel file", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -636,7 +643,7 @@ namespace DorneVo
                     excelApp.Quit();
                     // Quit alone does not free the COM reference. Releasing it and clearing the
                     // fields lets the Excel process exit.
-                    Marshal.ReleaseComObject(excelApp);
+                    if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
                     wBook = null;
                     wSheet = null;
                     wRange = null;

@@ -158,7 +158,7 @@ namespace DorneVo
 							{
 								wSheet.Cells[i + 2, 4] = "NaN";
 							}
-							else if (array[i].value.ToString("#0") == "0")
+							else if (array[i].value == 0)
 							{
 								wSheet.Cells[i + 2, 4] = "'0";
 							}
@@ -251,7 +251,7 @@ namespace DorneVo
 							{
 								wSheet.Cells[j + 2, 6] = "NaN";
 							}
-							else if (array[j].value.ToString("#0") == "0")
+							else if (array[j].value == 0)
 							{
 								wSheet.Cells[j + 2, 6] = "'0";
 							}
@@ -329,7 +329,7 @@ namespace DorneVo
 							{
 								wSheet.Cells[k + 2, 4] = "NaN";
 							}
-							else if (array[k].value.ToString("#0") == "0")
+							else if (array[k].value == 0)
 							{
 								wSheet.Cells[k + 2, 4] = "'0";
 							}

@@ -51,7 +51,7 @@ namespace DorneVo
                 excelApp.Quit();
                 // Releasing the COM object and clearing the fields lets the Excel process end. If
                 // any field still held a reference, EXCEL.EXE could stay running.
-                Marshal.ReleaseComObject(excelApp);//釋放Excel資源 
+                if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);//釋放Excel資源 
                 wBook = null;
                 wSheet = null;
                 wRange = null;

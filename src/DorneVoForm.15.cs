@@ -177,7 +177,7 @@ namespace DorneVo
                         // Only the Application object is released explicitly. Clearing the other
                         // references and calling GC.Collect lets the runtime free the remaining
                         // COM wrappers so the Excel process can exit.
-                        Marshal.ReleaseComObject(oXL);
+                        if (Marshal.IsComObject(oXL)) Marshal.ReleaseComObject(oXL);
 
                         oWB = null;
                         oSheet = null;
@@ -351,7 +351,7 @@ namespace DorneVo
                             oWB.Close(false, Type.Missing, Type.Missing);
                             oXL.Quit();
                             //Release the Excel object
-                            Marshal.ReleaseComObject(oXL);
+                            if (Marshal.IsComObject(oXL)) Marshal.ReleaseComObject(oXL);
                             oWB = null;
                             oSheet = null;
                             oRng = null;

@@ -61,6 +61,11 @@ namespace DorneVo
                 // The sheet contents are stored in a form field that SettingProcessing reads, so
                 // this assignment has to come first.
                 DataFromExcel_data = READExcel(openFileDialog.FileName);
+                if (DataFromExcel_data == null)
+                {
+                    MessageBox.Show("Error: Could not read file from disk.");
+                    return;
+                }
 
                 //Process setting from excel file
                 SettingProcessing();
@@ -175,7 +180,7 @@ namespace DorneVo
                     // collection forced, so the Excel process isn't left running after export.
                     wBook.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
                     excelApp.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(excelApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
                     wBook = null;
                     wSheet = null;
                     wRange = null;

@@ -88,10 +88,10 @@ namespace DorneVo.Tests
             Host.Invoke(action);
         }
 
-        // Polls the window until done is true; false after 20 s.
-        public static bool WaitFor(Func<bool> done)
+        // Polls the window until done is true; false after the given seconds.
+        public static bool WaitFor(Func<bool> done, int seconds = 20)
         {
-            DateTime until = DateTime.Now.AddSeconds(20);
+            DateTime until = DateTime.Now.AddSeconds(seconds);
             while (DateTime.Now < until)
             {
                 if (Run(done)) return true;
@@ -149,10 +149,15 @@ namespace DorneVo.Tests
             Connect("127.0.0.1", () => ((ToolStripMenuItem)Find("communacationToolStripMenuItem")).PerformClick());
         }
 
-        public static object Find(string name)
+        public static object Find(string name, DorneVoForm form = null)
         {
             FieldInfo field = typeof(DorneVoForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-            return field.GetValue(window);
+            return field.GetValue(form ?? window);
+        }
+
+        public static void Menu(string item, DorneVoForm form = null)
+        {
+            Run(() => ((ToolStripMenuItem)Find(item, form)).PerformClick());
         }
 
         // Opens a page from its button and waits for its thread to fill the grid's first value.
