@@ -104,6 +104,26 @@ namespace DorneVo.Tests
         // address and presses Connect, then runs afterConnect.
         public static void Connect(string address, Action open, Action afterConnect = null)
         {
+            Connect(dialog =>
+            {
+                ((RadioButton)dialog.Controls.Find("rdoTCP", true)[0]).Checked = true;
+                dialog.Controls.Find("txtIPAddress", true)[0].Text = address;
+            }, open, afterConnect);
+        }
+
+        // The same over a serial line: port name and RTU or ASCII.
+        public static void ConnectCom(string port, bool rtu, Action open, Action afterConnect = null)
+        {
+            Connect(dialog =>
+            {
+                ((RadioButton)dialog.Controls.Find("rdoCOM", true)[0]).Checked = true;
+                dialog.Controls.Find("cboPortName", true)[0].Text = port;
+                ((RadioButton)dialog.Controls.Find(rtu ? "rdoRTU" : "rdoASCII", true)[0]).Checked = true;
+            }, open, afterConnect);
+        }
+
+        private static void Connect(Action<Form> fill, Action open, Action afterConnect)
+        {
             Run(() =>
             {
                 Form dialog = DorneVoForm.Connection_Setup;
@@ -112,8 +132,7 @@ namespace DorneVo.Tests
                 {
                     if (!dialog.Visible) return;
                     user.Stop();
-                    ((RadioButton)dialog.Controls.Find("rdoTCP", true)[0]).Checked = true;
-                    dialog.Controls.Find("txtIPAddress", true)[0].Text = address;
+                    fill(dialog);
                     ((Button)dialog.Controls.Find("btnConnect", true)[0]).PerformClick();
                     if (afterConnect != null) afterConnect();
                 };

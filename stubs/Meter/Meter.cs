@@ -1,10 +1,12 @@
 // Stand-in for the power meter (a device): a plain Modbus slave that plays the meter so that the
 // program's own code runs against it. Modbus TCP on 127.0.0.1 (port 502 unless --port says
-// otherwise). A bank of 65536 holding registers, loaded from a data file (meter.txt) and the
+// otherwise), and RTU or ASCII on a serial line with --serial PATH (the meter's end of a
+// pseudo-terminal pair that socat makes; each request is answered in its own framing, to the
+// station at register 27). A bank of 65536 holding registers, loaded from a data file (meter.txt) and the
 // command line's ADDRESS=VALUES overrides: functions 1, 2, 3, 4 read it, 5, 6, 15, 16 store into
 // it. Function 0xFE serves the harmonic tables (0x0700..) and the data-log records (0x0800..).
 //
-//   mono Meter.exe [--port N] meter.txt [0x0006=10 ...]
+//   mono Meter.exe [--port N] [--serial PATH] meter.txt [0x0006=10 ...]
 //
 // Data file lines ('#' starts a comment):
 //   ADDRESS = VALUES                   holding registers from ADDRESS on
@@ -18,6 +20,7 @@ using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 
 namespace Meter
@@ -36,6 +39,7 @@ namespace Meter
             for (int i = 0; i < args.Length; i++)
             {
                 if (args[i] == "--port") port = int.Parse(args[++i]);
+                else if (args[i] == "--serial") meter.ServeSerial(args[++i]);
                 else if (args[i].Contains("=")) meter.Load(args[i]);
                 else meter.Load(File.ReadAllLines(args[i]));
             }
@@ -144,6 +148,84 @@ namespace Meter
             }
         }
 
+        public void ServeSerial(string path)
+        {
+            FileStream line = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            Thread session = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        int first = line.ReadByte();
+                        if (first < 0) return;
+                        byte[] reply = first == ':' ? AnswerAscii(line) : AnswerRtu(line, (byte)first);
+                        if (reply == null) continue;
+                        line.Write(reply, 0, reply.Length);
+                        line.Flush();
+                    }
+                }
+                catch (IOException) { }
+                catch (ObjectDisposedException) { }
+            });
+            session.IsBackground = true;
+            session.Start();
+        }
+
+        // A request in RTU framing: station, PDU, CRC-16 low byte first.
+        private byte[] AnswerRtu(Stream line, byte station)
+        {
+            List<byte> frame = new List<byte> { station, (byte)line.ReadByte() };
+            int more = frame[1] == 15 || frame[1] == 16 ? 5 : 6;
+            for (int i = 0; i < more; i++) frame.Add((byte)line.ReadByte());
+            if (more == 5)
+                for (int i = frame[6] + 2; i > 0; i--) frame.Add((byte)line.ReadByte());
+            ushort crc = Crc16(frame, frame.Count - 2);
+            if (frame[frame.Count - 2] != (byte)crc || frame[frame.Count - 1] != (byte)(crc >> 8) || station != Bank[27]) return null;
+            List<byte> reply = new List<byte> { station };
+            reply.AddRange(Answer(frame.GetRange(1, frame.Count - 3).ToArray(), true));
+            crc = Crc16(reply, reply.Count);
+            reply.Add((byte)crc);
+            reply.Add((byte)(crc >> 8));
+            return reply.ToArray();
+        }
+
+        // A request in ASCII framing: ':', station, PDU and LRC in hex, CR LF.
+        private byte[] AnswerAscii(Stream line)
+        {
+            StringBuilder hex = new StringBuilder();
+            for (int c = line.ReadByte(); c != '\n'; c = line.ReadByte())
+                if (c != '\r') hex.Append((char)c);
+            List<byte> frame = new List<byte>();
+            for (int i = 0; i + 1 < hex.Length; i += 2) frame.Add(Convert.ToByte(hex.ToString(i, 2), 16));
+            if (frame.Count < 3 || Lrc(frame, frame.Count - 1) != frame[frame.Count - 1] || frame[0] != Bank[27]) return null;
+            List<byte> reply = new List<byte> { frame[0] };
+            reply.AddRange(Answer(frame.GetRange(1, frame.Count - 2).ToArray(), true));
+            reply.Add(Lrc(reply, reply.Count));
+            StringBuilder text = new StringBuilder(":");
+            foreach (byte b in reply) text.Append(b.ToString("X2"));
+            return Encoding.ASCII.GetBytes(text.Append("\r\n").ToString());
+        }
+
+        private static ushort Crc16(IList<byte> data, int count)
+        {
+            ushort crc = 0xFFFF;
+            for (int i = 0; i < count; i++)
+            {
+                crc ^= data[i];
+                for (int n = 0; n < 8; n++)
+                    crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
+            }
+            return crc;
+        }
+
+        private static byte Lrc(IList<byte> data, int count)
+        {
+            byte sum = 0;
+            for (int i = 0; i < count; i++) sum += data[i];
+            return (byte)(-sum);
+        }
+
         private static byte[] ReadExactly(Stream stream, int count)
         {
             byte[] buffer = new byte[count];
@@ -157,7 +239,7 @@ namespace Meter
         }
 
         // Answers one request PDU (function code and data) with the reply PDU.
-        public byte[] Answer(byte[] pdu)
+        public byte[] Answer(byte[] pdu, bool serial = false)
         {
             byte function = pdu[0];
             int address = (pdu[1] << 8) | pdu[2];
@@ -166,7 +248,7 @@ namespace Meter
             reply.Add(function);
             lock (Bank)
             {
-                if (function == 0xFE) return AnswerFE(address);
+                if (function == 0xFE) return AnswerFE(address, serial);
                 if (function > 6 && function != 15 && function != 16) return new byte[] { (byte)(function | 0x80), 1 };
                 if (function <= 4 && address + count > Bank.Length) return new byte[] { (byte)(function | 0x80), 2 };
                 if (function == 1 || function == 2)
@@ -210,13 +292,15 @@ namespace Meter
 
         // 0xFE: a harmonic table, or from 0x0800 three data-log records per address, each the date
         // and time bytes (year - 2000) and a value pair per channel named at 0x055B; records past
-        // the end of the log are all 0xFF.
-        private byte[] AnswerFE(int address)
+        // the end of the log are all 0xFF, and on a serial line an address past it gets exception 2.
+        private byte[] AnswerFE(int address, bool serial)
         {
             List<byte> data = new List<byte>();
             ushort[] table;
             if (FeTables.TryGetValue(address, out table))
                 foreach (ushort w in table) AddWord(data, w);
+            else if (serial && address >= 0x0800 && (address - 0x0800) * 3 >= LogRecords.Count)
+                return new byte[] { 0x7E, 2 };
             else if (address >= 0x0800)
             {
                 int channels = 0;
