@@ -44,26 +44,37 @@ namespace DorneVo
         }
 
         /// <summary>
-        /// Timer callback of the Tariff page: reads the tariff block from 0x056D (the EDEH flag,
-        /// then type, start and finish of each of the 8 slots; model 3 has no types, 17 registers)
-        /// and shows one row per register.
+        /// The gate of AlarmThread and the other page callbacks: no read after a disconnect, nor
+        /// during the first connection without a link, nor while another page reads (DVUpdate,
+        /// which the caller clears when done).
         /// </summary>
-        public void TariffThread(Object state)
+        private static bool EnterPoll()
         {
             if (Parameter.PressDisconnection)
             {
                 Parameter.Meter_Connection = false;
-                return;
+                return false;
             }
             if (Parameter.ReadHoldingRegisters_failed)
                 Parameter.Meter_Connection = false;
             if (Parameter.FirstConnection && (!Parameter.ConnectModeCOM || !Parameter.Meter_Connection))
             {
                 if (!Parameter.ConnectModeCOM) Parameter.Meter_Connection = false;
-                return;
+                return false;
             }
-            if (Parameter.DVUpdate) return;
+            if (Parameter.DVUpdate) return false;
             Parameter.DVUpdate = true;
+            return true;
+        }
+
+        /// <summary>
+        /// Timer callback of the Tariff page: reads the tariff block from 0x056D (the EDEH flag,
+        /// then type, start and finish of each of the 8 slots; model 3 has no types, 17 registers)
+        /// and shows one row per register.
+        /// </summary>
+        public void TariffThread(Object state)
+        {
+            if (!EnterPoll()) return;
             try
             {
                 this.PCPOFunction(true);
@@ -103,20 +114,7 @@ namespace DorneVo
         /// </summary>
         public void AlarmHistoryThread(object state)
         {
-            if (Parameter.PressDisconnection)
-            {
-                Parameter.Meter_Connection = false;
-                return;
-            }
-            if (Parameter.ReadHoldingRegisters_failed)
-                Parameter.Meter_Connection = false;
-            if (Parameter.FirstConnection && (!Parameter.ConnectModeCOM || !Parameter.Meter_Connection))
-            {
-                if (!Parameter.ConnectModeCOM) Parameter.Meter_Connection = false;
-                return;
-            }
-            if (Parameter.DVUpdate) return;
-            Parameter.DVUpdate = true;
+            if (!EnterPoll()) return;
             try
             {
                 this.PCPOFunction(true);

@@ -31,6 +31,7 @@ namespace DorneVo
                 Parameter.bDataLogStart = true;
                 Parameter.bStopSave = false;
                 Parameter.DataLog_error = false;
+                Parameter.DataLog_Save_Finish = false;
                 // A background thread does not keep the process alive when the form closes.
                 Parameter.ThreadSaveDataLog = new System.Threading.Thread(SaveDataLog);
                 Parameter.ThreadSaveDataLog.IsBackground = true;

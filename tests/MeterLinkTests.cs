@@ -20,6 +20,7 @@ namespace DorneVo.Tests
 
         public void Dispose()
         {
+            Ui.Close();
             Meter.Stop();
         }
     }

@@ -162,6 +162,15 @@ namespace DorneVo.Tests
             }
         }
 
+        // Ends the program's window without its closing question, which nobody would answer once
+        // the run ends; its page threads then read nothing.
+        public static void Close()
+        {
+            if (window == null) return;
+            Parameter.PressDisconnection = true;
+            Run(() => window.Dispose());
+        }
+
         // Connects again through the communication menu, as a user does after changing the meter.
         public static void Reconnect()
         {
