@@ -378,7 +378,6 @@ namespace DorneVo
                 {
                     return;
                 }
-                // ImportMode is set before the read, so it stays 1 even if READExcel throws.
                 // A file that READExcel cannot read leaves the earlier data and mode as they were.
                 DataSet data = READExcel(ofd.FileName);
                 if (data == null)

@@ -1030,7 +1030,7 @@ namespace DorneVo
             this.lblAEdpAEr_name.Name = "lblAEdpAEr_name";
             this.lblAEdpAEr_name.Size = new System.Drawing.Size(130, 20);
             this.lblAEdpAEr_name.TabIndex = 61;
-            this.lblAEdpAEr_name.Text = "Active Del + Rec";
+            this.lblAEdpAEr_name.Text = "Active Del add Rec";
             // 
             // txtAEdpAEr_value
             // 
@@ -1094,7 +1094,7 @@ namespace DorneVo
             this.lblREdpREr_name.Name = "lblREdpREr_name";
             this.lblREdpREr_name.Size = new System.Drawing.Size(130, 20);
             this.lblREdpREr_name.TabIndex = 69;
-            this.lblREdpREr_name.Text = "Reactive Del + Rec";
+            this.lblREdpREr_name.Text = "Reactive Del add Rec";
             // 
             // txtREdpREr_value
             // 
@@ -1158,7 +1158,7 @@ namespace DorneVo
             this.lblApEdpApEr_name.Name = "lblApEdpApEr_name";
             this.lblApEdpApEr_name.Size = new System.Drawing.Size(130, 20);
             this.lblApEdpApEr_name.TabIndex = 77;
-            this.lblApEdpApEr_name.Text = "Apparent Del + Rec";
+            this.lblApEdpApEr_name.Text = "Apparent Del add Rec";
             // 
             // txtApEdpApEr_value
             // 

@@ -51,7 +51,14 @@ namespace DorneVo.Tests
             Assert.Equal("NaN", voltage.GetRow(16).GetCell(3).StringCellValue);
             // Values under 0.5 keep their digits.
             Assert.Equal("0.300", voltage.GetRow(13).GetCell(3).StringCellValue);
-            Assert.NotNull(Sheet(file, "Information"));
+            // The Information page's V A-N changed in the workbook, as a user would before the import.
+            IWorkbook book;
+            using (FileStream stream = File.OpenRead(file))
+                book = WorkbookFactory.Create(stream);
+            ISheet information = book.GetSheet("Information");
+            Enumerable.Range(1, information.LastRowNum).Select(r => information.GetRow(r)).First(r => r.GetCell(2).StringCellValue == "txtVan_value").GetCell(3).SetCellValue("333.300");
+            using (FileStream stream = File.Create(file))
+                book.Write(stream);
             // Settings rows carry the control's value, Visible and Enabled as text.
             IRow baud = Enumerable.Range(1, 200).Select(r => Sheet(file, "System Setting").GetRow(r)).First(r => r.GetCell(2).StringCellValue == "cboBaudRate_value");
             Assert.Equal(new[] { "9600", "True", "True" }, new[] { baud.GetCell(3).StringCellValue, baud.GetCell(4).StringCellValue, baud.GetCell(5).StringCellValue });
@@ -76,6 +83,8 @@ namespace DorneVo.Tests
                 Ui.Run(() => ((Button)Ui.Find("btnVoltage")).PerformClick());
                 Assert.Equal("230.100", Ui.Run(() => grid[3, 0].Value));
                 Assert.Equal("Voltage A-N", Ui.Run(() => grid[2, 0].Value));
+                Ui.Run(() => ((Button)Ui.Find("btnInfomation")).PerformClick());
+                Assert.Equal("333.300", Ui.Run(() => ((TextBox)Ui.Find("txtVan_value")).Text));
             }
             finally
             {
