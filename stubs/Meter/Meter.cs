@@ -150,7 +150,10 @@ namespace Meter
 
         public void ServeSerial(string path)
         {
-            FileStream line = new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            FileStream line = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            // Mono's FileStream keeps at least 8 bytes of a read in its buffer and writes them out
+            // again ahead of a reply on the same stream, so replies go out on a stream of their own.
+            FileStream output = new FileStream(path, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             Thread session = new Thread(() =>
             {
                 try
@@ -161,8 +164,8 @@ namespace Meter
                         if (first < 0) return;
                         byte[] reply = first == ':' ? AnswerAscii(line) : AnswerRtu(line, (byte)first);
                         if (reply == null) continue;
-                        line.Write(reply, 0, reply.Length);
-                        line.Flush();
+                        output.Write(reply, 0, reply.Length);
+                        output.Flush();
                     }
                 }
                 catch (IOException) { }
