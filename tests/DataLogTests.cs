@@ -62,14 +62,13 @@ namespace DorneVo.Tests
         [Fact]
         public void RecordsDecodeDateTimeAndUInt32EnergyChannels()
         {
-            // Model 1 with firmware 10020 keeps energies as unsigned thousandths; its channel list
+            // Model 1 with firmware 10016 keeps energies as unsigned thousandths; its channel list
             // has no Japanese names, so the channels are named from the English list.
-            meter.Meter.Load("0x0006 = 1", "0x0009 = 10020", "0x055B = 1, 10, 0, 0", "0x056C = 1");
+            meter.Meter.Load("0x0006 = 1", "0x0009 = 10016", "0x055B = 1, 10, 0, 0");
             meter.Meter.LogRecords.Insert(0, new System.Collections.Generic.KeyValuePair<DateTime, ushort[]>(new DateTime(2024, 1, 2, 3, 4, 5), new ushort[] { 0x0000, 0x4366, 0xE240, 0x0001 }));
             try
             {
                 Ui.Reconnect();
-                Parameter.EnergyType = 1;
                 string[] lines = SaveLog();
                 Assert.Equal("2024/01/02,03:04:05,230.000,123456.000", lines[1]);
                 Assert.Equal(9, lines.Length);

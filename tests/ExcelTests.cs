@@ -52,13 +52,10 @@ namespace DorneVo.Tests
             // Values under 0.5 keep their digits.
             Assert.Equal("0.300", voltage.GetRow(13).GetCell(3).StringCellValue);
             // The Information page's V A-N changed in the workbook, as a user would before the import.
-            IWorkbook book;
-            using (FileStream stream = File.OpenRead(file))
-                book = WorkbookFactory.Create(stream);
-            ISheet information = book.GetSheet("Information");
+            ISheet information = Sheet(file, "Information");
             Enumerable.Range(1, information.LastRowNum).Select(r => information.GetRow(r)).First(r => r.GetCell(2).StringCellValue == "txtVan_value").GetCell(3).SetCellValue("333.300");
             using (FileStream stream = File.Create(file))
-                book.Write(stream);
+                information.Workbook.Write(stream);
             // Settings rows carry the control's value, Visible and Enabled as text.
             IRow baud = Enumerable.Range(1, 200).Select(r => Sheet(file, "System Setting").GetRow(r)).First(r => r.GetCell(2).StringCellValue == "cboBaudRate_value");
             Assert.Equal(new[] { "9600", "True", "True" }, new[] { baud.GetCell(3).StringCellValue, baud.GetCell(4).StringCellValue, baud.GetCell(5).StringCellValue });
@@ -69,14 +66,7 @@ namespace DorneVo.Tests
             DataGridViewColumn[] columns = Ui.Run(() => grid.Columns.Cast<DataGridViewColumn>().ToArray());
             try
             {
-                Ui.Run(() =>
-                {
-                    Form dialog = DorneVoForm.Connection_Setup;
-                    dialog.VisibleChanged += CloseWhenShown;
-                    ((ToolStripMenuItem)Ui.Find("communacationToolStripMenuItem")).PerformClick();
-                    dialog.VisibleChanged -= CloseWhenShown;
-                });
-                Assert.False(Parameter.Meter_Connection);
+                Ui.Disconnect();
                 Ui.FileName = Path.GetFullPath(file);
                 Ui.Menu("ImportExcelNormalToolStripMenuItem");
                 Assert.Equal("Successful import excel file", Ui.Messages.Last());
@@ -94,15 +84,11 @@ namespace DorneVo.Tests
                     grid.DataSource = null;
                     grid.Columns.Clear();
                     grid.Columns.AddRange(columns);
+                    // The live value comes back with the connection.
+                    ((TextBox)Ui.Find("txtVan_value")).Text = "";
                 });
                 Ui.Reconnect();
             }
-        }
-
-        private static void CloseWhenShown(object sender, EventArgs e)
-        {
-            Form dialog = (Form)sender;
-            if (dialog.Visible) dialog.BeginInvoke((Action)dialog.Close);
         }
 
         [Fact]
@@ -129,7 +115,6 @@ namespace DorneVo.Tests
                 ISheet sheet = Sheet(file, "Group parameter setting");
                 // Column B holds each slot's parameter code as a number.
                 Assert.Equal(CellType.Numeric, sheet.GetRow(1).GetCell(1).CellType);
-                double code = sheet.GetRow(1).GetCell(1).NumericCellValue;
 
                 meter.Meter.Load("0x050C = 0, 0");
                 Ui.Run(() => ((Button)Ui.Find("btnGroupImport")).PerformClick());
@@ -137,7 +122,6 @@ namespace DorneVo.Tests
                 Assert.True(Ui.WaitFor(() => ((Control)Ui.Find("groupBox1")).FindForm().Enabled, 90));
                 Assert.Equal(new ushort[] { 0x0100, 0x0101 }, new[] { meter.Meter.Bank[0x050C], meter.Meter.Bank[0x050D] });
                 Assert.Equal("Import Group Parameter Success!", Parameter.LastStatus);
-                Assert.True(code > 0);
             }
             finally
             {

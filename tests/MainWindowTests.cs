@@ -1,3 +1,7 @@
+using System;
+using System.Globalization;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -41,6 +45,64 @@ namespace DorneVo.Tests
             Assert.True(openAfterFailure);
             Assert.StartsWith("Connection fail!", Ui.Messages[messages]);
             Assert.False(Parameter.Meter_Connection);
+        }
+
+        [Fact]
+        public void TheStartTakesItsLanguageFromTheCulture()
+        {
+            DorneVoForm window = Ui.Window;
+            CultureInfo culture = Ui.Run(() => Thread.CurrentThread.CurrentCulture);
+            try
+            {
+                Assert.Equal("資料處理(一般)", Load(window, "zh-TW"));
+                Assert.Equal(5, Parameter.iLanguage);
+                Assert.Equal("Process Data (Normal)", Load(window, "en-US"));
+                Assert.Equal(4, Parameter.iLanguage);
+            }
+            finally
+            {
+                Ui.Run(() => Thread.CurrentThread.CurrentCulture = culture);
+            }
+        }
+
+        // Runs the window's Load handler in the given culture, its connection dialog answered as at
+        // the start, and gives the Process Data (Normal) menu's text.
+        private static string Load(DorneVoForm window, string culture)
+        {
+            // The handler fills the group names anew in its language.
+            Parameter.htGroupParameter.Clear();
+            Ui.Connect("127.0.0.1", () =>
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                typeof(DorneVoForm).GetMethod("DorneVoForm_Load", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { window, EventArgs.Empty });
+            });
+            return Ui.Run(() => ((ToolStripMenuItem)Ui.Find("ProcessNormalToolStripMenuItem")).Text);
+        }
+
+        [Fact]
+        public void TheCommunicationMenuReopensTheDialogWhichDisconnects()
+        {
+            DorneVoForm window = Ui.Window;
+            Ui.Disconnect();
+            Assert.False(Parameter.Meter_Connection);
+        }
+
+        [Fact]
+        public void ClosingAsksFirstAndNoKeepsTheWindowOpen()
+        {
+            DorneVoForm window = Ui.Window;
+            int messages = Ui.Messages.Count;
+            Ui.SayNo = true;
+            try
+            {
+                Ui.Run(() => window.Close());
+            }
+            finally
+            {
+                Ui.SayNo = false;
+            }
+            Assert.Equal("Are you sure to close the DorneVo?", Ui.Messages[messages]);
+            Assert.True(Ui.Run(() => window.Visible && !window.IsDisposed));
         }
     }
 }

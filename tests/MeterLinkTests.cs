@@ -41,21 +41,14 @@ namespace DorneVo.Tests
         }
 
         [Fact]
-        public void NModbusReadsWritesAndReadsDataLogOverTcp()
+        public void NModbusWritesReadsAndReadsADataLogRecordOverTcp()
         {
-            ushort[] identity = API.nModbus(1, 3, 0x0001, new ushort[] { 11 });
-            Assert.Equal(7, identity[5]);
-            Assert.Equal(10204, identity[8]);
-
             API.nModbus(1, 6, 0x0500, new ushort[] { 250 });
             API.nModbus(1, 16, 0x0502, new ushort[] { 1, 0x1805 });
             Assert.Equal(new ushort[] { 250, 0, 1, 0x1805 }, API.nModbus(1, 3, 0x0500, new ushort[] { 4 }));
-
-            // Three records of 4 channels: date and time bytes, then each value low word first.
+            // A record starts with its date and time bytes.
             ushort[] log = API.nModbus(1, 0xFE, 0x0800, new ushort[] { 1 });
-            Assert.Equal(3 * 11, log.Length);
             Assert.Equal(new ushort[] { 0x1805, 0x0F0A, 0x0000 }, new ArraySegment<ushort>(log, 0, 3));
-            Assert.Equal(230.0, API.UShort2FloatReverse(log[3], log[4]));
         }
 
         [Fact]

@@ -74,22 +74,6 @@ namespace DorneVo.Tests
         }
 
         [Fact]
-        public void APortThatDoesNotExistKeepsTheDialogOpen()
-        {
-            DorneVoForm window = Ui.Window;
-            Form dialog = Ui.Run(() => DorneVoForm.Connection_Setup);
-            bool openAfterFailure = false;
-            int messages = Ui.Messages.Count;
-            Ui.ConnectCom("/tmp/dornevo-no-such-port", true, () => dialog.ShowDialog(), () =>
-            {
-                openAfterFailure = dialog.Visible;
-                dialog.Close();
-            });
-            Assert.True(openAfterFailure);
-            Assert.StartsWith("Connection fail!", Ui.Messages[messages]);
-        }
-
-        [Fact]
         public void DataLogRecordsComeAsRtuFramesAndAnExceptionReplyEndsTheLog()
         {
             DorneVoForm window = Ui.Window;

@@ -10,13 +10,15 @@ namespace DorneVo.Tests
 {
     // Runs the program's windows on one thread of their own, as Program.Main does, and plays the
     // user: every message box is noted and answered with its first button (OK, or Yes), a file
-    // dialog chooses FileName; the connection dialog is answered on request.
+    // dialog chooses FileName; the connection dialog is answered on request. With SayNo set, a
+    // question is answered No.
     public static class Ui
     {
         private static Form host;
         public static readonly List<string> Messages = new List<string>();
         // The file that the next file dialog chooses.
         public static string FileName;
+        public static bool SayNo;
         private static DorneVoForm window;
 
         // Started on first use, not from a static constructor, which the UI thread would wait for.
@@ -56,8 +58,8 @@ namespace DorneVo.Tests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        // The first button: OK, or Yes to a question.
-                        ((Button[])box.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box))[0].PerformClick();
+                        // The first button: OK, or Yes to a question; the second is No.
+                        ((Button[])box.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box))[SayNo ? 1 : 0].PerformClick();
                     }
                 };
                 closer.Start();
@@ -112,14 +114,14 @@ namespace DorneVo.Tests
         }
 
         // The same over a serial line: port name and RTU or ASCII.
-        public static void ConnectCom(string port, bool rtu, Action open, Action afterConnect = null)
+        public static void ConnectCom(string port, bool rtu, Action open)
         {
             Connect(dialog =>
             {
                 ((RadioButton)dialog.Controls.Find("rdoCOM", true)[0]).Checked = true;
                 dialog.Controls.Find("cboPortName", true)[0].Text = port;
                 ((RadioButton)dialog.Controls.Find(rtu ? "rdoRTU" : "rdoASCII", true)[0]).Checked = true;
-            }, open, afterConnect);
+            }, open, null);
         }
 
         private static void Connect(Action<Form> fill, Action open, Action afterConnect)
@@ -175,6 +177,24 @@ namespace DorneVo.Tests
         public static void Reconnect()
         {
             Connect("127.0.0.1", () => ((ToolStripMenuItem)Find("communacationToolStripMenuItem")).PerformClick());
+        }
+
+        // Reopens the connection dialog from the communication menu and closes it unanswered.
+        public static void Disconnect()
+        {
+            Run(() =>
+            {
+                Form dialog = DorneVoForm.Connection_Setup;
+                dialog.VisibleChanged += CloseWhenShown;
+                ((ToolStripMenuItem)Find("communacationToolStripMenuItem")).PerformClick();
+                dialog.VisibleChanged -= CloseWhenShown;
+            });
+        }
+
+        private static void CloseWhenShown(object sender, EventArgs e)
+        {
+            Form dialog = (Form)sender;
+            if (dialog.Visible) dialog.BeginInvoke((Action)dialog.Close);
         }
 
         public static object Find(string name, DorneVoForm form = null)
