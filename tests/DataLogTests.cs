@@ -42,9 +42,9 @@ namespace DorneVo.Tests
         private string[] SaveLog()
         {
             OpenDataLog();
+            Ui.Messages.Clear();
             Ui.Run(() => Control<Button>("btnSaveDataLog").PerformClick());
             Assert.True(Ui.WaitFor(() => Ui.Messages.Contains("Saving data is finish") && Control<GroupBox>("groupBox1").Enabled));
-            Ui.Messages.Clear();
             return File.ReadAllLines(file);
         }
 
@@ -62,6 +62,7 @@ namespace DorneVo.Tests
         [Fact]
         public void RecordsDecodeDateTimeAndUInt32EnergyChannels()
         {
+            DorneVoForm window = Ui.Window;
             // Model 1 with firmware 10016 keeps energies as unsigned thousandths; its channel list
             // has no Japanese names, so the channels are named from the English list.
             meter.Meter.Load("0x0006 = 1", "0x0009 = 10016", "0x055B = 1, 10, 0, 0");
@@ -92,7 +93,9 @@ namespace DorneVo.Tests
                 OpenDataLog();
                 Ui.Run(() => Control<Button>("btnSaveDataLog").PerformClick());
                 Assert.True(Ui.WaitFor(() => Control<Button>("btnStopSave").Visible));
-                Ui.Run(() => Control<Button>("btnStopSave").PerformClick());
+                // The stop comes while the save waits for a record, which the meter gives only after.
+                lock (meter.Meter.Bank)
+                    Ui.Run(() => Control<Button>("btnStopSave").PerformClick());
                 Assert.Contains("Data saving stopped!", Ui.Messages);
                 Assert.True(Ui.WaitFor(() => Control<GroupBox>("groupBox1").Enabled && Control<Button>("btnSaveDataLog").Visible));
                 Assert.True(File.ReadAllLines(file).Length < 30000);
