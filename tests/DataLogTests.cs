@@ -44,7 +44,8 @@ namespace DorneVo.Tests
             OpenDataLog();
             Ui.Messages.Clear();
             Ui.Run(() => Control<Button>("btnSaveDataLog").PerformClick());
-            Assert.True(Ui.WaitFor(() => Ui.Messages.Contains("Saving data is finish") && Control<GroupBox>("groupBox1").Enabled));
+            // The save's thread shows its message before it closes the file.
+            Assert.True(Ui.WaitFor(() => Ui.Messages.Contains("Saving data is finish") && Control<GroupBox>("groupBox1").Enabled && !Parameter.ThreadSaveDataLog.IsAlive));
             return File.ReadAllLines(file);
         }
 
