@@ -167,8 +167,9 @@ namespace DorneVo
                 {
                     // English text takes an ordinal suffix; the other languages put the order
                     // between the head and THDEnd.
-                    if (r == 1) temp = string.Format("{0}{1}{2}", "1st", "", THDHead[h / 3, c]);
-                    else if (r == 2) temp = string.Format("{0}{1}{2}", "2nd", "", THDHead[h / 3, c]);
+                    if (r % 10 == 1 && r != 11) temp = string.Format("{0}{1}{2}", r.ToString(), "st", THDHead[h / 3, c]);
+                    else if (r % 10 == 2 && r != 12) temp = string.Format("{0}{1}{2}", r.ToString(), "nd", THDHead[h / 3, c]);
+                    else if (r % 10 == 3 && r != 13) temp = string.Format("{0}{1}{2}", r.ToString(), "rd", THDHead[h / 3, c]);
                     else temp = string.Format("{0}{1}{2}", r.ToString(), "th", THDHead[h / 3, c]);
                 }
                 else temp = string.Format("{0}{1}{2}", THDHead[h / 3, c], r, THDEnd[c]);
@@ -218,13 +219,13 @@ namespace DorneVo
                     else
                     {
                         // In TCP mode each call opens its own connection on port 502 and closes it
-                        // once the request succeeds.
+                        // once the request ends.
                         Parameter.mytcpClient = new TcpClient();
                         Parameter.asyncResult = Parameter.mytcpClient.BeginConnect(Parameter.Meter_IPAddress, 502, null, null);
                         // The connect attempt gets at most 3000 ms; the message thrown below is
                         // matched by text in the outer catch, so keep both strings identical.
                         Parameter.asyncResult.AsyncWaitHandle.WaitOne(3000, true);
-                        if (!Parameter.asyncResult.IsCompleted)
+                        if (!Parameter.asyncResult.IsCompleted || !Parameter.mytcpClient.Connected)
                         {
                             Parameter.mytcpClient.Close();
                             throw new Exception("ModbusTCP Cannot connect to server.");
@@ -430,8 +431,8 @@ namespace DorneVo
                     Parameter.ReadHoldingRegisters_failed = false;
                     Parameter.C520W_ReadHoldingRegistersFailedCount = 0;
                     Parameter.C520W_ConnectFailedCount = 0;
-                    // The TCP connection is closed only on success; the serial port stays open
-                    // between calls.
+                    // The TCP connection is closed here and on failure; the serial port stays
+                    // open between calls.
                     if (!Parameter.ConnectModeCOM)
                         Parameter.mytcpClient.Close();
                 }
@@ -477,6 +478,7 @@ namespace DorneVo
                 }
                 else
                 {
+                    Parameter.mytcpClient.Close();
                     // Failed holding-register reads over TCP are only counted; the meter is
                     // reported disconnected once C520W_FAIL_COUNT_MAX (100000) misses pile up.
                     if (ex.ToString().Contains("ReadHoldingRegisters fail!"))
@@ -548,25 +550,18 @@ namespace DorneVo
                     exCode = exs[2].Split(new char[] { ':', '-' }, StringSplitOptions.RemoveEmptyEntries)[1].Trim();
                 }
                 catch { }
-                try
-                {
-                    // Elapsed milliseconds are padded to six characters, e.g. 37 becomes "    37".
-                    if (exCode.Equals("1")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Illegal function!");
-                    else if (exCode.Equals("2")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Illegal data address!");
-                    else if (exCode.Equals("3")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Illegal data value!");
-                    else if (exCode.Equals("4")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Slave device failure!");
-                    else if (exCode.Equals("5")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Acknowledge!");
-                    else if (exCode.Equals("6")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Slave device busy!");
-                    else if (exCode.Equals("8")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Memory parity error!");
-                    else if (exCode.Equals("A") || exCode.Equals("10")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Gateway path unavailable!");
-                    else if (exCode.Equals("B") || exCode.Equals("11")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Gateway target device failed to respond!");
-                    else if (exCode.Equals("0")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> " + exs[0]);
-                    else throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> " + ex.Message);
-                }
-                catch (Exception)
-                {
-
-                }
+                // Elapsed milliseconds are padded to six characters, e.g. 37 becomes "    37".
+                if (exCode.Equals("1")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Illegal function!");
+                else if (exCode.Equals("2")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Illegal data address!");
+                else if (exCode.Equals("3")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Illegal data value!");
+                else if (exCode.Equals("4")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Slave device failure!");
+                else if (exCode.Equals("5")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Acknowledge!");
+                else if (exCode.Equals("6")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Slave device busy!");
+                else if (exCode.Equals("8")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Memory parity error!");
+                else if (exCode.Equals("A") || exCode.Equals("10")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Gateway path unavailable!");
+                else if (exCode.Equals("B") || exCode.Equals("11")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> Gateway target device failed to respond!");
+                else if (exCode.Equals("0")) throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> " + exs[0]);
+                else throw new Exception(sw.ElapsedMilliseconds.ToString().PadLeft(6, ' ') + " ModbusTCP Exception Code: " + exCode + "----> " + ex.Message);
             }
             return CommandResult;
         }
@@ -594,6 +589,7 @@ namespace DorneVo
             byte[] BUFF = new byte[256];
             socket.Receive(BUFF);
             socket.Disconnect(true);
+            socket.Close();
             // The reply has to echo transaction id 1 in its first two bytes, otherwise the read
             // counts as failed.
             Int16 Index = (Int16)((BUFF[0] << 8) + BUFF[1]);
@@ -872,7 +868,7 @@ namespace DorneVo
                     ushort[] nModbusResult = nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("015C", 16), Commanddata);
                     for (int i = 0; i < 8; i += 2)
                     {
-                        E[i / 2] = Parameter.EnergyType == 0 ? UShort2Float(nModbusResult[i + 1], nModbusResult[i]) : UShort2UInt(nModbusResult[i + 1], nModbusResult[i]) * 1e-3f;
+                        E[i / 2] = Parameter.EnergyType == 0 ? UShort2Float(nModbusResult[i + 1], nModbusResult[i]) : UShort2UInt(nModbusResult[i + 1], nModbusResult[i]) * 1e-3;
                     }
                     // A zero first energy value is logged with the raw words for later inspection.
                     if (E[0] == 0)

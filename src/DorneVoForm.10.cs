@@ -110,8 +110,29 @@ namespace DorneVo
                     Parameter.SetDataLogIntervalError = false;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A write that fails, or an interval that can't be converted, is reported like a
+                // refused one.
+                API.Log("Set Data Log Interval fail. " + ex.Message);
+                grpDataLogInterval.BackColor = Color.Red;
+                Parameter.SetDataLogIntervalError = false;
+                if (Parameter.iLanguage == 4){
+                    MessageBox.Show("The storage interval setting is failed", "saving error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 5){
+                    MessageBox.Show("儲存區間設定失敗", "設定錯誤", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 6){
+                    MessageBox.Show("储存区间设定失敗", "设定错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 7){
+                    MessageBox.Show("保存間隔の設定に失敗しました", "情報", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 8)
+                {
+                    MessageBox.Show("ไม่สามารถกำหนดช่วงเวลาในการจัดเก็บ", "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             finally
             {

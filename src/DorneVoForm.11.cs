@@ -306,13 +306,15 @@ namespace DorneVo
                         this.nudDropout_value.Enabled = false;
                         this.nudLowerTimeDelay_value.Enabled = false;
                     }
-                    // The timer is re-created only on the success path (1 s first delay, 3 s
-                    // period). If the read throws, it stays stopped.
+                    // The timer is re-created on the success path (1 s first delay, 3 s period);
+                    // if the read throws, the stopped one is started again.
                     Parameter.InformationTimer = new System.Threading.Timer(new System.Threading.TimerCallback(SystemSettingThread), null, 1000, 3000);
                 }
                 catch (Exception ex)
                 {
                     API.Log("Get AlarmType information fail. " + ex.Message);
+                    if (Parameter.InformationTimer != null)
+                        Parameter.InformationTimer.Change(1000, 3000);
                 }
             }
         }
@@ -448,12 +450,11 @@ namespace DorneVo
                 int step = 0;
                 // Pages are counted before the workbook is created. Only buttons that are both
                 // visible and enabled count, which matches the set exported in the next loop.
+                totalPage = 0;
                 foreach (Button ctrl in groupBox1.Controls.OfType<Button>())
                 {
                     if (ctrl.Visible && ctrl.Enabled)
                     {
-                        // totalPage accumulates across calls. It is reset to 0 only after a
-                        // successful save, at the end of the try.
                         totalPage++;
                     }
                 }
@@ -474,14 +475,13 @@ namespace DorneVo
                                 ExportExcel(excelBook, ctrl, step, infoStrs);
                                 break;
                             case "btnVoltage":
-                                // The read is repeated until the data list holds at least one
-                                // entry. If the meter keeps returning nothing, this loop does not
-                                // end, and neither does any similar loop below.
+                                // The read is repeated until the page's rows are built, or until
+                                // the connection is lost; the same holds for the loops below.
                                 do
                                 {
                                     VoltageThread(1);
                                 }
-                                while (Parameter.VoltageDV.Count() < 1);
+                                while (Parameter.VoltageDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.VoltageDV);
                                 break;
@@ -490,7 +490,7 @@ namespace DorneVo
                                 {
                                     CurrentThread(1);
                                 }
-                                while (Parameter.CurrentDV.Count() < 1);
+                                while (Parameter.CurrentDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.CurrentDV);
                                 break;
@@ -499,7 +499,7 @@ namespace DorneVo
                                 {
                                     PowerFactorThread(1);
                                 }
-                                while (Parameter.PowerFactorDV.Count() < 1);
+                                while (Parameter.PowerFactorDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.PowerFactorDV);
                                 break;
@@ -508,7 +508,7 @@ namespace DorneVo
                                 {
                                     PowerThread(1);
                                 }
-                                while (Parameter.PowerDV.Count() < 1);
+                                while (Parameter.PowerDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.PowerDV);
                                 break;
@@ -517,7 +517,7 @@ namespace DorneVo
                                 {
                                     EnergyThread(1);
                                 }
-                                while (Parameter.EnergyDV.Count() < 1);
+                                while (Parameter.EnergyDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.EnergyDV);
                                 break;
@@ -526,7 +526,7 @@ namespace DorneVo
                                 {
                                     THDThread(1);
                                 }
-                                while (Parameter.THDDV.Count() < 1);
+                                while (Parameter.THDDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.THDDV);
                                 break;
@@ -535,7 +535,7 @@ namespace DorneVo
                                 {
                                     DemandThread(1);
                                 }
-                                while (Parameter.DemandDV.Count() < 1);
+                                while (Parameter.DemandDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.DemandDV);
                                 break;
@@ -544,7 +544,7 @@ namespace DorneVo
                                 {
                                     MaxThread(1);
                                 }
-                                while (Parameter.MaxDV.Count() < 1);
+                                while (Parameter.MaxDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.MaxDV);
                                 break;
@@ -553,7 +553,7 @@ namespace DorneVo
                                 {
                                     MinThread(1);
                                 }
-                                while (Parameter.MinDV.Count() < 1);
+                                while (Parameter.MinDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.MinDV);
                                 break;
@@ -562,7 +562,7 @@ namespace DorneVo
                                 {
                                     AlarmThread(1);
                                 }
-                                while (Parameter.AlarmDV.Count() < 1);
+                                while (Parameter.AlarmDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.AlarmDV);
                                 break;
@@ -571,7 +571,7 @@ namespace DorneVo
                                 {
                                     GroupThread(1);
                                 }
-                                while (Parameter.GroupDV.Count() < 1);
+                                while (Parameter.GroupDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.GroupDV);
                                 break;
@@ -580,7 +580,7 @@ namespace DorneVo
                                 {
                                     AlarmHistoryThread(1);
                                 }
-                                while (Parameter.AlarmHistoryDV.Count() < 1);
+                                while (Parameter.AlarmHistoryDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.AlarmHistoryDV);
                                 break;
@@ -589,7 +589,7 @@ namespace DorneVo
                                 {
                                     TariffThread(1);
                                 }
-                                while (Parameter.TariffDV.Count() < 1);
+                                while (Parameter.TariffDV == null && Parameter.Meter_Connection);
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, Parameter.TariffDV);
                                 break;
@@ -670,12 +670,39 @@ namespace DorneVo
                     {
                         MessageBox.Show("การส่งออกที่ประสบความสำเร็จเส้นทางการจัดเก็บไฟล์：" + Environment.NewLine + dir + "\\ExportFile(Data)\\", "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    // If anything in the try throws, the exception is swallowed, no message
-                    // appears and totalPage keeps its count.
                     this.totalPage = 0;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    // A failed save closes the workbook unsaved and lets Excel go, as a save does.
+                    API.Log("Export excel file fail. " + ex.Message);
+                    if (wBook != null) wBook.Close(false, Type.Missing, Type.Missing);
+                    if (excelApp != null) excelApp.Quit();
+                    if (excelApp != null && Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
+                    wBook = null;
+                    wSheet = null;
+                    wRange = null;
+                    excelApp = null;
+                    if (Parameter.iLanguage == 4)
+                    {
+                        MessageBox.Show("Export excel file fail." + Environment.NewLine + ex.Message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else if (Parameter.iLanguage == 5)
+                    {
+                        MessageBox.Show("匯出失敗" + Environment.NewLine + ex.Message, "資訊", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else if (Parameter.iLanguage == 6)
+                    {
+                        MessageBox.Show("汇出失败" + Environment.NewLine + ex.Message, "资讯", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else if (Parameter.iLanguage == 7)
+                    {
+                        MessageBox.Show("エクスポートに失敗しました" + Environment.NewLine + ex.Message, "情報", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else if (Parameter.iLanguage == 8)
+                    {
+                        MessageBox.Show("การส่งออกล้มเหลว" + Environment.NewLine + ex.Message, "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }

@@ -549,6 +549,7 @@ namespace DorneVo
                 }
                 workBook.Close();
                 excelApp.Quit();
+                if (Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
             }
             catch (Exception)
             {
@@ -561,6 +562,7 @@ namespace DorneVo
                 }
                 if (excelApp != null)
                     excelApp.Quit();
+                if (excelApp != null && Marshal.IsComObject(excelApp)) Marshal.ReleaseComObject(excelApp);
                 return null;
             }
             return ds;

@@ -159,16 +159,16 @@ namespace DorneVo
                             } //iset column
                         }
 
-                        // The auto-fit and centering range uses the GroupParameter row count as
-                        // its last row and reaches column G, so it covers both the group table and
+                        // The auto-fit and centering range ends one row below the GroupParameter
+                        // row count and reaches column G, so it covers both the group table and
                         // the legend.
-                        dynamic dynamic3 = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[Parameter.GroupParameter.GetLength(0), 7]];
+                        dynamic dynamic3 = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[Parameter.GroupParameter.GetLength(0) + 1, 7]];
                         dynamic3.Select();
 
                         dynamic3.Columns.AutoFit();
                         dynamic3.EntireColumn.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
 
-                        oWB.SaveAs(stFilePath, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
+                        oWB.SaveAs(stFilePath, saveFileDialog1.FilterIndex == 1 ? (object)Excel.XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                             Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing,
                             Type.Missing, Type.Missing, Type.Missing);
                         oWB.Close(false, Type.Missing, Type.Missing);
@@ -466,15 +466,40 @@ namespace DorneVo
 
         /// <summary>
         /// This runs on the UI thread after the writes finish. It puts the buttons and timer flag
-        /// back, clears the grid and GroupDV, and reports success. It does not check e.Error.
+        /// back and reports success, clearing the grid and GroupDV, or a failed write, keeping the
+        /// grid.
         /// </summary>
         private void bgwGroupImport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             prgf.progressValue(100);
 
             /////寫入完成
-            Parameter.LastStatus = "Import Group Parameter Success!";
-            if (Parameter.iLanguage == 4)
+            Parameter.LastStatus = e.Error == null ? "Import Group Parameter Success!" : "Import Group Parameter fail!";
+            if (e.Error != null)
+            {
+                API.Log("Import Group Parameter fail. " + e.Error.Message);
+                if (Parameter.iLanguage == 4)
+                {
+                    MessageBox.Show("Import Group Parameter fail!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 5)
+                {
+                    MessageBox.Show("匯入群組參數失敗!", "資訊", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 6)
+                {
+                    MessageBox.Show("汇入群组参数失败!", "资讯", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 7)
+                {
+                    MessageBox.Show("グループパラメータのインポートに失敗しました", "情報", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else if (Parameter.iLanguage == 8)
+                {
+                    MessageBox.Show("การนำเข้าพารามิเตอร์กลุ่มล้มเหลว", "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            else if (Parameter.iLanguage == 4)
             {
                 MessageBox.Show("Import Group Parameter Success!", "Information", MessageBoxButtons.OK,
                     MessageBoxIcon.Information);
@@ -501,8 +526,11 @@ namespace DorneVo
             }
 
             btnSetGroupSetting.Enabled = true;
-            Parameter.GroupDV = null;
-            dataGridView3.Rows.Clear();
+            if (e.Error == null)
+            {
+                Parameter.GroupDV = null;
+                dataGridView3.Rows.Clear();
+            }
 
             //執行中取消Timer
             Parameter.WriteCommand = false;

@@ -170,9 +170,9 @@ namespace DorneVo {
                                     // Those difference values are decoded as signed; the other
                                     // energy values are decoded as unsigned. For example, a raw
                                     // integer of 12345 becomes 12.345.
-                                    dMeterData[numIndex / 2] = (API.UShort2Int(ReadData[i + 1], ReadData[i])) * 0.001f;
+                                    dMeterData[numIndex / 2] = (API.UShort2Int(ReadData[i + 1], ReadData[i])) * 0.001;
                                 } else {
-                                    dMeterData[numIndex / 2] = (API.UShort2UInt(ReadData[i + 1], ReadData[i])) * 0.001f;
+                                    dMeterData[numIndex / 2] = (API.UShort2UInt(ReadData[i + 1], ReadData[i])) * 0.001;
                                 }
                             }
                             numIndex += 2;

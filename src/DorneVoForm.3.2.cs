@@ -139,6 +139,7 @@ namespace DorneVo
                     {
                         case 0:
                             Parameter.LastStatus = "Data Log didn't enable!";
+                            Parameter.DataLog_Save_Finish = true;
                             return;
                         case 1:
                             DataLogIntervalMin = 1440;
@@ -157,19 +158,21 @@ namespace DorneVo
                             break;
                         default:
                             Parameter.LastStatus = "Data Log Interval incorrect!";
+                            Parameter.DataLog_Save_Finish = true;
                             return;
                     }
                     // Each day takes DataLogIntervalMin addresses, so day 3 at code 2 starts at
                     // 0x0800 + 2*288.
-                    address = Convert.ToUInt16(Convert.ToUInt16("0800", 16) + (dtpReadSavingDataStartDate_value.Value.Day - 1) * DataLogIntervalMin);
-                    num = Convert.ToInt32(dudReadSavingDataDay_value.Value * DataLogIntervalMin);
+                    address = Convert.ToUInt16(Convert.ToUInt16("0800", 16) + (((DateTime)this.Invoke(new Func<DateTime>(() => dtpReadSavingDataStartDate_value.Value))).Day - 1) * DataLogIntervalMin);
+                    num = Convert.ToInt32((decimal)this.Invoke(new Func<decimal>(() => dudReadSavingDataDay_value.Value)) * DataLogIntervalMin);
                     if (DataLogInterval == 0)
                     {
                         Parameter.LastStatus = "Data Log didn't enable!";
+                        Parameter.DataLog_Save_Finish = true;
                         return;
                     }
 
-                    using (Parameter.sw_DataLog = new System.IO.StreamWriter(txtSavingLocation_value.Text, true, System.Text.Encoding.Default))
+                    using (Parameter.sw_DataLog = new System.IO.StreamWriter((string)this.Invoke(new Func<string>(() => txtSavingLocation_value.Text)), true, System.Text.Encoding.Default))
                     {
                         Parameter.sw_DataLog.WriteLine(header);
                         data[0] = 1;
@@ -207,7 +210,7 @@ namespace DorneVo
                                 Parameter.sw_DataLog.WriteLine(header);
                             }
                             // num is records per day times the day count; the loop stops once
-                            // count is more than num.
+                            // count reaches num.
                             Parameter.ProgressBarValue = (count * 100) / num;
                             // Remaining seconds = average ms per record * records left / 1000,
                             // e.g. 50 ms * 200 left gives 10 s.
@@ -221,13 +224,16 @@ namespace DorneVo
                                 Parameter.LastStatus = "Save Data Log Stop!";
                                 break;
                             }
-                            if (count > num)
+                            if (count >= num)
                             {
                                 break;
                             }
                         }
 
                     }
+                    if (!Parameter.bStopSave)
+                        Parameter.LastStatus = "Save Data Log Success!";
+                    Parameter.DataLog_Save_Finish = true;
                 }
                 else
                 {
@@ -348,7 +354,7 @@ namespace DorneVo
                     {
                         // Takes the time part of the shown start date/time as seconds since
                         // midnight.
-                        string tmp = lblDataLogSDT_value.Text.Split(' ')[1];
+                        string tmp = ((string)this.Invoke(new Func<string>(() => lblDataLogSDT_value.Text))).Split(' ')[1];
                         uint second = Convert.ToUInt32(tmp.Split(':')[0]) * 3600 + Convert.ToUInt32(tmp.Split(':')[1]) * 60 + Convert.ToUInt32(tmp.Split(':')[2]);
                         // A record takes 12 + 8*length hex chars and a read holds three of them,
                         // so one address covers 3 intervals. Example: index 1, start 00:00:00, 60
@@ -356,7 +362,7 @@ namespace DorneVo
                         address = Convert.ToUInt16((86400 * Parameter.cboStartSaveDateSelectIndex - second) / ((Parameter.dtpDataLogInterval_Minute * 60 + Parameter.dtpDataLogInterval_Second) * 3) + 2048);
                     }
 
-                    using (Parameter.sw_DataLog = new System.IO.StreamWriter(txtSavingLocation_value.Text, true, System.Text.Encoding.Default))
+                    using (Parameter.sw_DataLog = new System.IO.StreamWriter((string)this.Invoke(new Func<string>(() => txtSavingLocation_value.Text)), true, System.Text.Encoding.Default))
                     {
                         Parameter.sw_DataLog.WriteLine(header);
                         data[0] = 1;
@@ -442,7 +448,7 @@ namespace DorneVo
                                     break;
                                 }
                             }
-                            if (address == endAddr)
+                            if (address > endAddr)
                             {
                                 Parameter.DataLog_error = false;
                             }
@@ -472,8 +478,9 @@ namespace DorneVo
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            API.Log("Save Data Log fail. " + ex.Message);
                             // Failure after a stop request is not an error; any other failure sets
                             // the error flag and stops the information timer.
                             Parameter.DataLog_Save_Finish = true;

@@ -166,12 +166,12 @@ namespace DorneVo
                                         if (iSum == 14 || iSum == 18 || iSum == 22)
                                         {
                                             if (dRead[iSum / 2 - 7] > dRead[iSum / 2 - 7 + 1])
-                                                dRead[iSum / 2] = API.UShort2UInt(bRead[j + 1], bRead[j]) * 0.001f;
+                                                dRead[iSum / 2] = API.UShort2UInt(bRead[j + 1], bRead[j]) * 0.001;
                                             else
-                                                dRead[iSum / 2] = API.UShort2Int(bRead[j + 1], bRead[j]) * 0.001f;
+                                                dRead[iSum / 2] = API.UShort2Int(bRead[j + 1], bRead[j]) * 0.001;
                                         }
                                         else
-                                            dRead[iSum / 2] = API.UShort2UInt(bRead[j + 1], bRead[j]) * 0.001f;
+                                            dRead[iSum / 2] = API.UShort2UInt(bRead[j + 1], bRead[j]) * 0.001;
                                     }
                                     else
                                         dRead[iSum / 2] = API.UShort2Float(bRead[j + 1], bRead[j]);

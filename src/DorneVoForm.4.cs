@@ -296,9 +296,8 @@ namespace DorneVo
 
                     // 警報資料
                     ushort startReg = Convert.ToUInt16("400", 16);
-                    // 138 / 30 = 4 in integer division, so only 4 blocks (120 registers, 0x400 to
-                    // 0x477) are requested. Records 0 to 19 are filled. Records 20 to 22 keep 0
-                    // and null from the array allocation.
+                    // Four blocks of 30 registers and a last one of 18 (0x400 to 0x489) fill
+                    // records 0 to 22.
                     ushort number = 138;
                     ushort number_ = 30;
 
@@ -310,11 +309,11 @@ namespace DorneVo
                     ushort[] tmp = new ushort[1];
                     try
                     {
-                        for (ushort i = 0; i < number / number_; i++)
+                        for (ushort i = 0; i * number_ < number; i++)
                         {
-                            tmp[0] = number_;
+                            tmp[0] = (ushort)Math.Min(number_, number - i * number_);
                             ushort[] readUShort = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16(startReg + i * number_), tmp);
-                            for (int j = 0; j < number_; j = j + 6)
+                            for (int j = 0; j < tmp[0]; j = j + 6)
                             {
                                 status[i * 5 + j / 6] = readUShort[j];
                                 Alarm[i * 5 + j / 6] = readUShort[j + 1];//警報號碼
@@ -604,7 +603,7 @@ namespace DorneVo
                             group[(j + i * Data_Count[0]) / 2] = API.UShort2Float(readUShort[j + 1], readUShort[j]);
                             // The same two words read as an unsigned integer and scaled by 0.001.
                             // Example: a raw value of 12345 gives 12.345.
-                            group_uint[(j + i * Data_Count[0]) / 2] = API.UShort2UInt(readUShort[j + 1], readUShort[j]) * 0.001f;
+                            group_uint[(j + i * Data_Count[0]) / 2] = API.UShort2UInt(readUShort[j + 1], readUShort[j]) * 0.001;
                         }
 
                         // Same count, read from the address block. Only the even word of each pair
@@ -657,9 +656,8 @@ namespace DorneVo
                         group[m] = API.UShort2Float(readUShort_c520[i + 1], readUShort_c520[i]);
                     }
 
-                    // Reuses the value buffer. A failed read keeps the value left by the first
-                    // pass, unless the error text reports 0 bytes returned, in which case the word
-                    // is set to 0.
+                    // Reuses the value buffer. A read that returns 0 bytes sets the word to 0; any
+                    // other failure ends this tick.
                     for (ushort i = 0; i < Data_Count[0]; i++)
                     {
                         try
@@ -673,6 +671,7 @@ namespace DorneVo
                             {
                                 readUShort_c520[i] = 0;
                             }
+                            else throw;
                         }
                     }
 

@@ -221,6 +221,7 @@ namespace DorneVo
 					}
 					else
 					{
+						grpEnergyType.Visible = true;
 						// The auto reset interval is a single register at 0x055A. Its value is
 						// used directly as the combo index.
 						StartOffset = Convert.ToUInt16("055A", 16);
@@ -268,6 +269,7 @@ namespace DorneVo
 							y = 0;
 							
 							grpTariff.Visible = true;
+							grpEnergySaving.Visible = true;
 							
 							// The first 17 registers of the tariff block are not shown on this
 							// form. Both models start reading at index 17.

@@ -337,7 +337,7 @@ namespace DorneVo
                 }
                 else if (Parameter.iLanguage == 7)
                 {
-                    MessageBox.Show("设定日期时间成功!", "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("日付と時刻の設定に成功しました", "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else if (Parameter.iLanguage == 8)
                 {

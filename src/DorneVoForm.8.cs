@@ -97,6 +97,8 @@ namespace DorneVo
             catch (Exception exception)
             {
                 API.Log("Set DO2 fail." + exception.Message);
+                this.grpDIDO.BackColor = Color.Red;
+                Parameter.LastStatus = "Set DO2 fail!";
             }
             finally
             {

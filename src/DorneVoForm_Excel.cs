@@ -114,14 +114,13 @@ namespace DorneVo
                 // The sheet number is incremented before each ExportExcel call, so the first
                 // exported page goes to sheet 1, which matches Excel's 1-based sheet indexes.
                 int excelSheet_No = 0;
+                totalPage = 0;
                 foreach (Control btn_control in groupBox1.Controls)
                 {
                     if (btn_control is System.Windows.Forms.Button && btn_control.Visible == true && btn_control.Enabled == true)
                     {
                         // totalPage counts the visible, enabled buttons before the workbook is
-                        // created, and it is added to the existing value. It is reset to 0 only
-                        // after a successful save, so if the save throws, the count carries over
-                        // to the next export.
+                        // created.
                         totalPage = totalPage + 1;
                     }
                 }
@@ -156,8 +155,6 @@ namespace DorneVo
                         }
                     }
                 }
-                // If saving or cleanup throws, the exception is swallowed, so no message appears
-                // and Excel may stay open.
                 try
                 {
                     string curDir = System.IO.Directory.GetCurrentDirectory();
@@ -204,7 +201,28 @@ namespace DorneVo
                     totalPage = 0;
 
                 }
-                catch (Exception) { }
+                catch (Exception ex)
+                {
+                    // A failed save closes the workbook unsaved and lets Excel go, as a save does.
+                    API.Log("Export excel file fail. " + ex.Message);
+                    if (wBook != null) wBook.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+                    if (excelApp != null) excelApp.Quit();
+                    if (excelApp != null && System.Runtime.InteropServices.Marshal.IsComObject(excelApp)) System.Runtime.InteropServices.Marshal.ReleaseComObject(excelApp);
+                    wBook = null;
+                    wSheet = null;
+                    wRange = null;
+                    excelApp = null;
+                    if (Parameter.iLanguage == 4)
+                        MessageBox.Show("Export excel file fail." + System.Environment.NewLine + ex.Message, "Information", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    else if (Parameter.iLanguage == 5)
+                        MessageBox.Show("匯出失敗" + System.Environment.NewLine + ex.Message, "資訊", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    else if (Parameter.iLanguage == 6)
+                        MessageBox.Show("汇出失败" + System.Environment.NewLine + ex.Message, "资讯", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    else if (Parameter.iLanguage == 7)
+                        MessageBox.Show("エクスポートに失敗しました" + System.Environment.NewLine + ex.Message, "情報", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    else if (Parameter.iLanguage == 8)
+                        MessageBox.Show("การส่งออกล้มเหลว" + System.Environment.NewLine + ex.Message, "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
         //------------------------------ Setting - import & export - from excel file - end -----------------------------//

@@ -172,38 +172,42 @@ namespace DorneVo
                     Data0[0] = Length;
                     int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
                     // Zero gives a dark green lamp for an off input. Any other value gives lime.
-                    if (int1[0] == 0)
+                    // The lamps are set on the window's thread; this runs on a timer's.
+                    this.Invoke(new Action(() =>
                     {
-                        lblDI1Status_value.BackColor = Color.FromArgb(0, 64, 0);
-                    }
-                    else
-                    {
-                        lblDI1Status_value.BackColor = Color.Lime;
-                    }
-                    if (int1[1] == 0)
-                    {
-                        lblDI2Status_value.BackColor = Color.FromArgb(0, 64, 0);
-                    }
-                    else
-                    {
-                        lblDI2Status_value.BackColor = Color.Lime;
-                    }
-                    if (int1[2] == 0)
-                    {
-                        lblDI3Status_value.BackColor = Color.FromArgb(0, 64, 0);
-                    }
-                    else
-                    {
-                        lblDI3Status_value.BackColor = Color.Lime;
-                    }
-                    if (int1[3] == 0)
-                    {
-                        lblDI4Status_value.BackColor = Color.FromArgb(0, 64, 0);
-                    }
-                    else
-                    {
-                        lblDI4Status_value.BackColor = Color.Lime;
-                    }
+                        if (int1[0] == 0)
+                        {
+                            lblDI1Status_value.BackColor = Color.FromArgb(0, 64, 0);
+                        }
+                        else
+                        {
+                            lblDI1Status_value.BackColor = Color.Lime;
+                        }
+                        if (int1[1] == 0)
+                        {
+                            lblDI2Status_value.BackColor = Color.FromArgb(0, 64, 0);
+                        }
+                        else
+                        {
+                            lblDI2Status_value.BackColor = Color.Lime;
+                        }
+                        if (int1[2] == 0)
+                        {
+                            lblDI3Status_value.BackColor = Color.FromArgb(0, 64, 0);
+                        }
+                        else
+                        {
+                            lblDI3Status_value.BackColor = Color.Lime;
+                        }
+                        if (int1[3] == 0)
+                        {
+                            lblDI4Status_value.BackColor = Color.FromArgb(0, 64, 0);
+                        }
+                        else
+                        {
+                            lblDI4Status_value.BackColor = Color.Lime;
+                        }
+                    }));
                 }
             }
             catch (Exception ex)

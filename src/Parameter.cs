@@ -178,10 +178,10 @@ namespace DorneVo
         public static readonly double Perpetual_Calendar_Power_Outage_Keep_Function_Offset = 0.47;
 
         /// <summary>
-        /// This list stops at D530I and has fewer entries than strMeterModel. Code that indexes it
+        /// This list stops at C530I and has fewer entries than strMeterModel. Code that indexes it
         /// with the same model number needs a bounds check.
         /// </summary>
-        public static string[] MeterModelName = { "None", "C530A", "C520", "D520I", "C510", "C520W", "C501", "C530", "C530E", "D530I" };
+        public static string[] MeterModelName = { "None", "C530A", "C520", "D520I", "C510", "C520W", "C501", "C530", "C530E", "C530I" };
 
         /// <summary>
         /// Each row is one measured quantity. Columns are English, Traditional Chinese, Simplified
@@ -434,8 +434,8 @@ namespace DorneVo
                 "Current THD"
             },
             {"", 
-                "線電壓", 
                 "相電壓", 
+                "線電壓", 
                 "電流",
                 "中性線電流",
                 "功率因數",
@@ -453,8 +453,8 @@ namespace DorneVo
                 "電流總諧波失真"
             },
             {"", 
-                "线电压", 
                 "相电压", 
+                "线电压", 
                 "电流",
                 "中性线电流",
                 "功率因数",
@@ -491,8 +491,8 @@ namespace DorneVo
                 ""
             },
             {"", 
-                "แรงดันสายเทียบสาย", 
                 "แรงดันสายเทียบนิวตรอล", 
+                "แรงดันสายเทียบสาย", 
                 "กระแสไฟฟ้า",
                 "กระแสไฟฟ้าเป็นกลาง",
                 "พาวเวอร์แฟกเตอร์",
@@ -545,8 +545,8 @@ namespace DorneVo
                 "C Phase Current"
             },
             {"", 
-                "線電壓", 
                 "相電壓", 
+                "線電壓", 
                 "電流",
                 "中性線電流",
                 "功率因數",
@@ -573,8 +573,8 @@ namespace DorneVo
                 "C相電流"
             },
             {"", 
-                "线电压", 
                 "相电压", 
+                "线电压", 
                 "电流",
                 "中性线电流",
                 "功率因数",
@@ -629,8 +629,8 @@ namespace DorneVo
                 ""
             },
             {"", 
-                "แรงดันสายเทียบสาย", 
                 "แรงดันสายเทียบนิวตรอล", 
+                "แรงดันสายเทียบสาย", 
                 "กระแสไฟฟ้า",
                 "กระแสไฟฟ้าเป็นกลาง",
                 "พาวเวอร์แฟกเตอร์",

@@ -84,6 +84,42 @@ namespace DorneVo.Tests
         }
 
         [Fact]
+        public void AModel1MeterSavesTheChosenDaysOrNothingWithoutAnInterval()
+        {
+            DorneVoForm window = Ui.Window;
+            // Firmware 10014 keeps one record an address, 24 a day at interval code 5.
+            meter.Meter.Load("0x0006 = 1", "0x0009 = 10014", "0x0501 = 5");
+            for (int i = 0; i < 20; i++)
+                meter.Meter.LogRecords.Add(new System.Collections.Generic.KeyValuePair<DateTime, ushort[]>(new DateTime(2024, 5, 16).AddHours(i), new ushort[0]));
+            try
+            {
+                Ui.Reconnect();
+                OpenDataLog();
+                Ui.Run(() =>
+                {
+                    Control<DateTimePicker>("dtpReadSavingDataStartDate_value").Value = new DateTime(2024, 5, 1);
+                    Control<NumericUpDown>("dudReadSavingDataDay_value").Value = 1;
+                    Control<Button>("btnSaveDataLog").PerformClick();
+                });
+                Assert.True(Ui.WaitFor(() => Control<GroupBox>("groupBox1").Enabled && !Parameter.ThreadSaveDataLog.IsAlive));
+                Assert.Equal("Save Data Log Success!", Parameter.LastStatus);
+                Assert.Equal(25, File.ReadAllLines(file).Length);
+
+                meter.Meter.Load("0x0501 = 0");
+                File.Delete(file);
+                Ui.Run(() => Control<Button>("btnSaveDataLog").PerformClick());
+                Assert.True(Ui.WaitFor(() => Control<GroupBox>("groupBox1").Enabled && !Parameter.ThreadSaveDataLog.IsAlive));
+                Assert.Equal("Data Log didn't enable!", Parameter.LastStatus);
+            }
+            finally
+            {
+                meter.Meter.LogRecords.RemoveRange(7, 20);
+                saved.CopyTo(meter.Meter.Bank, 0);
+                Ui.Reconnect();
+            }
+        }
+
+        [Fact]
         public void StopEndsASaveAndGivesTheControlsBack()
         {
             // A log that does not end before the stop: every address answers with records.
@@ -133,6 +169,29 @@ namespace DorneVo.Tests
             });
             Assert.Equal(new ushort[] { 1, 3, 7, 10, 16 }, meter.Meter.Bank.Skip(0x055B).Take(5).ToArray());
             Assert.Equal(0x0F1E, meter.Meter.Bank[0x0501]);
+
+            // A set that the meter leaves unanswered is reported, in red.
+            lock (meter.Meter.Bank)
+                Ui.Run(() => Control<Button>("btnDataLogIntervalSet").PerformClick());
+            Assert.Equal("The storage interval setting is failed", Ui.Messages.Last());
+            Assert.Equal(System.Drawing.Color.Red, Ui.Run(() => Control<GroupBox>("grpDataLogInterval").BackColor));
+        }
+
+        [Fact]
+        public void ChannelNamesInChineseFollowTheEnglishOrder()
+        {
+            DorneVoForm window = Ui.Window;
+            try
+            {
+                Parameter.iLanguage = 5;
+                Ui.Run(() => Control<Button>("btnDataLog").PerformClick());
+                Assert.Equal(new object[] { "相電壓", "線電壓" }, Ui.Run(() => new[] { Control<ComboBox>("cboDSS01_value").Items[1], Control<ComboBox>("cboDSS01_value").Items[2] }));
+            }
+            finally
+            {
+                Parameter.iLanguage = 4;
+                OpenDataLog();
+            }
         }
     }
 }

@@ -104,6 +104,28 @@ namespace DorneVo.Tests
         }
 
         [Fact]
+        public void ASettingExportThatCannotBeSavedSaysSo()
+        {
+            DorneVoForm window = Ui.Window;
+            // A file stands where the export's folder goes.
+            string folder = "ExportFile(Setting)";
+            if (Directory.Exists(folder))
+                Directory.Move(folder, folder + ".kept");
+            try
+            {
+                File.WriteAllText(folder, "");
+                Ui.Menu("ExportExcelSettingToolStripMenuItem");
+                Assert.StartsWith("Export excel file fail.", Ui.Messages.Last());
+            }
+            finally
+            {
+                File.Delete(folder);
+                if (Directory.Exists(folder + ".kept"))
+                    Directory.Move(folder + ".kept", folder);
+            }
+        }
+
+        [Fact]
         public void GroupExportThenImportWritesTheGroupSlots()
         {
             DataGridView grid = Ui.Open("btnGroup", "dataGridView3", 3);
@@ -116,6 +138,16 @@ namespace DorneVo.Tests
                 // Column B holds each slot's parameter code as a number.
                 Assert.Equal(CellType.Numeric, sheet.GetRow(1).GetCell(1).CellType);
 
+                // A write that the meter leaves unanswered ends the import, which says so.
+                lock (meter.Meter.Bank)
+                {
+                    Ui.Run(() => ((Button)Ui.Find("btnGroupImport")).PerformClick());
+                    System.Threading.Thread.Sleep(6000);
+                }
+                Assert.True(Ui.WaitFor(() => ((Control)Ui.Find("groupBox1")).FindForm().Enabled));
+                Assert.Equal("Import Group Parameter fail!", Ui.Messages.Last());
+
+                DorneVoForm window = Ui.Window;
                 meter.Meter.Load("0x050C = 0, 0");
                 Ui.Run(() => ((Button)Ui.Find("btnGroupImport")).PerformClick());
                 // The window is locked while the 35 slots are written in the background, 1.4 s each.

@@ -10,8 +10,11 @@ namespace DorneVo.Tests
     [Collection("Meter")]
     public class MainWindowTests
     {
+        private readonly MeterFixture meter;
+
         public MainWindowTests(MeterFixture fixture)
         {
+            meter = fixture;
         }
 
         [Fact]
@@ -45,6 +48,24 @@ namespace DorneVo.Tests
             Assert.True(openAfterFailure);
             Assert.StartsWith("Connection fail!", Ui.Messages[messages]);
             Assert.False(Parameter.Meter_Connection);
+
+            // A meter that names no model is refused too.
+            openAfterFailure = false;
+            meter.Meter.Bank[6] = 0;
+            try
+            {
+                Ui.Connect("127.0.0.1", () => dialog.ShowDialog(), () =>
+                {
+                    openAfterFailure = dialog.Visible;
+                    dialog.Close();
+                });
+            }
+            finally
+            {
+                meter.Meter.Bank[6] = 7;
+            }
+            Assert.True(openAfterFailure);
+            Assert.Equal("Meter's ID is wrong", Ui.Messages[Ui.Messages.Count - 1]);
         }
 
         [Fact]

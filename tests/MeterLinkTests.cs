@@ -49,6 +49,11 @@ namespace DorneVo.Tests
             // A record starts with its date and time bytes.
             ushort[] log = API.nModbus(1, 0xFE, 0x0800, new ushort[] { 1 });
             Assert.Equal(new ushort[] { 0x1805, 0x0F0A, 0x0000 }, new ArraySegment<ushort>(log, 0, 3));
+
+            // A refused request throws its error, and its connection is closed.
+            Exception refused = Assert.Throws<Exception>(() => API.nModbus(1, 3, 0xFFFF, new ushort[] { 2 }));
+            Assert.Contains("ModbusTCP Exception Code", refused.Message);
+            Assert.False(Parameter.mytcpClient.Connected);
         }
 
         [Fact]

@@ -100,7 +100,7 @@ namespace DorneVo.Tests
         {
             DataGridView grid = Ui.Open("btnTHD", "dataGridView1", 3);
             Assert.Equal(new object[] { 1, "THDIa", "THD Current A", 3.0, "%", "174H, 175H" }, Row(grid, 0));
-            Assert.Equal(new object[] { 15, "", "3th voltage harmonic of Phase A", 2.5, "%", "0700H" }, Row(grid, 14));
+            Assert.Equal(new object[] { 15, "", "3rd voltage harmonic of Phase A", 2.5, "%", "0700H" }, Row(grid, 14));
             Assert.Equal(198, Ui.Run(() => grid.Rows.Count));
         }
 
@@ -132,6 +132,23 @@ namespace DorneVo.Tests
             // Records the meter has not written read 0xFFFF.
             Assert.Equal("NaN", Row(grid, 4)[5]);
             Assert.Equal(Color.Gray, RowColor(grid, 4));
+
+            // A model 5 meter keeps 23 records; the 21st and 22nd come in a last, shorter read.
+            meter.Meter.Load("0x0006 = 5", "0x0478 = 1, 7, 0x1805, 3, 0x0912, 5");
+            try
+            {
+                Ui.Reconnect();
+                // Rows as at a start with this meter.
+                Parameter.AlarmDV = null;
+                grid = Ui.Open("btnAlarm", "dataGridView2", 5);
+                Assert.Equal("7", Row(grid, 20)[5]);
+            }
+            finally
+            {
+                meter.Meter.Load("0x0006 = 7", "0x0478 = 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF");
+                Ui.Reconnect();
+                Parameter.AlarmDV = null;
+            }
         }
 
         [Fact]

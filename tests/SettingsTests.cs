@@ -356,6 +356,19 @@ namespace DorneVo.Tests
         }
 
         [Fact]
+        public void EnergyGroupsThatAMode1MeterHidesShowForTheNext()
+        {
+            // Its auto readings take start and end dates.
+            Model("0x0006 = 1", "0x0009 = 10014", "0x0503 = 0x1805, 1, 0x1805, 31", "0x0508 = 0x1805, 1, 0x1805, 31");
+            Open("btnAdvanceSetting");
+            Assert.False(Ui.Run(() => Control<GroupBox>("grpEnergySaving").Visible));
+            saved.CopyTo(meter.Meter.Bank, 0);
+            Ui.Reconnect();
+            Open("btnAdvanceSetting");
+            Assert.True(Ui.Run(() => Control<GroupBox>("grpEnergySaving").Visible && Control<GroupBox>("grpEnergyType").Visible));
+        }
+
+        [Fact]
         public void DataLogChannelsAreRefusedWhileTheIntervalIsNotZero()
         {
             meter.Meter.Load("0x0501 = 0x0100");

@@ -456,6 +456,12 @@ namespace Microsoft.Office.Interop.Excel
         xlShared = 2
     }
 
+    // The format follows the file name's extension, so SaveAs takes this and writes by the name.
+    public enum XlFileFormat
+    {
+        xlExcel8 = 56
+    }
+
     public enum XlHAlign
     {
         xlHAlignCenter = -4108

@@ -294,8 +294,9 @@ namespace Meter
         }
 
         // 0xFE: a harmonic table, or from 0x0800 three data-log records per address, each the date
-        // and time bytes (year - 2000) and a value pair per channel named at 0x055B; records past
-        // the end of the log are all 0xFF, and on a serial line an address past it gets exception 2.
+        // and time bytes (year - 2000) and a value pair per channel named at 0x055B (a model 1 of
+        // firmware x14 or older: one record of 15 value pairs); records past the end of the log
+        // are all 0xFF, and on a serial line an address past it gets exception 2.
         private byte[] AnswerFE(int address, bool serial)
         {
             List<byte> data = new List<byte>();
@@ -306,9 +307,11 @@ namespace Meter
                 return new byte[] { 0x7E, 2 };
             else if (address >= 0x0800)
             {
-                int channels = 0;
-                while (channels < (Bank[6] == 12 ? 4 : 17) && Bank[0x055B + channels] != 0) channels++;
-                for (int r = (address - 0x0800) * 3; r < (address - 0x0800) * 3 + 3; r++)
+                bool single = Bank[6] == 1 && Bank[9] % 100 <= 14;
+                int records = single ? 1 : 3;
+                int channels = single ? 15 : 0;
+                while (!single && channels < (Bank[6] == 12 ? 4 : 17) && Bank[0x055B + channels] != 0) channels++;
+                for (int r = (address - 0x0800) * records; r < (address - 0x0800) * records + records; r++)
                 {
                     if (r >= LogRecords.Count)
                     {
