@@ -47,7 +47,7 @@ namespace DorneVo
                 Parameter.mytcpClient = new TcpClient();
                 Parameter.asyncResult = Parameter.mytcpClient.BeginConnect(Parameter.Meter_IPAddress, 502, null, null);
                 Parameter.asyncResult.AsyncWaitHandle.WaitOne(3000, true);
-                if (!Parameter.asyncResult.IsCompleted)
+                if (!Parameter.asyncResult.IsCompleted || !Parameter.mytcpClient.Connected)
                 {
                     Parameter.mytcpClient.Close();
                     throw new Exception("ModbusTCP Cannot connect to server.");
