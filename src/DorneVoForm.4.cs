@@ -131,10 +131,10 @@ namespace DorneVo
                     #region Read Graph (切換Page時,確認最新資料是否還在 => 資料量增加時,會動態更新資料表格的index位置,切換page時才能去對應某特定資料的位置)
                     try
                     {
-                        // The first successful tick builds the rows. Later ticks update value,
-                        // date, time and description in place, so the grid keeps its row positions
-                        // across page switches.
-                        if (Parameter.AlarmDV == null)
+                        // The first successful tick, or the first with another meter's row count,
+                        // builds the rows. Later ticks update value, date, time and description in
+                        // place, so the grid keeps its row positions across page switches.
+                        if (Parameter.AlarmDV == null || Parameter.AlarmDV.Length != Alarm.Length)
                         {
 
                             // One row per alarm: 40 rows, matching the 40 packed words.
@@ -236,7 +236,7 @@ namespace DorneVo
                     #region Read Graph
                     try
                     {
-                        if (Parameter.AlarmDV == null)
+                        if (Parameter.AlarmDV == null || Parameter.AlarmDV.Length != Alarm.Length - 1)
                         {
                             // One slot fewer than the arrays hold, so slot 29 is read but not
                             // shown.
@@ -341,7 +341,7 @@ namespace DorneVo
                         PCPOFunction(true);
 
                         // Alarm
-                        if (Parameter.AlarmDV == null)
+                        if (Parameter.AlarmDV == null || Parameter.AlarmDV.Length != Alarm.Length - 1)
                         {
                             // 22 rows: slots 0 to 21 of the 23.
                             Parameter.AlarmDV = new DataView[Alarm.Length - 1];

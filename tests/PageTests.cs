@@ -138,8 +138,6 @@ namespace DorneVo.Tests
             try
             {
                 Ui.Reconnect();
-                // Rows as at a start with this meter.
-                Parameter.AlarmDV = null;
                 grid = Ui.Open("btnAlarm", "dataGridView2", 5);
                 Assert.Equal("7", Row(grid, 20)[5]);
             }
@@ -147,7 +145,6 @@ namespace DorneVo.Tests
             {
                 meter.Meter.Load("0x0006 = 7", "0x0478 = 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF");
                 Ui.Reconnect();
-                Parameter.AlarmDV = null;
             }
         }
 
