@@ -204,7 +204,7 @@ namespace DorneVo
                     // validated.
                     txtSSID_value.Text = "WiFi_Modbus_" + txtIP3_value.Text.PadLeft(3, '0');
 
-                    if (txtIP3_value.Text != "" && Convert.ToUInt16(txtIP3_value.Text) < 0 || Convert.ToUInt16(txtIP3_value.Text) > 255)
+                    if (txtIP3_value.Text != "" && (Convert.ToUInt16(txtIP3_value.Text) < 0 || Convert.ToUInt16(txtIP3_value.Text) > 255))
                     {
                         if (Parameter.iLanguage == 4)
                         {
@@ -226,7 +226,7 @@ namespace DorneVo
                         {
                             MessageBox.Show("ช่วงที่ถูกต้องของ IP3 คือ: 0 ~ 255", "การเตือน", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
-                        // Clearing the box raises TextChanged again with empty text, which is let be.
+                        // Clearing the box raises TextChanged again with empty text, which is not converted.
                         txtIP3_value.Text = "";
                     }
                 }
