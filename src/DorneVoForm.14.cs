@@ -226,7 +226,8 @@ namespace DorneVo
                         {
                             MessageBox.Show("ช่วงที่ถูกต้องของ IP3 คือ: 0 ~ 255", "การเตือน", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
-                        // Clearing the box raises TextChanged again with empty text, which is not converted.
+                        // Clearing the box raises TextChanged again with empty text, which is not
+                        // converted.
                         txtIP3_value.Text = "";
                     }
                 }
