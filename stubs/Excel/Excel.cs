@@ -472,7 +472,7 @@ namespace Microsoft.Office.Interop.Excel
         xlContinuous = 1
     }
 
-    // Named by an alias in DorneVoForm.12.cs and used nowhere.
+    // Named by an alias in DorneVoForm_ExcelSheet.cs and used nowhere.
     public interface _Caption { }
     public interface _Series { }
     public interface Chart { }
