@@ -284,40 +284,40 @@ namespace DorneVo
                     }
                     else if (Function == 0x03)
                     {
-                        ushort[] Result_bool = new ushort[0];
+                        ushort[] Result_ushort = new ushort[0];
                         try
                         {
-                            if (Parameter.ConnectModeCOM) Result_bool = Parameter.COMmaster.ReadHoldingRegisters(Station, Address, Command_data[0]);
-                            else Result_bool = Parameter.IPmaster.ReadHoldingRegisters(Station, Address, Command_data[0]);
+                            if (Parameter.ConnectModeCOM) Result_ushort = Parameter.COMmaster.ReadHoldingRegisters(Station, Address, Command_data[0]);
+                            else Result_ushort = Parameter.IPmaster.ReadHoldingRegisters(Station, Address, Command_data[0]);
                             Parameter.Meter_Connection = true;
                         }
                         catch (Exception ex)
                         {
                             throw new Exception("ReadHoldingRegisters fail! " + ex.Message + "\r\nFunction Code: 0" + "\r\nException Code: 0 - ");
                         }
-                        CommandResult = new ushort[Result_bool.Length];
-                        for (int i = 0; i < Result_bool.Length; i++)
+                        CommandResult = new ushort[Result_ushort.Length];
+                        for (int i = 0; i < Result_ushort.Length; i++)
                         {
-                            CommandResult[i] = Result_bool[i];
+                            CommandResult[i] = Result_ushort[i];
                         }
                     }
                     else if (Function == 0x04)
                     {
-                        ushort[] Result_bool = new ushort[0];
+                        ushort[] Result_ushort = new ushort[0];
                         try
                         {
-                            if (Parameter.ConnectModeCOM) Result_bool = Parameter.COMmaster.ReadInputRegisters(Station, Address, Command_data[0]);
-                            else Result_bool = Parameter.IPmaster.ReadInputRegisters(Station, Address, Command_data[0]);
+                            if (Parameter.ConnectModeCOM) Result_ushort = Parameter.COMmaster.ReadInputRegisters(Station, Address, Command_data[0]);
+                            else Result_ushort = Parameter.IPmaster.ReadInputRegisters(Station, Address, Command_data[0]);
                             Parameter.Meter_Connection = true;
                         }
                         catch (Exception ex)
                         {
                             throw new Exception("ReadInputRegisters fail! " + ex.Message + "\r\nFunction Code: 0" + "\r\nException Code: 0 - ");
                         }
-                        CommandResult = new ushort[Result_bool.Length];
-                        for (int i = 0; i < Result_bool.Length; i++)
+                        CommandResult = new ushort[Result_ushort.Length];
+                        for (int i = 0; i < Result_ushort.Length; i++)
                         {
-                            CommandResult[i] = Result_bool[i];
+                            CommandResult[i] = Result_ushort[i];
                         }
                     }
                     else if (Function == 0x05)
@@ -573,7 +573,6 @@ namespace DorneVo
             socket.SetSocketOption(System.Net.Sockets.SocketOptionLevel.Socket, System.Net.Sockets.SocketOptionName.SendTimeout, 10000);
             socket.Connect(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(Parameter.Meter_IPAddress), 502));
             List<byte> Command = new List<byte>(255);
-            string Command_data_str = Convert.ToString(Command_data[0], 16).ToUpper().PadLeft(4, '0');
             // The MBAP length counts the bytes after it: station, function, two address bytes and
             // two count bytes make 6.
             ushort length = 6;
@@ -582,7 +581,7 @@ namespace DorneVo
             Command.AddRange(new byte[2]);
             Command.AddRange(GetByte(length));
             Command.Add(Station);
-            Command.Add(Convert.ToByte("FE", 16));
+            Command.Add(0xFE);
             Command.AddRange(GetByte(iAddress));
             Command.AddRange(GetByte(Command_data[0]));
             socket.Send(Command.ToArray());
@@ -598,10 +597,10 @@ namespace DorneVo
             // BUFF[8] is the byte count that follows the 7-byte MBAP header and the function code;
             // data starts at BUFF[9]. Only one Receive is made, so the reply has to fit in 256
             // bytes.
-            int length2 = BUFF[8];
-            for (int i1 = 0; i1 < length2; i1++)
+            int byteCount = BUFF[8];
+            for (int i = 0; i < byteCount; i++)
             {
-                Result_str += Convert.ToString(BUFF[i1 + 9], 16).ToUpper().PadLeft(2, '0');
+                Result_str += Convert.ToString(BUFF[i + 9], 16).ToUpper().PadLeft(2, '0');
             }
             return Result_str;
         }
@@ -835,7 +834,7 @@ namespace DorneVo
                     ushort[] nModbusResult = nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("0100", 16), Commanddata);
                     for (int i = 0; i < 16; i += 2)
                     {
-                        V[i / 2] = Hex2Float(Convert.ToString((int)nModbusResult[i + 1], 16).PadLeft(4, '0') + Convert.ToString((int)nModbusResult[i], 16).PadLeft(4, '0'));
+                        V[i / 2] = Hex2Float(Convert.ToString(nModbusResult[i + 1], 16).PadLeft(4, '0') + Convert.ToString(nModbusResult[i], 16).PadLeft(4, '0'));
                     }
                 }
                 catch (Exception ex)
@@ -851,7 +850,7 @@ namespace DorneVo
                     ushort[] nModbusResult = nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("0120", 16), Commanddata);
                     for (int i = 0; i < 8; i += 2)
                     {
-                        I[i / 2] = Hex2Float(Convert.ToString((int)nModbusResult[i + 1], 16).PadLeft(4, '0') + Convert.ToString((int)nModbusResult[i], 16).PadLeft(4, '0'));
+                        I[i / 2] = Hex2Float(Convert.ToString(nModbusResult[i + 1], 16).PadLeft(4, '0') + Convert.ToString(nModbusResult[i], 16).PadLeft(4, '0'));
                     }
                 }
                 catch (Exception ex)
@@ -920,13 +919,13 @@ namespace DorneVo
         /// </summary>
         public static double UShort2FloatReverse(ushort L, ushort H)
         {
-            return Hex2Float(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                            Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'));
+            return Hex2Float(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                            Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'));
         }
         public static double UShort2Float(ushort H, ushort L)
         {
-            return Hex2Float(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                            Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'));
+            return Hex2Float(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                            Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'));
         }
         public static double Hex2Float(string hex)
         {
@@ -944,13 +943,13 @@ namespace DorneVo
         }
         public static double UShort2UIntReverse(ushort L, ushort H)
         {
-            return Hex2UInt(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                 Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'));
+            return Hex2UInt(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                 Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'));
         }
         public static double UShort2UInt(ushort H, ushort L)
         {
-            return Hex2UInt(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                 Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'));
+            return Hex2UInt(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                 Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'));
         }
         public static double Hex2UInt(string hex)
         {
@@ -961,8 +960,8 @@ namespace DorneVo
         }
         public static double UShort2Int(ushort H, ushort L)
         {
-            return Hex2Int(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                 Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'));
+            return Hex2Int(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                 Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'));
         }
         public static double Hex2Int(string hex)
         {
@@ -975,13 +974,13 @@ namespace DorneVo
         /// 1480-3
         public static string UShort2DateWithWeek(ushort H, ushort L)
         {
-            return Hex2Date(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                 Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'), true);
+            return Hex2Date(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                 Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'), true);
         }
         public static string UShort2Date(ushort H, ushort L)
         {
-            return Hex2Date(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                  Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'), false);
+            return Hex2Date(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                  Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'), false);
         }
         /// <summary>
         /// Bytes are year, month, then day; with week set the third byte is the day and the fourth
@@ -1007,8 +1006,8 @@ namespace DorneVo
         }
         public static string UShort2Time(ushort H, ushort L)
         {
-            return Hex2Time(Convert.ToString((int)H, 16).ToUpper().PadLeft(4, '0') +
-                    Convert.ToString((int)L, 16).ToUpper().PadLeft(4, '0'));
+            return Hex2Time(Convert.ToString(H, 16).ToUpper().PadLeft(4, '0') +
+                    Convert.ToString(L, 16).ToUpper().PadLeft(4, '0'));
         }
         /// <summary>
         /// Bytes are hour and minute, and the last two bytes together form the seconds.
@@ -1034,7 +1033,7 @@ namespace DorneVo
         {
             // Gives the raw IEEE bits as lowercase hex padded to 8 digits, e.g. 1.0f gives
             // "3f800000".
-            return Convert.ToString((long)(BitConverter.ToUInt32(BitConverter.GetBytes(f), 0)), 16).PadLeft(8, '0');
+            return Convert.ToString(BitConverter.ToUInt32(BitConverter.GetBytes(f), 0), 16).PadLeft(8, '0');
         }
         public static void Log(string LogString)
         {
@@ -1042,9 +1041,9 @@ namespace DorneVo
             {
                 // One log file per day under Parameter.root, named yyyyMMdd.txt; any write failure
                 // is swallowed so logging never throws.
-                using (StreamWriter SR = new StreamWriter(Parameter.root + string.Format(DateTime.Now.ToString("yyyyMMdd")) + ".txt", true, Encoding.UTF8))
+                using (StreamWriter SR = new StreamWriter(Parameter.root + DateTime.Now.ToString("yyyyMMdd") + ".txt", true, Encoding.UTF8))
                 {
-                    SR.WriteLine(string.Format(DateTime.Now.ToString("HH:mm:ss")) + "  " + LogString);
+                    SR.WriteLine(DateTime.Now.ToString("HH:mm:ss") + "  " + LogString);
                 }
             }
             catch

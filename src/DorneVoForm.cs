@@ -188,7 +188,7 @@ namespace DorneVo
             if (System.IO.File.Exists(Parameter.root + "//DorneVo.exe"))
             {
                 FileVersionInfo fvInfo = FileVersionInfo.GetVersionInfo(Parameter.root + "//DorneVo.exe");
-                this.Text = this.Text + " " + fvInfo.FileVersion.ToString();
+                this.Text = this.Text + " " + fvInfo.FileVersion;
             }
 
             // The connection dialog is modal and must close before Parameter.MeterMode is read.
@@ -242,30 +242,30 @@ namespace DorneVo
         private void DorneVoForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // No is the default, so any path that shows no message box keeps the form open.
-            DialogResult InteractiveWindow = DialogResult.No;
+            DialogResult answer = DialogResult.No;
 
             if (Parameter.iLanguage == 4)
             {
-                InteractiveWindow = MessageBox.Show("Are you sure to close the DorneVo?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                answer = MessageBox.Show("Are you sure to close the DorneVo?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             else if (Parameter.iLanguage == 5)
             {
-                InteractiveWindow = MessageBox.Show("是否要關閉DorneVo?", "資訊", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                answer = MessageBox.Show("是否要關閉DorneVo?", "資訊", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             else if (Parameter.iLanguage == 6)
             {
-                InteractiveWindow = MessageBox.Show("是否要关闭DorneVo?", "资讯", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                answer = MessageBox.Show("是否要关闭DorneVo?", "资讯", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             else if (Parameter.iLanguage == 7)
             {
-                InteractiveWindow = MessageBox.Show("DorneVoを無効にしますか？", "情報", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                answer = MessageBox.Show("DorneVoを無効にしますか？", "情報", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
             else if (Parameter.iLanguage == 8)
             {
-                InteractiveWindow = MessageBox.Show("คุณต้องการปิด DorneVo หรือไม่??", "ข้อมูล", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                answer = MessageBox.Show("คุณต้องการปิด DorneVo หรือไม่??", "ข้อมูล", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
 
-            if (InteractiveWindow == DialogResult.Yes)
+            if (answer == DialogResult.Yes)
             {
                 // Stop the information timer before Environment.Exit so it does not fire while the
                 // process is tearing down.
@@ -280,7 +280,7 @@ namespace DorneVo
             {
                 // If the language code is not 4 to 8, no box is shown, the result stays No, and
                 // the close is cancelled.
-                e.Cancel = (InteractiveWindow == DialogResult.No);
+                e.Cancel = (answer == DialogResult.No);
             }
         }
 
@@ -315,7 +315,7 @@ namespace DorneVo
                 // tick after that is 1000 ms apart.
                 next_time = 1000 - DateTime.Now.Millisecond;
 
-                Parameter.VIETimer = new System.Threading.Timer(API.IVEThread, null, (int)next_time, 1000);
+                Parameter.VIETimer = new System.Threading.Timer(API.IVEThread, null, next_time, 1000);
             }
         }
 
@@ -329,7 +329,7 @@ namespace DorneVo
             Parameter.VIEStop = true;
         }
 
-        delegate void UpdateVoltageCallback(DataView[] DV);
+        delegate void UpdateDataGridViewCallback(DataView[] DV);
         public void UpdateDataGridView(DataView[] DV)
         {
             try
@@ -339,7 +339,7 @@ namespace DorneVo
                 // If these threads are different, it returns true.
                 if (dataGridView1.InvokeRequired)
                 {
-                    UpdateVoltageCallback d = new UpdateVoltageCallback(UpdateDataGridView);
+                    UpdateDataGridViewCallback d = new UpdateDataGridViewCallback(UpdateDataGridView);
                     this.Invoke(d, new object[] { DV });
                 }
                 else
@@ -535,11 +535,10 @@ namespace DorneVo
                     if (dataGridView3.Rows.Count != DV.Length)
                     {
                         //更新群組列表
-                        DataGridViewComboBoxColumn column = new DataGridViewComboBoxColumn();
                         // The group-setting combo column is refilled from
                         // Parameter.GroupSettingItems only when the row count changes. Added or
                         // renamed groups appear only after such a rebuild.
-                        column = (DataGridViewComboBoxColumn)dataGridView3.Columns["GroupSetting"];
+                        DataGridViewComboBoxColumn column = (DataGridViewComboBoxColumn)dataGridView3.Columns["GroupSetting"];
                         column.Items.Clear();
                         foreach (GroupItem items in Parameter.GroupSettingItems)
                         {
@@ -770,33 +769,33 @@ namespace DorneVo
                 return;
 
             Parameter.NowPage = "Information";
-            string idiom = "";
+            string title = "";
 
             //20220628
             if (Parameter.iLanguage == 4)
             {
-                idiom = "Information";
+                title = "Information";
             }
             else if (Parameter.iLanguage == 5)
             {
-                idiom = "資訊";
+                title = "資訊";
             }
             else if (Parameter.iLanguage == 6)
             {
-                idiom = "资讯";
+                title = "资讯";
             }
             else if (Parameter.iLanguage == 7)
             {
-                idiom = "情報";
+                title = "情報";
             }
             else if (Parameter.iLanguage == 8)
             {
-                idiom = "ข้อมูล";
+                title = "ข้อมูล";
             }
 
             if (Parameter.ImportMode == 0)
             {
-                DisplayChange(1, idiom);
+                DisplayChange(1, title);
 
                 // The refresh timer restarts only when connected, or when this is no longer the
                 // first connection attempt. Otherwise the Information page stays static.
@@ -816,9 +815,9 @@ namespace DorneVo
             }
             else if (Parameter.ImportMode == 1)
             {
-                DisplayChange(1, idiom);
+                DisplayChange(1, title);
 
-                Hashtable UnitHas = new Hashtable();
+                Hashtable sheetValues = new Hashtable();
                 for (int icount = 0; icount < DataFromExcel_data.Tables.Count; icount++)
                 {
                     // The sheet names must match exactly as written. Only the first matching
@@ -831,7 +830,7 @@ namespace DorneVo
                         {
                             // The keys come from column 2 of the sheet. Hashtable.Add throws on a
                             // duplicate key, which aborts the import of this page.
-                            UnitHas.Add(DataFromExcel_data.Tables[icount].Rows[i][2], DataFromExcel_data.Tables[icount].Rows[i][3]);
+                            sheetValues.Add(DataFromExcel_data.Tables[icount].Rows[i][2], DataFromExcel_data.Tables[icount].Rows[i][3]);
                         }
 
                         foreach (Control c1 in this.grpInformation.Controls)
@@ -844,7 +843,7 @@ namespace DorneVo
                                 {
                                     if (c.Name.Contains("_value"))
                                     {
-                                        ExcelToDorneVo(UnitHas, c, "btnInformation");
+                                        ExcelToDorneVo(sheetValues, c, "btnInformation");
                                     }
                                 }
                             }

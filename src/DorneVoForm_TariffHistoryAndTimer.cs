@@ -15,22 +15,22 @@ namespace DorneVo
         {
             if (First_Choice_Meter) return;
             Parameter.NowPage = "Tariff";
-            string NowPage = "";
-            if (Parameter.iLanguage == 4) NowPage = "Tariff";
-            else if (Parameter.iLanguage == 5) NowPage = "費率";
-            else if (Parameter.iLanguage == 6) NowPage = "费率";
-            else if (Parameter.iLanguage == 7) NowPage = "料金";
-            else if (Parameter.iLanguage == 8) NowPage = "อัตราค่าไฟ";
+            string title = "";
+            if (Parameter.iLanguage == 4) title = "Tariff";
+            else if (Parameter.iLanguage == 5) title = "費率";
+            else if (Parameter.iLanguage == 6) title = "费率";
+            else if (Parameter.iLanguage == 7) title = "料金";
+            else if (Parameter.iLanguage == 8) title = "อัตราค่าไฟ";
             if (Parameter.ImportMode == 0)
             {
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 if (Parameter.Meter_Connection || !Parameter.FirstConnection)
                     Parameter.InformationTimer = new System.Threading.Timer(new TimerCallback(TariffThread), null, 1000, 3000);
             }
             else if (Parameter.ImportMode == 1)
             {
                 this.dataGridView1.DataSource = null;
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 this.dataGridView1.Columns.Clear();
                 for (int i = 0; i < DataFromExcel_data.Tables.Count; i++)
                 {

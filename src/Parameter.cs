@@ -30,7 +30,7 @@ namespace DorneVo
         internal static bool ConnectModeCOM = true;
 
         //連線設定或設定檔站號
-        internal static byte Meter_Station = Convert.ToByte(1);
+        internal static byte Meter_Station = 1;
 
         /// <summary>
         /// ReadTimeout is in milliseconds, so 3000 means 3 seconds.
@@ -91,14 +91,14 @@ namespace DorneVo
         /// CMDcount is the number of registers requested per command. Modbus holding-register reads
         /// allow at most 125 registers, so values above that are rejected by the protocol.
         /// </summary>
-        internal static ushort CMDcount = Convert.ToUInt16(50);
+        internal static ushort CMDcount = 50;
 
         /// <summary>
         /// AddressFrom and AddressTo bound the register range that gets polled. With CMDcount at
         /// 50, covering 0 to 2048 takes about 41 read commands (2048 / 50 = 40.96, rounded up).
         /// </summary>
-        internal static ushort AddressFrom = Convert.ToUInt16(0);
-        internal static ushort AddressTo = Convert.ToUInt16(2048);
+        internal static ushort AddressFrom = 0;
+        internal static ushort AddressTo = 2048;
 
         /// <summary>
         /// MeterValue is sized by AddressTo when the class initializes, so it holds one string per
@@ -324,7 +324,7 @@ namespace DorneVo
         /// <summary>
         /// EnergyType defaults to 1.
         /// </summary>
-        internal static ushort EnergyType = Convert.ToUInt16(1);
+        internal static ushort EnergyType = 1;
         internal static string NowPage = "";
 
         /// <summary>
