@@ -18,15 +18,15 @@ namespace DorneVo
             if (First_Choice_Meter == true)
                 return;
             Parameter.NowPage = "Advance Setting";
-            string NowPage = "";
-            if (Parameter.iLanguage == 4) NowPage = "Advance Setting";
-            else if (Parameter.iLanguage == 5) NowPage = "進階設定";
-            else if (Parameter.iLanguage == 6) NowPage = "进阶设定";
-            else if (Parameter.iLanguage == 7) NowPage = "高级设置";
-            else if (Parameter.iLanguage == 8) NowPage = "ตั้งค่าล่วงหน้า";
+            string title = "";
+            if (Parameter.iLanguage == 4) title = "Advance Setting";
+            else if (Parameter.iLanguage == 5) title = "進階設定";
+            else if (Parameter.iLanguage == 6) title = "进阶设定";
+            else if (Parameter.iLanguage == 7) title = "高级设置";
+            else if (Parameter.iLanguage == 8) title = "ตั้งค่าล่วงหน้า";
             if (Parameter.ImportMode == 0)
             {
-                DisplayChange(5, NowPage);
+                DisplayChange(5, title);
                 if (Parameter.Meter_Connection == true)
                 {
                     AdvanceSettingDisplay(3);
@@ -43,7 +43,7 @@ namespace DorneVo
             else if (Parameter.ImportMode == 1) // Import from execl
             {
 
-                DisplayChange(5, NowPage);
+                DisplayChange(5, title);
                 AdvanceSettingDisplay(3);
                 Hashtable executeset = new Hashtable();
                 for (int i = 0; i < DataFromExcel_data.Tables.Count; i++)

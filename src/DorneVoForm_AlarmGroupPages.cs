@@ -151,7 +151,7 @@ namespace DorneVo
                                     value = Alarm[i] == 65535 ? double.NaN : Alarm[i],
                                     date = date[i],
                                     time = time[i],
-                                    unit = API.GetPara((ushort)(i + 1), 3),
+                                    unit = API.GetPara(i + 1, 3),
                                     reg = Convert.ToString(startReg + i, 16).ToUpper() + "H, " + Convert.ToString(startReg + 40 + i * 4, 16).ToUpper() + "H ~ " + Convert.ToString(startReg + 40 + i * 4 + 3, 16).ToUpper() + "H",
                                     status = 2
                                 };
@@ -248,13 +248,13 @@ namespace DorneVo
 
                                 Parameter.AlarmDV[i] = new DataView()
                                 {
-                                    index = (ushort)(i + 1),
-                                    name = API.GetPara((ushort)(startReg + i * 6), 1),
-                                    description = API.GetPara((ushort)(startReg + i * 6), Parameter.iLanguage),
+                                    index = i + 1,
+                                    name = API.GetPara(startReg + i * 6, 1),
+                                    description = API.GetPara(startReg + i * 6, Parameter.iLanguage),
                                     value = Alarm[i] == 65535 ? double.NaN : Alarm[i],
                                     date = date[i],
                                     time = time[i],
-                                    unit = API.GetPara((ushort)(startReg + i * 6), 3),
+                                    unit = API.GetPara(startReg + i * 6, 3),
                                     reg = Convert.ToString(startReg + i * 6, 16).ToUpper() + "H ~ " + Convert.ToString(startReg + i * 6 + 5, 16).ToUpper() + "H",
                                     status = status[i]
                                 };
@@ -349,13 +349,13 @@ namespace DorneVo
                             {
                                 Parameter.AlarmDV[i] = new DataView()
                                 {
-                                    index = (ushort)(i + 1),
-                                    name = API.GetPara((ushort)(startReg + i * 6), 1),
-                                    description = API.GetPara((ushort)(startReg + i * 6), Parameter.iLanguage),
+                                    index = i + 1,
+                                    name = API.GetPara(startReg + i * 6, 1),
+                                    description = API.GetPara(startReg + i * 6, Parameter.iLanguage),
                                     value = Alarm[i] == 65535 ? double.NaN : Alarm[i],
                                     date = date[i],
                                     time = time[i],
-                                    unit = API.GetPara((ushort)(startReg + i * 6), 3),
+                                    unit = API.GetPara(startReg + i * 6, 3),
                                     reg = Convert.ToString(startReg + i * 6, 16).ToUpper() + "H ~ " + Convert.ToString(startReg + i * 6 + 5, 16).ToUpper() + "H",
                                     status = status[i]
                                 };
@@ -409,32 +409,32 @@ namespace DorneVo
 
             Parameter.NowPage = "Group";
 
-            string name_Group = "";
+            string title = "";
             // Only languages 4 to 8 have a title. Any other value leaves the page title empty.
             if (Parameter.iLanguage == 4)
             {
-                name_Group = "Group";
+                title = "Group";
             }
             else if (Parameter.iLanguage == 5) //繁體中文
             {
-                name_Group = "群組";
+                title = "群組";
             }
             else if (Parameter.iLanguage == 6) // 簡體中文
             {
-                name_Group = "群组";
+                title = "群组";
             }
             else if (Parameter.iLanguage == 7) //日文
             {
-                name_Group = "グループ";
+                title = "グループ";
             }
             else if (Parameter.iLanguage == 8) // 泰文
             {
-                name_Group = "กลุ่ม";
+                title = "กลุ่ม";
             }
 
             if (Parameter.ImportMode == 0) // 儀表讀取模式
             {
-                DisplayChange(6, name_Group);
+                DisplayChange(6, title);
 
                 if (Parameter.Meter_Connection)
                 {
@@ -454,7 +454,7 @@ namespace DorneVo
                 // sheet has a matching name, the grid stays empty.
                 dataGridView3.DataSource = null;
 
-                DisplayChange(6, name_Group);
+                DisplayChange(6, title);
 
                 dataGridView3.Columns.Clear();
                 for (int sheetCount = 0; sheetCount < DataFromExcel_data.Tables.Count; sheetCount++)
@@ -730,13 +730,13 @@ namespace DorneVo
                         {
                             Parameter.GroupDV[i] = new DataView();
 
-                            Parameter.GroupDV[i].index = (ushort)(i + 1);
+                            Parameter.GroupDV[i].index = i + 1;
                             Parameter.GroupDV[i].name = API.GetPara(group_1[i], 1);
                             Parameter.GroupDV[i].description = API.GetPara(group_1[i], 2);
                             Parameter.GroupDV[i].unit = API.GetPara(group_1[i], 3);
                             // The address pair shown is addr and addr+1. Example: address 0x15C
                             // gives "15CH, 15DH".
-                            Parameter.GroupDV[i].reg = Convert.ToString((ushort)group_1[i], 16).ToUpper() + "H, "
+                            Parameter.GroupDV[i].reg = Convert.ToString(group_1[i], 16).ToUpper() + "H, "
                                 + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H";
                             // These twelve pairs, 0x15C to 0x173, are the entries whose value
                             // depends on the energy unit.
@@ -761,11 +761,11 @@ namespace DorneVo
                         {
                             Parameter.GroupDV[i] = new DataView();
 
-                            Parameter.GroupDV[i].index = (ushort)(i + 1);
+                            Parameter.GroupDV[i].index = i + 1;
                             Parameter.GroupDV[i].name = API.GetPara(group_1[i], 1);
                             Parameter.GroupDV[i].description = API.GetPara(group_1[i], 2);
                             Parameter.GroupDV[i].unit = API.GetPara(group_1[i], 3);
-                            Parameter.GroupDV[i].reg = Convert.ToString((ushort)group_1[i], 16).ToUpper() + "H, "
+                            Parameter.GroupDV[i].reg = Convert.ToString(group_1[i], 16).ToUpper() + "H, "
                                 + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H";
                             if (Parameter.GroupDV[i].reg.Contains("15CH, 15DH") || Parameter.GroupDV[i].reg.Contains("15EH, 15FH") || Parameter.GroupDV[i].reg.Contains("160H, 161H") || Parameter.GroupDV[i].reg.Contains("162H, 163H")
                              || Parameter.GroupDV[i].reg.Contains("164H, 165H") || Parameter.GroupDV[i].reg.Contains("166H, 167H") || Parameter.GroupDV[i].reg.Contains("168H, 169H") || Parameter.GroupDV[i].reg.Contains("16AH, 16BH")
@@ -787,12 +787,12 @@ namespace DorneVo
                             // Models without a unit switch always show the float reading.
                             Parameter.GroupDV[i] = new DataView()
                             {
-                                index = (ushort)(i + 1),
+                                index = i + 1,
                                 name = API.GetPara(group_1[i], 1),
                                 description = API.GetPara(group_1[i], 2),
                                 value = group[i],
                                 unit = API.GetPara(group_1[i], 3),
-                                reg = Convert.ToString((ushort)group_1[i], 16).ToUpper() + "H, " + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H",
+                                reg = Convert.ToString(group_1[i], 16).ToUpper() + "H, " + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H",
                             };
                         }
                     }
@@ -806,11 +806,11 @@ namespace DorneVo
                         {
                             Parameter.GroupDV[i] = new DataView();
 
-                            Parameter.GroupDV[i].index = (ushort)(i + 1);
+                            Parameter.GroupDV[i].index = i + 1;
                             Parameter.GroupDV[i].name = API.GetPara(group_1[i], 1);
                             Parameter.GroupDV[i].description = API.GetPara(group_1[i], 2);
                             Parameter.GroupDV[i].unit = API.GetPara(group_1[i], 3);
-                            Parameter.GroupDV[i].reg = Convert.ToString((ushort)group_1[i], 16).ToUpper() + "H, "
+                            Parameter.GroupDV[i].reg = Convert.ToString(group_1[i], 16).ToUpper() + "H, "
                                 + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H";
                             if (Parameter.GroupDV[i].reg.Contains("15CH, 15DH") || Parameter.GroupDV[i].reg.Contains("15EH, 15FH") || Parameter.GroupDV[i].reg.Contains("160H, 161H") || Parameter.GroupDV[i].reg.Contains("162H, 163H")
                              || Parameter.GroupDV[i].reg.Contains("164H, 165H") || Parameter.GroupDV[i].reg.Contains("166H, 167H") || Parameter.GroupDV[i].reg.Contains("168H, 169H") || Parameter.GroupDV[i].reg.Contains("16AH, 16BH")
@@ -831,11 +831,11 @@ namespace DorneVo
                         {
                             Parameter.GroupDV[i] = new DataView();
 
-                            Parameter.GroupDV[i].index = (ushort)(i + 1);
+                            Parameter.GroupDV[i].index = i + 1;
                             Parameter.GroupDV[i].name = API.GetPara(group_1[i], 1);
                             Parameter.GroupDV[i].description = API.GetPara(group_1[i], 2);
                             Parameter.GroupDV[i].unit = API.GetPara(group_1[i], 3);
-                            Parameter.GroupDV[i].reg = Convert.ToString((ushort)group_1[i], 16).ToUpper() + "H, "
+                            Parameter.GroupDV[i].reg = Convert.ToString(group_1[i], 16).ToUpper() + "H, "
                                 + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H";
                             if (Parameter.GroupDV[i].reg.Contains("15CH, 15DH") || Parameter.GroupDV[i].reg.Contains("15EH, 15FH") || Parameter.GroupDV[i].reg.Contains("160H, 161H") || Parameter.GroupDV[i].reg.Contains("162H, 163H")
                              || Parameter.GroupDV[i].reg.Contains("164H, 165H") || Parameter.GroupDV[i].reg.Contains("166H, 167H") || Parameter.GroupDV[i].reg.Contains("168H, 169H") || Parameter.GroupDV[i].reg.Contains("16AH, 16BH")
@@ -856,12 +856,12 @@ namespace DorneVo
                         {
                             Parameter.GroupDV[i] = new DataView()
                             {
-                                index = (ushort)(i + 1),
+                                index = i + 1,
                                 name = API.GetPara(group_1[i], 1),
                                 description = API.GetPara(group_1[i], 2),
                                 value = group[i],
                                 unit = API.GetPara(group_1[i], 3),
-                                reg = Convert.ToString((ushort)group_1[i], 16).ToUpper() + "H, " + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H",
+                                reg = Convert.ToString(group_1[i], 16).ToUpper() + "H, " + Convert.ToString(group_1[i] + 1, 16).ToUpper() + "H",
                             };
                         }
                     }
@@ -894,32 +894,32 @@ namespace DorneVo
 
             Parameter.NowPage = "Alarm History";
 
-            string name_AlarmHistory = "";
+            string title = "";
             if (Parameter.iLanguage == 4)
             {
-                name_AlarmHistory = "AlarmHistory";
+                title = "AlarmHistory";
             }
             else if (Parameter.iLanguage == 5) //中文_繁體
             {
-                name_AlarmHistory = "歷史警報";
+                title = "歷史警報";
             }
             else if (Parameter.iLanguage == 6) // 中文_簡體
             {
-                name_AlarmHistory = "历史警报";
+                title = "历史警报";
             }
             else if (Parameter.iLanguage == 7) //日文
             {
-                name_AlarmHistory = "アラーム記録";
+                title = "アラーム記録";
             }
             else if (Parameter.iLanguage == 8) // 泰文
             {
-                name_AlarmHistory = "ประวัติการเตือน";
+                title = "ประวัติการเตือน";
             }
 
             // Meter-read mode.
             if (Parameter.ImportMode == 0)
             {
-                DisplayChange(8, name_AlarmHistory);
+                DisplayChange(8, title);
 
                 if (Parameter.Meter_Connection)
                 {
@@ -939,7 +939,7 @@ namespace DorneVo
                 // grid stays empty.
                 dataGridView4.DataSource = null;
 
-                DisplayChange(8, name_AlarmHistory);
+                DisplayChange(8, title);
 
                 dataGridView4.Columns.Clear();
                 for (int sheetCount = 0; sheetCount < DataFromExcel_data.Tables.Count; sheetCount++)

@@ -13,15 +13,15 @@ namespace DorneVo
             if (First_Choice_Meter == true)
                 return;
             Parameter.NowPage = "Data Log";
-            string NowPage = "";
-            if (Parameter.iLanguage == 4) NowPage = "Data Log";
-            else if (Parameter.iLanguage == 5) NowPage = "儲存記錄";
-            else if (Parameter.iLanguage == 6) NowPage = "储存记录";
-            else if (Parameter.iLanguage == 7) NowPage = "データログ";
-            else if (Parameter.iLanguage == 8) NowPage = "บันทึกข้อมูล";
+            string title = "";
+            if (Parameter.iLanguage == 4) title = "Data Log";
+            else if (Parameter.iLanguage == 5) title = "儲存記錄";
+            else if (Parameter.iLanguage == 6) title = "储存记录";
+            else if (Parameter.iLanguage == 7) title = "データログ";
+            else if (Parameter.iLanguage == 8) title = "บันทึกข้อมูล";
             if (Parameter.ImportMode == 0)
             {
-                DisplayChange(7, NowPage);
+                DisplayChange(7, title);
                 if (Parameter.Meter_Connection == true)
                 {
                     DataLogDisplay(3);
@@ -35,7 +35,7 @@ namespace DorneVo
             }
             else if (Parameter.ImportMode == 1) // Import from execl
             {
-                DisplayChange(7, NowPage);
+                DisplayChange(7, title);
                 DataLogDisplay(3);
                 Hashtable executeset = new Hashtable();
                 for (int i = 0; i < DataFromExcel_data.Tables.Count; i++)

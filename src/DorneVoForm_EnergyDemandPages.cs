@@ -117,7 +117,7 @@ namespace DorneVo
                             regReadLen[0] = 1;
                             REG_READ = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("056C", 16), regReadLen);
                             System.Threading.Thread.Sleep(50);
-                            Parameter.EnergyType = (ushort)REG_READ[0];
+                            Parameter.EnergyType = REG_READ[0];
                         }
                         for (int i = 0; i < regRead.Length; i++)
                         {
@@ -136,13 +136,13 @@ namespace DorneVo
                                     if (i == 0)
                                     {
                                         if (j < 12)
-                                            Parameter.EnergyType = (ushort)REG_READ[0];
+                                            Parameter.EnergyType = REG_READ[0];
                                         else
                                             Parameter.EnergyType = 0;
                                     }
                                     else
                                     {
-                                        Parameter.EnergyType = (ushort)REG_READ[0];
+                                        Parameter.EnergyType = REG_READ[0];
                                     }
                                 }
                                 // The value is stored with the low word first in bRead, so bRead[j
@@ -213,10 +213,10 @@ namespace DorneVo
                                     Parameter.EnergyDV[iSum / 2] = new DataView()
                                     {
                                         index = iSum / 2 + 1,
-                                        name = API.GetPara((int)regRead[i] + j, 1),
-                                        description = API.GetPara((int)regRead[i] + j, 2),
+                                        name = API.GetPara(regRead[i] + j, 1),
+                                        description = API.GetPara(regRead[i] + j, 2),
                                         value = dRead[iSum / 2],
-                                        unit = API.GetPara((int)regRead[i] + j, 3),
+                                        unit = API.GetPara(regRead[i] + j, 3),
                                         reg = Convert.ToString(regRead[i] + j, 16).ToUpper() + "H, " + Convert.ToString(regRead[i] + j + 1, 16).ToUpper() + "H"
                                     };
                                     iSum += 2;
@@ -450,10 +450,10 @@ namespace DorneVo
                                         Parameter.THDDV[iSum / 2] = new DataView()
                                         {
                                             index = iSum / 2 + 1,
-                                            name = API.GetPara((int)regRead[i] + j, 1),
-                                            description = API.GetTHDPara((int)regRead[i], j, Parameter.iLanguage),
+                                            name = API.GetPara(regRead[i] + j, 1),
+                                            description = API.GetTHDPara(regRead[i], j, Parameter.iLanguage),
                                             value = dRead[iSum / 2],
-                                            unit = API.GetPara((int)regRead[i] + j, 3),
+                                            unit = API.GetPara(regRead[i] + j, 3),
                                             reg = Convert.ToString(regRead[i] + j, 16).ToUpper() + "H, " + Convert.ToString(regRead[i] + j + 1, 16).ToUpper() + "H"
                                         };
                                         iSum += 2;
@@ -467,7 +467,7 @@ namespace DorneVo
                                         {
                                             index = iSum / 2 + 1,
                                             name = "",
-                                            description = API.GetTHDPara((int)regRead[i], j, Parameter.iLanguage),
+                                            description = API.GetTHDPara(regRead[i], j, Parameter.iLanguage),
                                             value = dRead[iSum / 2],
                                             unit = "%",
                                             reg = Convert.ToString(regRead[i], 16).ToUpper().PadLeft(4, '0') + "H"
@@ -676,12 +676,12 @@ namespace DorneVo
                                     Parameter.DemandDV[i * regRead.Length + j] = new DataView()
                                     {
                                         index = i * regRead.Length + j + 1,
-                                        name = API.GetPara((int)regRead[i] + j * 2, 1),
-                                        description = API.GetPara((int)regRead[i] + j * 2, 2),
+                                        name = API.GetPara(regRead[i] + j * 2, 1),
+                                        description = API.GetPara(regRead[i] + j * 2, 2),
                                         value = dRead[i * regRead.Length + j],
                                         date = sDate[i * regRead.Length + j],
                                         time = sTime[i * regRead.Length + j],
-                                        unit = API.GetPara((int)regRead[i] + j * 2, 3),
+                                        unit = API.GetPara(regRead[i] + j * 2, 3),
                                         reg = strReg
                                     };
                                 }
@@ -858,7 +858,7 @@ namespace DorneVo
                             regReadLen[0] = i_RegLen;
                             // Chunk i starts i × 30 registers past 0200. The sum is converted back
                             // to ushort, so it has to stay below 65536.
-                            ushort[] bRead = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16((int)regRead + (int)i * i_RegLen), regReadLen);
+                            ushort[] bRead = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16(regRead + i * i_RegLen), regReadLen);
                             for (int j = 0; j < i_RegLen; j += 6)
                             {
 
@@ -890,13 +890,13 @@ namespace DorneVo
                             Parameter.MaxDV[i] = new DataView()
                             {
                                 index = i + 1,
-                                name = API.GetPara((int)regRead + i * 6, 1),
-                                description = API.GetPara((int)regRead + i * 6, 2),
+                                name = API.GetPara(regRead + i * 6, 1),
+                                description = API.GetPara(regRead + i * 6, 2),
                                 value = dRead[i],
                                 date = dDate[i],
                                 time = dTime[i],
-                                unit = API.GetPara((int)regRead + i * 6, 3),
-                                reg = Convert.ToString((int)regRead + i * 6, 16).ToUpper() + "H ~ " + Convert.ToString((int)regRead + i * 6 + 5, 16).ToUpper() + "H"
+                                unit = API.GetPara(regRead + i * 6, 3),
+                                reg = Convert.ToString(regRead + i * 6, 16).ToUpper() + "H ~ " + Convert.ToString(regRead + i * 6 + 5, 16).ToUpper() + "H"
                             };
                         }
                         if (this.dataGridView2.Visible)
@@ -1045,7 +1045,7 @@ namespace DorneVo
                         for (ushort i = 0; i < (i_RegL / i_RegLen); i++)
                         {
                             regReadLen[0] = i_RegLen;
-                            ushort[] bRead = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16((int)regRead + (int)i * i_RegLen), regReadLen);
+                            ushort[] bRead = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16(regRead + i * i_RegLen), regReadLen);
                             for (int j = 0; j < i_RegLen; j += 6)
                             {
 
@@ -1073,13 +1073,13 @@ namespace DorneVo
                             Parameter.MinDV[i] = new DataView()
                             {
                                 index = i + 1,
-                                name = API.GetPara((int)regRead + i * 6, 1),
-                                description = API.GetPara((int)regRead + i * 6, 2),
+                                name = API.GetPara(regRead + i * 6, 1),
+                                description = API.GetPara(regRead + i * 6, 2),
                                 value = dRead[i],
                                 date = dDate[i],
                                 time = dTime[i],
-                                unit = API.GetPara((int)regRead + i * 6, 3),
-                                reg = Convert.ToString((int)regRead + i * 6, 16).ToUpper() + "H ~ " + Convert.ToString((int)regRead + i * 6 + 5, 16).ToUpper() + "H"
+                                unit = API.GetPara(regRead + i * 6, 3),
+                                reg = Convert.ToString(regRead + i * 6, 16).ToUpper() + "H ~ " + Convert.ToString(regRead + i * 6 + 5, 16).ToUpper() + "H"
                             };
                         }
                         if (this.dataGridView2.Visible)

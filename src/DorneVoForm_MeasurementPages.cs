@@ -27,12 +27,12 @@ namespace DorneVo {
                         // The float is built from two registers, with ReadData[1] passed as the
                         // first argument and ReadData[0] as the second. The same argument order is
                         // used for every float read in this file.
-                        double f2 = (API.UShort2Float(ReadData[1], ReadData[0])); //0x04AF
+                        double voltage = API.UShort2Float(ReadData[1], ReadData[0]); //0x04AF
                         string PCPO_Status = string.Empty;
                         Color PCPO_Text_Color = Color.LightGreen;
                         // A NaN reading is shown as ERROR in orange, and the offset and threshold
                         // are skipped.
-                        if(double.IsNaN(f2)) {
+                        if(double.IsNaN(voltage)) {
                             PCPO_Status = "ERROR";
                             PCPO_Text_Color = Color.Orange;
                         } else {
@@ -41,10 +41,10 @@ namespace DorneVo {
                             // moves both the threshold test and the shown value. For example, a
                             // reading of 3.0 with an offset of 0.2 gives 3.2, which is at or above
                             // 3.1 and is shown as " starts 3.200V".
-                            double f3 = f2 + Parameter.Perpetual_Calendar_Power_Outage_Keep_Function_Offset;
+                            double offsetVoltage = voltage + Parameter.Perpetual_Calendar_Power_Outage_Keep_Function_Offset;
                             // The boundary is inclusive: exactly 3.1 after the offset counts as
                             // started. Only the not-started branch turns the text orange.
-                            if(f3 >= 3.1) {
+                            if(offsetVoltage >= 3.1) {
                                 // Any language without its own entry here, Japanese included,
                                 // falls back to the English wording.
                                 if(Parameter.iLanguage == (int)MENU_LANGUAGE.ENGLISH_LANGUAGE) {
@@ -74,7 +74,7 @@ namespace DorneVo {
                             }
                             // The leading space separates this text from the label before it, and
                             // N3 fixes the voltage to three decimals.
-                            PCPO_Status = " " + PCPO_Start + " " + f3.ToString("N3") + "V";
+                            PCPO_Status = " " + PCPO_Start + " " + offsetVoltage.ToString("N3") + "V";
                         }
 
                         // Both labels are made visible and given the same colour before the text
@@ -178,7 +178,7 @@ namespace DorneVo {
                             numIndex += 2;
                         }
                     }
-                    ushort[] StrARR = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("000D", 16), WriteData);
+                    API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("000D", 16), WriteData);
                     //電壓有效值
                     numIndex = 0;
                     // From here on, numIndex is a value slot rather than a register count. Each
@@ -212,68 +212,68 @@ namespace DorneVo {
                     PropertyChange.Current = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     //功率
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActivePower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActivePowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActivePowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActivePowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActivePowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactivePower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactivePowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactivePowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactivePowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactivePowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentPower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPower = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentPowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPowerA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentPowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPowerB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentPowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentPowerC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     //電能
 
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActiveEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActiveEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactiveEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactiveEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyDelivered = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActiveEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ActiveEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ActiveEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactiveEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ReactiveEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ReactiveEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyDeliveredPlusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.ApparentEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.ApparentEnergyDeliveredMinusReceived = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     //畸变率
                     sz = dMeterData[numIndex++];
-                    PropertyChange.CurrentThdA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.CurrentThdA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.CurrentThdB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.CurrentThdB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.CurrentThdC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.CurrentThdC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.VoltageThdA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThdA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.VoltageThdB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThdB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.VoltageThdC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThdC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     // The last three values of the 0x017C block (slots 42 to 44) are skipped.
                     // These three increments keep the next two reads aligned with the 0x0188
                     // block.
@@ -281,18 +281,18 @@ namespace DorneVo {
                     numIndex++;
                     numIndex++;
                     sz = dMeterData[numIndex++];
-                    PropertyChange.THDI = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.THDI = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.VoltageThd = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.VoltageThd = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     //功率因數
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PowerFactor = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactor = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PowerFactorA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactorA = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PowerFactorB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactorB = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                     sz = dMeterData[numIndex++];
-                    PropertyChange.PowerFactorC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3"); ;
+                    PropertyChange.PowerFactorC = Double.IsNaN(sz) ? "Nan" : sz.ToString("N3");
                 } catch(Exception e) {
                     // Any failure, including a short reply that runs past ReadData, drops the
                     // whole poll. Fields already assigned keep their new values, and the rest keep
@@ -311,22 +311,22 @@ namespace DorneVo {
             if(First_Choice_Meter) return;
             Parameter.NowPage = "Voltage";
             // For a language with no entry here, the page title stays empty.
-            string NowPage = "";
+            string title = "";
             if(Parameter.iLanguage == (int)MENU_LANGUAGE.ENGLISH_LANGUAGE) {
-                NowPage = "Voltage";
+                title = "Voltage";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.TW_LANGUAGE) {
-                NowPage = "電壓";
+                title = "電壓";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.CH_LANGUAGE) {
-                NowPage = "电压";
+                title = "电压";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.JAPAN_LANGUAGE) {
-                NowPage = "電圧";
+                title = "電圧";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.THAI_LANGUAGE) {
-                NowPage = "แรงดันไฟฟ้า";
+                title = "แรงดันไฟฟ้า";
             }
             // With ImportMode 0, a 3000 ms poll timer is started whose first tick comes after 1000
             // ms. The new timer replaces the reference held in InformationTimer.
             if(Parameter.ImportMode == 0) {
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 if(Parameter.Meter_Connection) {
                     Parameter.InformationTimer = new System.Threading.Timer(new TimerCallback(VoltageThread), null, 1000, 3000);
                 } else {
@@ -341,7 +341,7 @@ namespace DorneVo {
                 // The data source is cleared before the columns, so the grid does not rebuild
                 // columns for the old table.
                 this.dataGridView1.DataSource = null;
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 this.dataGridView1.Columns.Clear();
                 for(int i = 0; i < DataFromExcel_data.Tables.Count; i++) {
                     // Only sheet names in English, TW or CH are matched, and the first match wins.
@@ -370,7 +370,7 @@ namespace DorneVo {
                 if(Parameter.DVUpdate) { return; }
                 Parameter.DVUpdate = true;
                 ushort add = Convert.ToUInt16("0100", 16);
-                ushort NumberOfPoints = (ushort)32;
+                ushort NumberOfPoints = 32;
                 // Each value takes two registers, so the array holds NumberOfPoints / 2 values.
                 double[] dMeterData = new double[NumberOfPoints / 2];
                 ushort[] WriteData = new ushort[1];
@@ -421,20 +421,20 @@ namespace DorneVo {
         private void btnCurrent_Click(object sender, System.EventArgs e) {
             if(First_Choice_Meter) return;
             Parameter.NowPage = "Current";
-            string NowPage = "";
+            string title = "";
             if(Parameter.iLanguage == (int)MENU_LANGUAGE.ENGLISH_LANGUAGE) {
-                NowPage = "Current";
+                title = "Current";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.TW_LANGUAGE) {
-                NowPage = "電流";
+                title = "電流";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.CH_LANGUAGE) {
-                NowPage = "电流";
+                title = "电流";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.JAPAN_LANGUAGE) {
-                NowPage = "電流";
+                title = "電流";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.THAI_LANGUAGE) {
-                NowPage = "กระแสไฟฟ้า";
+                title = "กระแสไฟฟ้า";
             }
             if(Parameter.ImportMode == 0) {
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 if(Parameter.Meter_Connection) {
                     Parameter.InformationTimer = new System.Threading.Timer(new TimerCallback(CurrentThread), null, 1000, 3000);
                 } else {
@@ -444,7 +444,7 @@ namespace DorneVo {
                 }
             } else if(Parameter.ImportMode == 1) {
                 this.dataGridView1.DataSource = null;
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 this.dataGridView1.Columns.Clear();
                 for(int i = 0; i < DataFromExcel_data.Tables.Count; i++) {
                     if(DataFromExcel_data.Tables[i].TableName == "Current" || DataFromExcel_data.Tables[i].TableName == "電流" || DataFromExcel_data.Tables[i].TableName == "电流") {
@@ -471,7 +471,7 @@ namespace DorneVo {
                 if(Parameter.DVUpdate) { return; }
                 Parameter.DVUpdate = true;
                 ushort add = Convert.ToUInt16("0120", 16);
-                ushort NumberOfPoints = (ushort)18;
+                ushort NumberOfPoints = 18;
                 double[] dMeterData = new double[NumberOfPoints / 2];
                 ushort[] WriteData = new ushort[1];
                 try {
@@ -509,22 +509,22 @@ namespace DorneVo {
         private void btnPowerFactor_Click(object sender, System.EventArgs e) {
             if(First_Choice_Meter) return;
             Parameter.NowPage = "Power Factor";
-            string NowPage = "";
+            string title = "";
             if(Parameter.iLanguage == (int)MENU_LANGUAGE.ENGLISH_LANGUAGE) {
                 // The English page title differs from the sheet name matched below ("Power
                 // Factor"). Only the sheet name decides the binding.
-                NowPage = "Power Factor and Frequency";
+                title = "Power Factor and Frequency";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.TW_LANGUAGE) {
-                NowPage = "功率因數";
+                title = "功率因數";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.CH_LANGUAGE) {
-                NowPage = "功率因数";
+                title = "功率因数";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.JAPAN_LANGUAGE) {
-                NowPage = "力率";
+                title = "力率";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.THAI_LANGUAGE) {
-                NowPage = "พาวเวอร์แฟกเตอร์";
+                title = "พาวเวอร์แฟกเตอร์";
             }
             if(Parameter.ImportMode == 0) {
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 if(Parameter.Meter_Connection) {
                     Parameter.InformationTimer = new System.Threading.Timer(new TimerCallback(PowerFactorThread), null, 1000, 3000);
                 } else {
@@ -534,7 +534,7 @@ namespace DorneVo {
                 }
             } else if(Parameter.ImportMode == 1) {
                 this.dataGridView1.DataSource = null;
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 this.dataGridView1.Columns.Clear();
                 for(int i = 0; i < DataFromExcel_data.Tables.Count; i++) {
                     // Sheets are matched by English, TW or CH names only.
@@ -562,7 +562,7 @@ namespace DorneVo {
                 if(Parameter.DVUpdate) { return; }
                 Parameter.DVUpdate = true;
                 ushort add = Convert.ToUInt16("0132", 16);
-                ushort NumberOfPoints = (ushort)18;
+                ushort NumberOfPoints = 18;
                 double[] dMeterData = new double[NumberOfPoints / 2];
                 ushort[] WriteData = new ushort[1];
                 try {
@@ -600,20 +600,20 @@ namespace DorneVo {
         private void btnPower_Click(object sender, System.EventArgs e) {
             if(First_Choice_Meter) return;
             Parameter.NowPage = "Power";
-            string NowPage = "";
+            string title = "";
             if(Parameter.iLanguage == (int)MENU_LANGUAGE.ENGLISH_LANGUAGE) {
-                NowPage = "Power";
+                title = "Power";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.TW_LANGUAGE) {
-                NowPage = "功率";
+                title = "功率";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.CH_LANGUAGE) {
-                NowPage = "功率";
+                title = "功率";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.JAPAN_LANGUAGE) {
-                NowPage = "パワー";
+                title = "パワー";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.THAI_LANGUAGE) {
-                NowPage = "กำลังไฟฟ้า";
+                title = "กำลังไฟฟ้า";
             }
             if(Parameter.ImportMode == 0) {
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 if(Parameter.Meter_Connection) {
                     Parameter.InformationTimer = new System.Threading.Timer(new TimerCallback(PowerThread), null, 1000, 3000);
                 } else {
@@ -623,7 +623,7 @@ namespace DorneVo {
                 }
             } else if(Parameter.ImportMode == 1) {
                 this.dataGridView1.DataSource = null;
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 this.dataGridView1.Columns.Clear();
                 for(int i = 0; i < DataFromExcel_data.Tables.Count; i++) {
                     // TW and CH use the same sheet name, so only two names are checked.
@@ -651,7 +651,7 @@ namespace DorneVo {
                 if(Parameter.DVUpdate) { return; }
                 Parameter.DVUpdate = true;
                 ushort add = Convert.ToUInt16("0144", 16);
-                ushort NumberOfPoints = (ushort)24;
+                ushort NumberOfPoints = 24;
                 double[] dMeterData = new double[NumberOfPoints / 2];
                 ushort[] WriteData = new ushort[1];
                 try {
@@ -689,20 +689,20 @@ namespace DorneVo {
         private void btnEnergy_Click(object sender, System.EventArgs e) {
             if(First_Choice_Meter) return;
             Parameter.NowPage = "Energy";
-            string NowPage = "";
+            string title = "";
             if(Parameter.iLanguage == (int)MENU_LANGUAGE.ENGLISH_LANGUAGE) {
-                NowPage = "Energy";
+                title = "Energy";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.TW_LANGUAGE) {
-                NowPage = "電能";
+                title = "電能";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.CH_LANGUAGE) {
-                NowPage = "电能";
+                title = "电能";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.JAPAN_LANGUAGE) {
-                NowPage = "電量";
+                title = "電量";
             } else if(Parameter.iLanguage == (int)MENU_LANGUAGE.THAI_LANGUAGE) {
-                NowPage = "พลังงาน";
+                title = "พลังงาน";
             }
             if(Parameter.ImportMode == 0) {
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 if(Parameter.Meter_Connection) {
                     Parameter.InformationTimer = new System.Threading.Timer(new TimerCallback(EnergyThread), null, 1000, 3000);
                 } else {
@@ -712,7 +712,7 @@ namespace DorneVo {
                 }
             } else if(Parameter.ImportMode == 1) {
                 this.dataGridView1.DataSource = null;
-                DisplayChange(2, NowPage);
+                DisplayChange(2, title);
                 this.dataGridView1.Columns.Clear();
                 for(int i = 0; i < DataFromExcel_data.Tables.Count; i++) {
                     // Sheets are matched by English, TW or CH names; a Japanese or Thai name is

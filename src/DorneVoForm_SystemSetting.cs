@@ -22,16 +22,16 @@ namespace DorneVo
             if (First_Choice_Meter == true)
                 return;
             Parameter.NowPage = "System Setting";
-            string NowPage = "";
+            string title = "";
             // Only language codes 4 to 8 get a title. Any other code leaves the title empty.
-            if (Parameter.iLanguage == 4) NowPage = "System Setting";
-            else if (Parameter.iLanguage == 5) NowPage = "系統設定";
-            else if (Parameter.iLanguage == 6) NowPage = "系统设定";
-            else if (Parameter.iLanguage == 7) NowPage = "システム設定";
-            else if (Parameter.iLanguage == 8) NowPage = "การตั้งค่าระบบ";
+            if (Parameter.iLanguage == 4) title = "System Setting";
+            else if (Parameter.iLanguage == 5) title = "系統設定";
+            else if (Parameter.iLanguage == 6) title = "系统设定";
+            else if (Parameter.iLanguage == 7) title = "システム設定";
+            else if (Parameter.iLanguage == 8) title = "การตั้งค่าระบบ";
             if (Parameter.ImportMode == 0)
             {
-                DisplayChange(4, NowPage);
+                DisplayChange(4, title);
                 if (Parameter.Meter_Connection == true)
                 {
                     SystemSettingDisplay(3);
@@ -50,7 +50,7 @@ namespace DorneVo
             else if (Parameter.ImportMode == 1) // Import from execl
             {
 
-                DisplayChange(4, NowPage);
+                DisplayChange(4, title);
                 // The page is filled from the meter first, so controls that the model disables
                 // stay disabled. Spreadsheet values are then applied only to enabled group boxes.
                 SystemSettingDisplay(3);
