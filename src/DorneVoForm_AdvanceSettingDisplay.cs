@@ -163,7 +163,7 @@ namespace DorneVo
 							// The register holds a 1-based day, so 1 selects the first item. A
 							// value of 0 gives -1, which clears the selection. A value past the
 							// last item throws, which lands in the catch and triggers a retry.
-							dtpRecordingDay1_value.SelectedIndex = (int)(tRegister[y++] - 1);
+							dtpRecordingDay1_value.SelectedIndex = tRegister[y++] - 1;
 							y++;
 							y++;
 						}
@@ -193,7 +193,7 @@ namespace DorneVo
 							dtpRecordingDay2_value.Visible = true;
 							
 							y++;
-							dtpRecordingDay2_value.SelectedIndex = (int)(tRegister[y++] - 1);
+							dtpRecordingDay2_value.SelectedIndex = tRegister[y++] - 1;
 							y++;
 							y++;
 						}
@@ -236,7 +236,7 @@ namespace DorneVo
 						{
 							grpAutoReset.Visible = true;
 							cboAutoResetInterval_value.Enabled = true;
-							cboAutoResetInterval_value.SelectedIndex = (int)tRegister[y++];
+							cboAutoResetInterval_value.SelectedIndex = tRegister[y++];
 						}
 						else if ((Parameter.MeterModel == 2) || (Parameter.MeterModel == 4) || (Parameter.MeterModel == 5) || (Parameter.MeterModel == 6) || (Parameter.MeterModel == 10) || (Parameter.MeterModel == 11) || (Parameter.MeterModel == 12))
 						{
@@ -351,7 +351,7 @@ namespace DorneVo
 								// The type register becomes the combo index directly, so 0 selects
 								// the first type. A value past the last item throws, which lands
 								// in the catch and triggers a retry.
-								cboTariffST1_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST1_Type_value.SelectedIndex = tRegister[y++];
 								// Each time register holds the hour in its high byte and the
 								// minute in its low byte. For example, 0x0C1E is padded to "0c1e",
 								// which gives hour 0x0C = 12 and minute 0x1E = 30. Padding to four
@@ -364,43 +364,43 @@ namespace DorneVo
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST1_FinishTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								
-								cboTariffST2_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST2_Type_value.SelectedIndex = tRegister[y++];
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST2_StartTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST2_FinishTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								
-								cboTariffST3_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST3_Type_value.SelectedIndex = tRegister[y++];
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST3_StartTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST3_FinishTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								
-								cboTariffST4_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST4_Type_value.SelectedIndex = tRegister[y++];
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST4_StartTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST4_FinishTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								
-								cboTariffST5_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST5_Type_value.SelectedIndex = tRegister[y++];
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST5_StartTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST5_FinishTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								
-								cboTariffST6_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST6_Type_value.SelectedIndex = tRegister[y++];
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST6_StartTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST6_FinishTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								
-								cboTariffST7_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST7_Type_value.SelectedIndex = tRegister[y++];
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST7_StartTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST7_FinishTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								
-								cboTariffST8_Type_value.SelectedIndex = (int)tRegister[y++];
+								cboTariffST8_Type_value.SelectedIndex = tRegister[y++];
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
 								dtpTariffST8_StartTime_value.Value = Convert.ToDateTime(tempDatetime + Convert.ToUInt16(tempDatetimeString.Substring(0,2),16) + ":" + Convert.ToUInt16(tempDatetimeString.Substring(2,2),16) + ":00");
 								tempDatetimeString = Convert.ToString(tRegister[y++],16).PadLeft(4,'0');
@@ -408,11 +408,11 @@ namespace DorneVo
 								
 								// A zero register means Normal. The Energy Saving radio is always
 								// set to the opposite, so exactly one of the pair is checked.
-								rdoESNormal_value.Checked = !(tRegister[y++] != 0);
+								rdoESNormal_value.Checked = tRegister[y++] == 0;
 								rdoESEnergySaving_value.Checked = !rdoESNormal_value.Checked;
 								// The energy saving checkbox is on for any nonzero value, not just
 								// 1.
-								chkEnergySaving_value.Checked = (tRegister[y++] == 0 ? false : true);
+								chkEnergySaving_value.Checked = tRegister[y++] != 0;
 							}
 							else if (Parameter.MeterModel == 3)
 							{

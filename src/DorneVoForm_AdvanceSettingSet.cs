@@ -25,48 +25,48 @@ namespace DorneVo
             this.grpDIDO.Enabled = false;
             // Register 0x058D must read 15 before DO2 may be toggled. Any other value only shows
             // the language-specific hint below.
-            ushort num = Convert.ToUInt16("058D", 0x10);
-            ushort[] numArray2 = new ushort[] { 1 };
+            ushort iAddress = Convert.ToUInt16("058D", 16);
+            ushort[] iValue = new ushort[] { 1 };
             try
             {
-                // Modbus function 3 reads holding registers. numArray2 holds 1 here and is reused
+                // Modbus function 3 reads holding registers. iValue holds 1 here and is reused
                 // as the argument for the read.
-                ushort[] numArray = API.nModbus(Parameter.Meter_Station, 3, num, numArray2);
-                if (numArray[0] == 15)
+                ushort[] iValue2 = API.nModbus(Parameter.Meter_Station, 3, iAddress, iValue);
+                if (iValue2[0] == 15)
                 {
-                    int num2;
+                    int iReturnValue;
                     // 0x0595 holds the current DO2 state: 0 is off and 1 is on.
-                    num = Convert.ToUInt16("0595", 0x10);
-                    ushort[] numArray3 = API.nModbus(Parameter.Meter_Station, 3, num, numArray2);
+                    iAddress = Convert.ToUInt16("0595", 16);
+                    ushort[] iValue3 = API.nModbus(Parameter.Meter_Station, 3, iAddress, iValue);
                     // This inverts the state: 0 becomes 1 and 1 becomes 0. Any other value leaves
-                    // numArray2[0] at 1, so the relay is driven on.
-                    switch ((num2 = numArray3[0]))
+                    // iValue[0] at 1, so the relay is driven on.
+                    switch (iReturnValue = iValue3[0])
                     {
                         case 0:
-                            numArray2[0] = Convert.ToUInt16(1);
+                            iValue[0] = 1;
                             break;
 
                         case 1:
-                            numArray2[0] = Convert.ToUInt16(0);
+                            iValue[0] = 0;
                             break;
                     }
-                    num = Convert.ToUInt16("0595", 0x10);
+                    iAddress = Convert.ToUInt16("0595", 16);
                     // Modbus function 6 writes a single register with the toggled value.
-                    API.nModbus(Parameter.Meter_Station, 6, num, numArray2);
-                    // numArray2 still holds the value just written, so it is reset to 1 before the
+                    API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
+                    // iValue still holds the value just written, so it is reset to 1 before the
                     // read-back reuses it.
-                    numArray2[0] = 1;
+                    iValue[0] = 1;
                     // The state is read back rather than assumed, so the label shows what the
                     // meter actually accepted.
-                    numArray = API.nModbus(Parameter.Meter_Station, 3, num, numArray2);
+                    iValue2 = API.nModbus(Parameter.Meter_Station, 3, iAddress, iValue);
 
-                    if (numArray[0] == 0)
+                    if (iValue2[0] == 0)
                     {
                         // Dark red (0x40,0,0) means off and bright red means on. A read-back other
                         // than 0 or 1 leaves the colour unchanged.
-                        this.lblDO2Status_value.BackColor = Color.FromArgb(0x40, 0, 0);
+                        this.lblDO2Status_value.BackColor = Color.FromArgb(64, 0, 0);
                     }
-                    else if (numArray[0] == 1)
+                    else if (iValue2[0] == 1)
                     {
                         this.lblDO2Status_value.BackColor = Color.Red;
                     }
@@ -116,15 +116,15 @@ namespace DorneVo
             this.grpArea.BackColor = Color.WhiteSmoke;
             Parameter.WriteCommand = true;
             this.grpArea.Enabled = false;
-            ushort[] numArray2 = new ushort[1];
+            ushort[] iValue = new ushort[1];
             try
             {
                 // The floor area is written to register 0x500 as one unsigned 16-bit value.
-                ushort num = Convert.ToUInt16("500", 0x10);
+                ushort iAddress = Convert.ToUInt16("500", 16);
                 // Convert.ToUInt16(decimal) rounds to the nearest integer. A value outside
                 // 0..65535 throws OverflowException, which is reported as a failure below.
-                numArray2[0] = Convert.ToUInt16(this.dudFloorArea_value.Value);
-                API.nModbus(Parameter.Meter_Station, 6, num, numArray2);
+                iValue[0] = Convert.ToUInt16(this.dudFloorArea_value.Value);
+                API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
                 Parameter.LastStatus = "Set Area Success!";
                 if (Parameter.iLanguage == 4)
                 {
@@ -189,7 +189,7 @@ namespace DorneVo
             this.grpAutoReset.BackColor = Color.WhiteSmoke;
             Parameter.WriteCommand = true;
             this.grpAutoReset.Enabled = false;
-            ushort[] numArray2 = new ushort[1];
+            ushort[] iValue = new ushort[1];
             try
             {
                 // Index 0 is treated as "no selection", and so is -1 when nothing is selected;
@@ -199,11 +199,11 @@ namespace DorneVo
                 {
                     return;
                 }
-                ushort num = Convert.ToUInt16("55A", 0x10);
+                ushort iAddress = Convert.ToUInt16("55A", 16);
                 // The combo index itself is the register value, so the item order in the list must
                 // match the meter's interval codes.
-                numArray2[0] = Convert.ToUInt16(this.cboAutoResetInterval_value.SelectedIndex);
-                API.nModbus(Parameter.Meter_Station, 6, num, numArray2);
+                iValue[0] = Convert.ToUInt16(this.cboAutoResetInterval_value.SelectedIndex);
+                API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
                 Parameter.LastStatus = "Set Interval Reset Success!";
                 if (Parameter.iLanguage == 4)
                 {
@@ -268,20 +268,20 @@ namespace DorneVo
             // This group's background colour is never changed, on success or on failure.
             Parameter.WriteCommand = true;
             this.grpEnergyType.Enabled = false;
-            ushort[] numArray = new ushort[1];
+            ushort[] iValue = new ushort[1];
             try
             {
-                ushort num = Convert.ToUInt16("56C", 0x10);
+                ushort iAddress = Convert.ToUInt16("56C", 16);
                 // Float maps to 0 and the other option to 1 in register 0x56C.
                 if (this.rdoFloat_value.Checked)
                 {
-                    numArray[0] = 0;
+                    iValue[0] = 0;
                 }
                 else
                 {
-                    numArray[0] = 1;
+                    iValue[0] = 1;
                 }
-                API.nModbus(Parameter.Meter_Station, 6, num, numArray);
+                API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
                 Parameter.LastStatus = "Set Energy Type Success!";
                 if (Parameter.iLanguage == 4)
                 {
@@ -345,21 +345,21 @@ namespace DorneVo
             this.grpAutoRecording1.BackColor = Color.WhiteSmoke;
             Parameter.WriteCommand = true;
             this.grpAutoRecording1.Enabled = false;
-            ushort[] numArray = new ushort[1];
+            ushort[] iValue = new ushort[1];
             try
             {
-                ushort num = Convert.ToUInt16("502", 0x10);
+                ushort iAddress = Convert.ToUInt16("502", 16);
                 // Register 0x502 is the enable flag for schedule 1: 1 is on and 0 is off. The date
                 // registers follow at 0x503 to 0x506.
                 if (this.chkAutoRecording1_value.Checked)
                 {
-                    numArray[0] = 1;
+                    iValue[0] = 1;
                 }
                 else
                 {
-                    numArray[0] = 0;
+                    iValue[0] = 0;
                 }
-                API.nModbus(Parameter.Meter_Station, 6, num, numArray);
+                API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
                 // A half-second pause separates the enable write from the date writes.
                 Thread.Sleep(500);
                 // MeterMode 1 writes a full start and end date into four registers. Other modes
@@ -371,30 +371,30 @@ namespace DorneVo
                     // and 3 = "03", so "1803" is parsed to 0x1803. A year before 2000 produces a
                     // negative hex string, and a year of 2256 or later produces three hex digits.
                     // Either case makes the parse throw and is reported as a failure.
-                    string text = Convert.ToString((int)(this.dtpRecordingStartDay1_value.Value.Year - 0x7d0), 0x10).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingStartDay1_value.Value.Month, 0x10).PadLeft(2, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 1), numArray);
+                    string text = Convert.ToString(this.dtpRecordingStartDay1_value.Value.Year - 2000, 16).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingStartDay1_value.Value.Month, 16).PadLeft(2, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 1), iValue);
                     // The day is padded to four hex digits, so the register holds the plain day
                     // number. For example, 15 gives "000f", which is 15.
-                    text = Convert.ToString(this.dtpRecordingStartDay1_value.Value.Day, 0x10).PadLeft(4, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 2), numArray);
-                    text = Convert.ToString((int)(this.dtpRecordingEndDay1_value.Value.Year - 0x7d0), 0x10).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingEndDay1_value.Value.Month, 0x10).PadLeft(2, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 3), numArray);
-                    text = Convert.ToString(this.dtpRecordingEndDay1_value.Value.Day, 0x10).PadLeft(4, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 4), numArray);
+                    text = Convert.ToString(this.dtpRecordingStartDay1_value.Value.Day, 16).PadLeft(4, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 2), iValue);
+                    text = Convert.ToString(this.dtpRecordingEndDay1_value.Value.Year - 2000, 16).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingEndDay1_value.Value.Month, 16).PadLeft(2, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 3), iValue);
+                    text = Convert.ToString(this.dtpRecordingEndDay1_value.Value.Day, 16).PadLeft(4, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 4), iValue);
                 }
                 else
                 {
                     // Only the start-day register at 0x502 + 2 = 0x504 is written in this mode.
-                    num = (ushort)(num + 2);
+                    iAddress = (ushort)(iAddress + 2);
                     // The picker text is parsed as a decimal integer. Non-numeric text throws
                     // FormatException, and a value above 65535 throws OverflowException. Both are
                     // reported as a failure.
-                    numArray[0] = Convert.ToUInt16(this.dtpRecordingDay1_value.Text);
-                    API.nModbus(Parameter.Meter_Station, 6, num, numArray);
+                    iValue[0] = Convert.ToUInt16(this.dtpRecordingDay1_value.Text);
+                    API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
                 }
                 Parameter.LastStatus = "Set Auto Recording 1 Success!";
                 if (Parameter.iLanguage == 4)
@@ -460,44 +460,44 @@ namespace DorneVo
             this.grpAutoRecording2.BackColor = Color.WhiteSmoke;
             Parameter.WriteCommand = true;
             this.grpAutoRecording2.Enabled = false;
-            ushort[] numArray = new ushort[1];
+            ushort[] iValue = new ushort[1];
             try
             {
                 // Schedule 2 uses the same layout, shifted to 0x507: the enable flag, then date
                 // registers at 0x508 to 0x50B.
-                ushort num = Convert.ToUInt16("507", 0x10);
+                ushort iAddress = Convert.ToUInt16("507", 16);
                 if (this.chkAutoRecording2_name.Checked)
                 {
-                    numArray[0] = 1;
+                    iValue[0] = 1;
                 }
                 else
                 {
-                    numArray[0] = 0;
+                    iValue[0] = 0;
                 }
-                API.nModbus(Parameter.Meter_Station, 6, num, numArray);
+                API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
                 // The layout matches schedule 1: YYMM and then DD in packed hex for start and end.
                 // For example, 2024-12-31 gives 0x180C and 0x001F.
                 if (Parameter.MeterMode == 1)
                 {
-                    string text = Convert.ToString((int)(this.dtpRecordingStartDay2_value.Value.Year - 0x7d0), 0x10).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingStartDay2_value.Value.Month, 0x10).PadLeft(2, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 1), numArray);
-                    text = Convert.ToString(this.dtpRecordingStartDay2_value.Value.Day, 0x10).PadLeft(4, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 2), numArray);
-                    text = Convert.ToString((int)(this.dtpRecordingEndDay2_value.Value.Year - 0x7d0), 0x10).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingEndDay2_value.Value.Month, 0x10).PadLeft(2, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 3), numArray);
-                    text = Convert.ToString(this.dtpRecordingEndDay2_value.Value.Day, 0x10).PadLeft(4, '0');
-                    numArray[0] = Convert.ToUInt16(text, 0x10);
-                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(num + 4), numArray);
+                    string text = Convert.ToString(this.dtpRecordingStartDay2_value.Value.Year - 2000, 16).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingStartDay2_value.Value.Month, 16).PadLeft(2, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 1), iValue);
+                    text = Convert.ToString(this.dtpRecordingStartDay2_value.Value.Day, 16).PadLeft(4, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 2), iValue);
+                    text = Convert.ToString(this.dtpRecordingEndDay2_value.Value.Year - 2000, 16).PadLeft(2, '0') + Convert.ToString(this.dtpRecordingEndDay2_value.Value.Month, 16).PadLeft(2, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 3), iValue);
+                    text = Convert.ToString(this.dtpRecordingEndDay2_value.Value.Day, 16).PadLeft(4, '0');
+                    iValue[0] = Convert.ToUInt16(text, 16);
+                    API.nModbus(Parameter.Meter_Station, 6, (ushort)(iAddress + 4), iValue);
                 }
                 else
                 {
                     // In this mode only 0x507 + 2 = 0x509 receives the day number.
-                    num = (ushort)(num + 2);
-                    numArray[0] = Convert.ToUInt16(this.dtpRecordingDay2_value.Text);
-                    API.nModbus(Parameter.Meter_Station, 6, num, numArray);
+                    iAddress = (ushort)(iAddress + 2);
+                    iValue[0] = Convert.ToUInt16(this.dtpRecordingDay2_value.Text);
+                    API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);
                 }
                 Parameter.LastStatus = "Set Auto Recording 2 Success!";
                 if (Parameter.iLanguage == 4)

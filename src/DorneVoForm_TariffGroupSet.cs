@@ -45,23 +45,22 @@ namespace DorneVo
                 if (Parameter.MeterModel == 3)
                 {
                     ushort startAddress = System.Convert.ToUInt16("056D", 16);
-                    string empty = string.Empty;
-                    string empty3 = empty;
+                    string text = string.Empty;
                     // Layout: one 4-digit flag word, then for each slot the start hour, start
                     // minute, finish hour and finish minute, each as 2 hex digits. That is 4 + 8 ×
                     // 8 = 68 characters, which makes 17 registers. Each register holds an hour in
                     // its high byte and a minute in its low byte. For example, 08:30 becomes "08"
                     // + "1E", which is 0x081E (2078). Hours and minutes are below 256, so two
                     // digits always suffice and the 4-character alignment holds.
-                    empty = empty3 + System.Convert.ToString(this.chkEDEHEnergyRecord_value.Checked ? 1 : 0, 16).PadLeft(4, '0') + System.Convert.ToString(this.dtpTariffST1_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST1_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST1_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST1_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_FinishTime_value.Value.Minute, 16).PadLeft(2, '0');
+                    text = text + System.Convert.ToString(this.chkEDEHEnergyRecord_value.Checked ? 1 : 0, 16).PadLeft(4, '0') + System.Convert.ToString(this.dtpTariffST1_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST1_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST1_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST1_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST2_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST3_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST4_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST5_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST6_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST7_FinishTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_StartTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_StartTime_value.Value.Minute, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_FinishTime_value.Value.Hour, 16).PadLeft(2, '0') + System.Convert.ToString(this.dtpTariffST8_FinishTime_value.Value.Minute, 16).PadLeft(2, '0');
                     // The string length is always a multiple of 4 here, so the integer division
                     // loses nothing and every register gets filled.
-                    value = new ushort[empty.Length / 4];
-                    for (int i = 0; i < empty.Length; i += 4)
+                    value = new ushort[text.Length / 4];
+                    for (int i = 0; i < text.Length; i += 4)
                     {
                         // Each 4-character chunk is parsed back as hex. For example, "0001" gives
                         // 1 when the record checkbox is ticked.
-                        value[i / 4] = System.Convert.ToUInt16(empty.Substring(i, 4), 16);
+                        value[i / 4] = System.Convert.ToUInt16(text.Substring(i, 4), 16);
                     }
                     // Function code 16 is the standard Modbus "write multiple registers" request.
                     // The whole schedule goes to the meter in one request.
@@ -94,7 +93,7 @@ namespace DorneVo
                 {
                     // Same start address as the model 3 layout. The register count differs, and
                     // the meter model decides which layout it expects.
-                    ushort startAddress2 = System.Convert.ToUInt16("056D", 16);
+                    ushort startAddress = System.Convert.ToUInt16("056D", 16);
                     // Per slot, this layout holds one 4-digit type word followed by 8 time digits.
                     // The total is 4 + 8 × 12 = 100 characters, which makes 25 registers.
                     string text = System.Convert.ToString(this.chkEDEHEnergyRecord_value.Checked ? 1 : 0, 16).PadLeft(4, '0');
@@ -126,7 +125,7 @@ namespace DorneVo
                     }
                     // The write is one request; the meter receives the whole schedule at once
                     // rather than slot by slot.
-                    API.nModbus(Parameter.Meter_Station, 16, startAddress2, value);
+                    API.nModbus(Parameter.Meter_Station, 16, startAddress, value);
                     Parameter.LastStatus = "Set Tariff Success!";
                     if (Parameter.iLanguage == 4)
                     {
@@ -204,7 +203,7 @@ namespace DorneVo
             // the single-register writes below.
             Thread.Sleep(500);
             ushort startAddress = System.Convert.ToUInt16("050C", 16);
-            ushort[] array = new ushort[1];
+            ushort[] iValue = new ushort[1];
             try
             {
                 for (int i = 0; i < this.dataGridView3.Rows.Count; i++)
@@ -227,15 +226,15 @@ namespace DorneVo
                                 Thread.Sleep(200);
                                 // The looked-up address is parsed as hex. For example, "1A" gives
                                 // 26.
-                                array[0] = Convert.ToUInt16(source.First<string>(), 16);
+                                iValue[0] = Convert.ToUInt16(source.First<string>(), 16);
                                 try
                                 {
                                     // Function code 6 is the standard Modbus "write single
                                     // register" request. For row 3, the target is 0x050C + 6 =
                                     // 0x0512.
-                                    API.nModbus(Parameter.Meter_Station, 6, Convert.ToUInt16((int)startAddress + i * 2), array);
+                                    API.nModbus(Parameter.Meter_Station, 6, Convert.ToUInt16(startAddress + i * 2), iValue);
                                 }
-                                catch (Exception value)
+                                catch (Exception ex)
                                 {
                                     // On model 5, an exception whose text contains this exact "0
                                     // bytes returned" message is ignored, and the loop carries on
@@ -244,7 +243,7 @@ namespace DorneVo
                                     // exception text.
                                     if (Parameter.MeterModel == 5)
                                     {
-                                        if (!value.ToString().Contains("WriteSingleRegister fail! Read resulted in 0 bytes returned."))
+                                        if (!ex.ToString().Contains("WriteSingleRegister fail! Read resulted in 0 bytes returned."))
                                         {
                                             if (Parameter.iLanguage == 4)
                                             {
@@ -315,22 +314,22 @@ namespace DorneVo
                                 // example, 0x1A is followed by 0x1B. A value of 0 is written as 0
                                 // to both registers. A value of 0xFFFF would overflow the ushort
                                 // conversion and throw, which lands in the outer catch.
-                                if (array[0] != 0)
+                                if (iValue[0] != 0)
                                 {
-                                    array[0] = Convert.ToUInt16(array[0] + 1);
+                                    iValue[0] = Convert.ToUInt16(iValue[0] + 1);
                                 }
                                 try
                                 {
                                     // The second register of the pair, at 0x050C + 2i + 1. Its
                                     // failures are handled exactly like those of the first
                                     // register.
-                                    API.nModbus(Parameter.Meter_Station, 6, Convert.ToUInt16((int)startAddress + i * 2 + 1), array);
+                                    API.nModbus(Parameter.Meter_Station, 6, Convert.ToUInt16(startAddress + i * 2 + 1), iValue);
                                 }
-                                catch (Exception value2)
+                                catch (Exception ex)
                                 {
                                     if (Parameter.MeterModel == 5)
                                     {
-                                        if (!value2.ToString().Contains("WriteSingleRegister fail! Read resulted in 0 bytes returned."))
+                                        if (!ex.ToString().Contains("WriteSingleRegister fail! Read resulted in 0 bytes returned."))
                                         {
                                             if (Parameter.iLanguage == 4)
                                             {
