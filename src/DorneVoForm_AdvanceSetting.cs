@@ -45,7 +45,7 @@ namespace DorneVo
 
                 DisplayChange(5, title);
                 AdvanceSettingDisplay(3);
-                Hashtable executeset = new Hashtable();
+                Hashtable sheetValues = new Hashtable();
                 for (int i = 0; i < DataFromExcel_data.Tables.Count; i++)
                 {
                     if (DataFromExcel_data.Tables[i].TableName == "Advance Setting" || DataFromExcel_data.Tables[i].TableName == "進階設定" || DataFromExcel_data.Tables[i].TableName == "进阶设定")
@@ -53,7 +53,7 @@ namespace DorneVo
                         #region ControlToDorneVoForm
                         for (int j = 0; j < DataFromExcel_data.Tables[i].Rows.Count; j++)
                         {
-                            executeset.Add(DataFromExcel_data.Tables[i].Rows[j][2],
+                            sheetValues.Add(DataFromExcel_data.Tables[i].Rows[j][2],
                                 DataFromExcel_data.Tables[i].Rows[j][3] + "+" +
                                 DataFromExcel_data.Tables[i].Rows[j][4] + "+" +
                                 DataFromExcel_data.Tables[i].Rows[j][5]
@@ -65,9 +65,9 @@ namespace DorneVo
                             {
                                 foreach (Control g in ctrl.Controls)
                                 {
-                                    if (executeset.Contains(g.Name))
+                                    if (sheetValues.Contains(g.Name))
                                     {
-                                        ExcelToDorneVo(executeset, g, "btnAdvanceSetting");
+                                        ExcelToDorneVo(sheetValues, g, "btnAdvanceSetting");
                                     }
                                     else if (g is GroupBox)
                                     {
@@ -76,9 +76,9 @@ namespace DorneVo
                                         // enabled.
                                         foreach (Control g1 in g.Controls)
                                         {
-                                            if (executeset.Contains(g1.Name))
+                                            if (sheetValues.Contains(g1.Name))
                                             {
-                                                ExcelToDorneVo(executeset, g1, "btnAdvanceSetting");
+                                                ExcelToDorneVo(sheetValues, g1, "btnAdvanceSetting");
                                             }
                                         }
                                     }
@@ -134,24 +134,24 @@ namespace DorneVo
                     PCPOFunction(true);
 
                     Data0[0] = Length;
-                    ushort[] int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                    ushort[] readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
 
                     int AddID = 0;
                     // Ten registers starting at 0x06B6 hold a day-and-time stamp, a 2-register
                     // value, a second stamp and a second value. The post-increments consume them
                     // in argument order.
-                    PropertyChange.EnergySummaryTotal = int1[AddID++].ToString() + " " + API.UShort2Time(int1[AddID++], int1[AddID++]);
+                    PropertyChange.EnergySummaryTotal = readUShort[AddID++].ToString() + " " + API.UShort2Time(readUShort[AddID++], readUShort[AddID++]);
                     // EnergyType 0 decodes the pair as a float. Any other value decodes it as an
                     // unsigned integer. Both use the reversed word order.
                     if (Parameter.EnergyType == 0)
-                        PropertyChange.EnergySummaryValue = API.UShort2FloatReverse(int1[AddID++], int1[AddID++]).ToString();
+                        PropertyChange.EnergySummaryValue = API.UShort2FloatReverse(readUShort[AddID++], readUShort[AddID++]).ToString();
                     else
-                        PropertyChange.EnergySummaryValue = API.UShort2UIntReverse(int1[AddID++], int1[AddID++]).ToString();
-                    PropertyChange.NEST = int1[AddID++].ToString() + "    " + API.UShort2Time(int1[AddID++], int1[AddID++]);
+                        PropertyChange.EnergySummaryValue = API.UShort2UIntReverse(readUShort[AddID++], readUShort[AddID++]).ToString();
+                    PropertyChange.NEST = readUShort[AddID++].ToString() + "    " + API.UShort2Time(readUShort[AddID++], readUShort[AddID++]);
                     if (Parameter.EnergyType == 0)
-                        PropertyChange.NESV = API.UShort2FloatReverse(int1[AddID++], int1[AddID++]).ToString();
+                        PropertyChange.NESV = API.UShort2FloatReverse(readUShort[AddID++], readUShort[AddID++]).ToString();
                     else
-                        PropertyChange.NESV = API.UShort2UIntReverse(int1[AddID++], int1[AddID++]).ToString();
+                        PropertyChange.NESV = API.UShort2UIntReverse(readUShort[AddID++], readUShort[AddID++]).ToString();
                 }
                 catch (Exception ex)
                 {

@@ -37,14 +37,14 @@ namespace DorneVo
             {
                 DisplayChange(7, title);
                 DataLogDisplay(3);
-                Hashtable executeset = new Hashtable();
+                Hashtable sheetValues = new Hashtable();
                 for (int i = 0; i < DataFromExcel_data.Tables.Count; i++)
                 {
                     if (DataFromExcel_data.Tables[i].TableName == "Data Log" || DataFromExcel_data.Tables[i].TableName == "儲存記錄" || DataFromExcel_data.Tables[i].TableName == "储存记录")
                     {
                         for (int j = 0; j < DataFromExcel_data.Tables[i].Rows.Count; j++)
                         {
-                            executeset.Add(DataFromExcel_data.Tables[i].Rows[j][2],
+                            sheetValues.Add(DataFromExcel_data.Tables[i].Rows[j][2],
                                 DataFromExcel_data.Tables[i].Rows[j][3] + "+" +
                                 DataFromExcel_data.Tables[i].Rows[j][4] + "+" +
                                 DataFromExcel_data.Tables[i].Rows[j][5]
@@ -56,9 +56,9 @@ namespace DorneVo
                             {
                                 foreach (Control g in ctrl.Controls)
                                 {
-                                    if (executeset.Contains(g.Name))
+                                    if (sheetValues.Contains(g.Name))
                                     {
-                                        ExcelToDorneVo(executeset, g, "btnDataLog");
+                                        ExcelToDorneVo(sheetValues, g, "btnDataLog");
                                     }
                                 }
                             }

@@ -604,10 +604,10 @@ namespace DorneVo
                     // With any other value iValue[0] is still 1, so 1 is written.
                     if(iReturnValue == 0x0000)
                     {
-                        iValue[0] = Convert.ToUInt16(1);
+                        iValue[0] = 1;
                     } else if(iReturnValue == 0x0001)
                     {
-                        iValue[0] = Convert.ToUInt16(0);
+                        iValue[0] = 0;
                     }
 
                     API.nModbus(Parameter.Meter_Station, 6, iAddress, iValue);

@@ -73,7 +73,6 @@ namespace DorneVo
         //change log Interval out of range
         private void dtpDataLogInterval_value_ValueChanged(System.Object sender, System.EventArgs e)
         {
-            string strTemp = dtpDataLogInterval_value.Text;
             if (Parameter.MeterModel == 12)
             {
                 int minutesInterval;
@@ -136,86 +135,85 @@ namespace DorneVo
             {
                 // The default start is the same as case 1. Any index above 29 reads the first
                 // alarm block while keeping the previous unit labels.
-                string strStart = (string)"1F";
+                string strStart = "1F";
                 // This is the number of registers to read, despite the name. The default of 7
                 // covers one full alarm block: enable, pickup float, upper delay, dropout float,
                 // lower delay.
-                ushort[] AlarmDate=new ushort[] { 7 };
+                ushort[] AlarmLength=new ushort[] { 7 };
                 switch (cboAlarmType1_value.SelectedIndex)
 	            {
                     case 1:
-                        strStart = (string)"1F"; lblPickup_unit.Text=(string)"A";lblDropout_unit.Text=(string)"A"; break;
+                        strStart = "1F"; lblPickup_unit.Text="A";lblDropout_unit.Text="A"; break;
                     case 2:
-                        strStart = (string)"26"; lblPickup_unit.Text=(string)"A";lblDropout_unit.Text=(string)"A"; break;
+                        strStart = "26"; lblPickup_unit.Text="A";lblDropout_unit.Text="A"; break;
                     case 3:
-                        strStart = (string)"2D"; lblPickup_unit.Text=(string)"A";lblDropout_unit.Text=(string)"A"; break;
+                        strStart = "2D"; lblPickup_unit.Text="A";lblDropout_unit.Text="A"; break;
                     case 4:
-                        strStart = (string)"34"; lblPickup_unit.Text=(string)"V";lblDropout_unit.Text=(string)"V"; break;
+                        strStart = "34"; lblPickup_unit.Text="V";lblDropout_unit.Text="V"; break;
                     case 5:
-                        strStart = (string)"3B"; lblPickup_unit.Text=(string)"V";lblDropout_unit.Text=(string)"V"; break;
+                        strStart = "3B"; lblPickup_unit.Text="V";lblDropout_unit.Text="V"; break;
                     case 6:
-                        strStart = (string)"42"; lblPickup_unit.Text=(string)"V";lblDropout_unit.Text=(string)"V"; break;
+                        strStart = "42"; lblPickup_unit.Text="V";lblDropout_unit.Text="V"; break;
                     case 7:
-                        strStart = (string)"49"; lblPickup_unit.Text=(string)"V";lblDropout_unit.Text=(string)"V"; break;
+                        strStart = "49"; lblPickup_unit.Text="V";lblDropout_unit.Text="V"; break;
                     case 8:
-                        strStart = (string)"50"; lblPickup_unit.Text=(string)"%";lblDropout_unit.Text=(string)"%"; break;
+                        strStart = "50"; lblPickup_unit.Text="%";lblDropout_unit.Text="%"; break;
                     case 9:
-                        strStart = (string)"57"; lblPickup_unit.Text=(string)"%";lblDropout_unit.Text=(string)"%"; break;
+                        strStart = "57"; lblPickup_unit.Text="%";lblDropout_unit.Text="%"; break;
                     case 10:
-                        strStart = (string)"5E"; lblPickup_unit.Text=(string)"kW";lblDropout_unit.Text=(string)"kW"; break;
+                        strStart = "5E"; lblPickup_unit.Text="kW";lblDropout_unit.Text="kW"; break;
                     case 11:
-                        strStart = (string)"65"; lblPickup_unit.Text=(string)"kVAR";lblDropout_unit.Text=(string)"kVAR"; break;
+                        strStart = "65"; lblPickup_unit.Text="kVAR";lblDropout_unit.Text="kVAR"; break;
                     case 12:
-                        strStart = (string)"6C"; lblPickup_unit.Text=(string)"kVA";lblDropout_unit.Text=(string)"kVA"; break;
+                        strStart = "6C"; lblPickup_unit.Text="kVA";lblDropout_unit.Text="kVA"; break;
                     case 13:
-                        strStart = (string)"73"; lblPickup_unit.Text=(string)"";lblDropout_unit.Text=(string)""; break;
+                        strStart = "73"; lblPickup_unit.Text="";lblDropout_unit.Text=""; break;
                     case 14:
-                        strStart = (string)"7A"; lblPickup_unit.Text=(string)"";lblDropout_unit.Text=(string)""; break;
+                        strStart = "7A"; lblPickup_unit.Text="";lblDropout_unit.Text=""; break;
                     case 15:
-                        strStart = (string)"81"; lblPickup_unit.Text=(string)"";lblDropout_unit.Text=(string)""; break;
+                        strStart = "81"; lblPickup_unit.Text="";lblDropout_unit.Text=""; break;
                     case 16:
-                        strStart = (string)"88"; lblPickup_unit.Text=(string)"";lblDropout_unit.Text=(string)""; break;
+                        strStart = "88"; lblPickup_unit.Text="";lblDropout_unit.Text=""; break;
                     case 17:
-                        strStart = (string)"8F"; lblPickup_unit.Text=(string)"A";lblDropout_unit.Text=(string)"A"; break;
+                        strStart = "8F"; lblPickup_unit.Text="A";lblDropout_unit.Text="A"; break;
                     case 18:
-                        strStart = (string)"96"; lblPickup_unit.Text=(string)"kW";lblDropout_unit.Text=(string)"kW"; break;
+                        strStart = "96"; lblPickup_unit.Text="kW";lblDropout_unit.Text="kW"; break;
                     case 19:
-                        strStart = (string)"9D"; lblPickup_unit.Text=(string)"kVAR";lblDropout_unit.Text=(string)"kVAR"; break;
+                        strStart = "9D"; lblPickup_unit.Text="kVAR";lblDropout_unit.Text="kVAR"; break;
                     case 20:
-                        strStart = (string)"A4"; lblPickup_unit.Text=(string)"kVA";lblDropout_unit.Text=(string)"kVA"; break;
+                        strStart = "A4"; lblPickup_unit.Text="kVA";lblDropout_unit.Text="kVA"; break;
                     case 21:
-                        strStart = (string)"AB"; lblPickup_unit.Text=(string)"Hz";lblDropout_unit.Text=(string)"Hz"; break;
+                        strStart = "AB"; lblPickup_unit.Text="Hz";lblDropout_unit.Text="Hz"; break;
                     case 22:
-                        strStart = (string)"B2"; lblPickup_unit.Text=(string)"Hz";lblDropout_unit.Text=(string)"Hz"; break;
+                        strStart = "B2"; lblPickup_unit.Text="Hz";lblDropout_unit.Text="Hz"; break;
                     case 23:
-                        strStart = (string)"B9"; lblPickup_unit.Text=(string)"%";lblDropout_unit.Text=(string)"%"; break;
+                        strStart = "B9"; lblPickup_unit.Text="%";lblDropout_unit.Text="%"; break;
                     case 24:
-                        strStart = (string)"C0"; lblPickup_unit.Text=(string)"%";lblDropout_unit.Text=(string)"%"; break;
+                        strStart = "C0"; lblPickup_unit.Text="%";lblDropout_unit.Text="%"; break;
                     case 25:
-                        strStart = (string)"C7"; lblPickup_unit.Text=(string)"";lblDropout_unit.Text=(string)""; break;
+                        strStart = "C7"; lblPickup_unit.Text="";lblDropout_unit.Text=""; break;
                     case 26:
-                        strStart = (string)"CE"; lblPickup_unit.Text=(string)"kW/m^2";lblDropout_unit.Text=(string)"kW/m^2"; break;
+                        strStart = "CE"; lblPickup_unit.Text="kW/m^2";lblDropout_unit.Text="kW/m^2"; break;
                     case 27:
-                        strStart = (string)"D5"; lblPickup_unit.Text=(string)"kWh/m^2";lblDropout_unit.Text=(string)"kWh/m^2"; break;
+                        strStart = "D5"; lblPickup_unit.Text="kWh/m^2";lblDropout_unit.Text="kWh/m^2"; break;
                     case 28:
                         // These two types sit at adjacent addresses (0xDC, 0xDD) and are one
                         // register each. The read length is therefore reduced from the default 7
                         // to 1.
-                        strStart = (string)"DC"; lblPickup_unit.Text=(string)"";lblDropout_unit.Text=(string)""; AlarmDate[0]=1; break;
+                        strStart = "DC"; lblPickup_unit.Text="";lblDropout_unit.Text=""; AlarmLength[0]=1; break;
                     case 29:
-                        strStart = (string)"DD"; lblPickup_unit.Text = (string)""; lblDropout_unit.Text = (string)""; AlarmDate[0] = 1; break;
+                        strStart = "DD"; lblPickup_unit.Text = ""; lblDropout_unit.Text = ""; AlarmLength[0] = 1; break;
                 }
-                // Reads AlarmDate[0] holding registers (function code 3) starting at the hex
+                // Reads AlarmLength[0] holding registers (function code 3) starting at the hex
                 // address in strStart. Each alarm block is 7 registers wide, so consecutive starts
                 // differ by 7, e.g. 0x1F + 7 = 0x26. Cases 28 and 29 read only one register.
-                ushort[] AlarmValue = API.nModbus((byte)Parameter.Meter_Station, 0x3, Convert.ToUInt16(strStart, 16), AlarmDate);
-                int i2 = 0;
+                ushort[] AlarmValue = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16(strStart, 16), AlarmLength);
                 // Types 28 and 29 return only the enable flag, so only the checkbox is updated.
                 // The pickup, dropout and delay fields keep their previous values.
                 if ((this.cboAlarmType1_value.SelectedIndex == 28) || (this.cboAlarmType1_value.SelectedIndex == 29))
                 {
                     // Any nonzero register value counts as enabled, not just 1.
-                    if (AlarmValue[i2 + 0x0] == 0)
+                    if (AlarmValue[0] == 0)
                     {
                         this.chkAlarmEnable_value.Checked = false;
                     }
@@ -226,7 +224,7 @@ namespace DorneVo
                 }
                 else
                 {
-                    if (AlarmValue[i2 + 0x0] == 0)
+                    if (AlarmValue[0] == 0)
                     {
                         this.chkAlarmEnable_value.Checked = false;
                     }
@@ -238,12 +236,12 @@ namespace DorneVo
                     // first: registers 2 and 1 for pickup, 5 and 4 for dropout. Keep this order or
                     // the value comes out scrambled. If the value is outside the control's
                     // Minimum/Maximum, setting Value throws.
-                    this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2Float(AlarmValue[i2 + 0x2], AlarmValue[i2 + 0x1]));
+                    this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2Float(AlarmValue[2], AlarmValue[1]));
                     // Register 3 is the upper time delay and register 6 the lower one. Each is
                     // copied unconverted as a raw 16-bit count.
-                    this.nudUpperTimeDelay_value.Value = (decimal)AlarmValue[i2 + 0x3];
-                    this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2Float(AlarmValue[i2 + 0x5], AlarmValue[i2 + 0x4]));
-                    this.nudLowerTimeDelay_value.Value = (decimal)AlarmValue[i2 + 0x6];
+                    this.nudUpperTimeDelay_value.Value = AlarmValue[3];
+                    this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2Float(AlarmValue[5], AlarmValue[4]));
+                    this.nudLowerTimeDelay_value.Value = AlarmValue[6];
                 }
             }
         }
@@ -287,21 +285,21 @@ namespace DorneVo
             {
                 // Writes one register at address 0xE2 using function code 6 (write single
                 // register).
-                API.nModbus((byte)Parameter.Meter_Station, 0x6, Convert.ToUInt16("00E2", 16), DemandSet);  // function code 6
+                API.nModbus(Parameter.Meter_Station, 6, Convert.ToUInt16("00E2", 16), DemandSet);  // function code 6
                 // LastStatus is set in English no matter which language is chosen.
-                Parameter.LastStatus = (string)"Set Auto Phase Sequence Success!";
+                Parameter.LastStatus = "Set Auto Phase Sequence Success!";
                 // Message boxes exist only for language codes 4 to 8. Any other code shows
                 // nothing, but LastStatus is still set.
                 if (Parameter.iLanguage == 4)
-                    MessageBox.Show((string)"Set Auto Phase Sequence Success!", (string)"Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Set Auto Phase Sequence Success!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 else if (Parameter.iLanguage == 5)
-                    MessageBox.Show((string)"設定自動相序成功!", (string)"資訊", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("設定自動相序成功!", "資訊", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 else if (Parameter.iLanguage == 6)
-                    MessageBox.Show((string)"设定自动相序成功!", (string)"资讯", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("设定自动相序成功!", "资讯", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 else if (Parameter.iLanguage == 7)
-                    MessageBox.Show((string)"自動フェーズシーケンス成功を設定", (string)"情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("自動フェーズシーケンス成功を設定", "情報", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 else if (Parameter.iLanguage == 8)
-                    MessageBox.Show((string)"ตั้งค่าความสำเร็จของลำดับเฟสอัตโนมัติ", (string)"ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("ตั้งค่าความสำเร็จของลำดับเฟสอัตโนมัติ", "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
             {
@@ -310,15 +308,15 @@ namespace DorneVo
                 API.Log(("Setting automatic phase sequence failed ") + ex.Message);
                 this.groupBoxAutoPhaseSequence.BackColor = Color.Red;
                 if (Parameter.iLanguage == 4)
-                    MessageBox.Show((string)"Setting automatic phase sequence failed!", (string)"Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("Setting automatic phase sequence failed!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 else if (Parameter.iLanguage == 5)
-                    MessageBox.Show((string)"設定自動相序失敗!", (string)"資訊", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("設定自動相序失敗!", "資訊", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 else if (Parameter.iLanguage == 6)
-                    MessageBox.Show((string)"设定自动相序失败!", (string)"资讯", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("设定自动相序失败!", "资讯", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 else if (Parameter.iLanguage == 7)
-                    MessageBox.Show((string)"自動フェーズシーケンスの設定に失敗しました", (string)"情報", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("自動フェーズシーケンスの設定に失敗しました", "情報", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 else if (Parameter.iLanguage == 8)
-                    MessageBox.Show((string)"การตั้งค่าลำดับเฟสอัตโนมัติล้มเหลว", (string)"ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show("การตั้งค่าลำดับเฟสอัตโนมัติล้มเหลว", "ข้อมูล", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             finally
             {

@@ -54,7 +54,7 @@ namespace DorneVo
                 // The page is filled from the meter first, so controls that the model disables
                 // stay disabled. Spreadsheet values are then applied only to enabled group boxes.
                 SystemSettingDisplay(3);
-                Hashtable executeset = new Hashtable();
+                Hashtable sheetValues = new Hashtable();
                 for (int i = 0; i < DataFromExcel_data.Tables.Count; i++)
                 {
                     // The sheet is matched by its English, traditional or simplified Chinese name.
@@ -67,7 +67,7 @@ namespace DorneVo
                             // Column 2 holds the control name and is the key. Columns 3 to 5 are
                             // joined with "+", so "a", "b", "c" becomes "a+b+c". A duplicate
                             // control name makes Hashtable.Add throw.
-                            executeset.Add(DataFromExcel_data.Tables[i].Rows[j][2],
+                            sheetValues.Add(DataFromExcel_data.Tables[i].Rows[j][2],
                                 DataFromExcel_data.Tables[i].Rows[j][3] + "+" +
                                 DataFromExcel_data.Tables[i].Rows[j][4] + "+" +
                                 DataFromExcel_data.Tables[i].Rows[j][5]
@@ -81,9 +81,9 @@ namespace DorneVo
                             {
                                 foreach (Control g in ctrl.Controls)
                                 {
-                                    if (executeset.Contains(g.Name))
+                                    if (sheetValues.Contains(g.Name))
                                     {
-                                        ExcelToDorneVo(executeset, g, "btnSystemSetting");
+                                        ExcelToDorneVo(sheetValues, g, "btnSystemSetting");
                                     }
                                 }
                             }
@@ -145,23 +145,23 @@ namespace DorneVo
                 Data0[0] = Length;
                 // Data0 carries the register count to read. Function code 3 reads holding
                 // registers.
-                ushort[] int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                ushort[] readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
                 int AddID = 0;
                 // Registers 0 and 1 hold the date with weekday, and registers 2 and 3 hold the
                 // time. The post-increments run left to right, so the order of the arguments
                 // matters.
-                Parameter.MeterDate = API.UShort2DateWithWeek(int1[AddID++], int1[AddID++]) + " " + API.UShort2Time(int1[AddID++], int1[AddID++]);
+                Parameter.MeterDate = API.UShort2DateWithWeek(readUShort[AddID++], readUShort[AddID++]) + " " + API.UShort2Time(readUShort[AddID++], readUShort[AddID++]);
                 // Registers 4 and 5 are skipped here. Register 5 is still read directly as the
                 // model below.
                 AddID++;
                 AddID++;
-                Parameter.OPDays = int1[AddID++].ToString();
+                Parameter.OPDays = readUShort[AddID++].ToString();
                 // The high byte is hours and the low byte is minutes, both shown in decimal. For
                 // example, 0x0A1E becomes "10:30". The first read leaves AddID unchanged and the
                 // second advances it.
-                Parameter.OPTimes = Convert.ToUInt16(Convert.ToString(int1[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(int1[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
+                Parameter.OPTimes = Convert.ToUInt16(Convert.ToString(readUShort[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(readUShort[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
 
-                Parameter.MeterModel = int1[5];
+                Parameter.MeterModel = readUShort[5];
 
                 // Only models 6, 10, 11 and 12 have digital inputs at 0x590.
                 if (Parameter.MeterModel == 6 || Parameter.MeterModel == 10 || Parameter.MeterModel == 11 || Parameter.MeterModel == 12)
@@ -170,12 +170,12 @@ namespace DorneVo
                     Length = 4;
                     //DI1~4 status
                     Data0[0] = Length;
-                    int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                    readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
                     // Zero gives a dark green lamp for an off input. Any other value gives lime.
                     // The lamps are set on the window's thread; this runs on a timer's.
                     this.Invoke(new Action(() =>
                     {
-                        if (int1[0] == 0)
+                        if (readUShort[0] == 0)
                         {
                             lblDI1Status_value.BackColor = Color.FromArgb(0, 64, 0);
                         }
@@ -183,7 +183,7 @@ namespace DorneVo
                         {
                             lblDI1Status_value.BackColor = Color.Lime;
                         }
-                        if (int1[1] == 0)
+                        if (readUShort[1] == 0)
                         {
                             lblDI2Status_value.BackColor = Color.FromArgb(0, 64, 0);
                         }
@@ -191,7 +191,7 @@ namespace DorneVo
                         {
                             lblDI2Status_value.BackColor = Color.Lime;
                         }
-                        if (int1[2] == 0)
+                        if (readUShort[2] == 0)
                         {
                             lblDI3Status_value.BackColor = Color.FromArgb(0, 64, 0);
                         }
@@ -199,7 +199,7 @@ namespace DorneVo
                         {
                             lblDI3Status_value.BackColor = Color.Lime;
                         }
-                        if (int1[3] == 0)
+                        if (readUShort[3] == 0)
                         {
                             lblDI4Status_value.BackColor = Color.FromArgb(0, 64, 0);
                         }
@@ -250,7 +250,7 @@ namespace DorneVo
                 // Waits two seconds before the first read, blocking the calling thread, on every
                 // attempt including retries.
                 System.Threading.Thread.Sleep(2000);
-                ushort[] int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                ushort[] readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
 
                 int AddID = 0;
 
@@ -259,54 +259,54 @@ namespace DorneVo
                 // read.
                 if (Parameter.MeterModel == 1 || Parameter.MeterModel == 7)
                 {
-                    lblMeterTime_value.Text = API.UShort2DateWithWeek(int1[AddID++], int1[AddID++]) + " " + API.UShort2Time(int1[AddID++], int1[AddID++]);
-                    lblMeterConstant_value.Text = int1[AddID++].ToString();
+                    lblMeterTime_value.Text = API.UShort2DateWithWeek(readUShort[AddID++], readUShort[AddID++]) + " " + API.UShort2Time(readUShort[AddID++], readUShort[AddID++]);
+                    lblMeterConstant_value.Text = readUShort[AddID++].ToString();
 
-                    Parameter.MeterModel = int1[AddID++];
+                    Parameter.MeterModel = readUShort[AddID++];
                     // A model number outside strMeterModel throws. This is caught and counts as a
                     // failed attempt.
                     lblMeterModel_value.Text = Parameter.strMeterModel[(int)Parameter.MeterModel];
 
-                    lblOperationTimeday_value.Text = int1[AddID++].ToString();
-                    lblOperationTimetime_value.Text = Convert.ToUInt16(Convert.ToString(int1[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(int1[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
+                    lblOperationTimeday_value.Text = readUShort[AddID++].ToString();
+                    lblOperationTimetime_value.Text = Convert.ToUInt16(Convert.ToString(readUShort[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(readUShort[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
 
-                    Parameter.MeterVersion = int1[AddID++];
+                    Parameter.MeterVersion = readUShort[AddID++];
                     // The version is stored as an integer times 10000. For example, 10008 is shown
                     // as "1.0008".
                     lblFWVersion_value.Text = (Parameter.MeterVersion / 10000.0f).ToString("#.0000");
-                    lblFWDate_value.Text = API.UShort2Date(int1[AddID++], int1[AddID++]);
+                    lblFWDate_value.Text = API.UShort2Date(readUShort[AddID++], readUShort[AddID++]);
 
                     cboRotation_value.Enabled = true;
                     // SelectedIndex takes the raw register value, so a value outside the list
                     // throws and triggers a retry.
-                    cboRotation_value.SelectedIndex = int1[AddID++];   //rotation
-                    cboPowerSystem_value.SelectedIndex = int1[AddID++];
-                    nudCT1_value.Value = int1[AddID++];
-                    cboCT2_value.SelectedIndex = int1[AddID++];
-                    nudPT1_value.Value = int1[AddID++];
-                    nudPT2_value.Value = int1[AddID++];
-                    LoadTransformerNumber(int1[AddID++]);
+                    cboRotation_value.SelectedIndex = readUShort[AddID++];   //rotation
+                    cboPowerSystem_value.SelectedIndex = readUShort[AddID++];
+                    nudCT1_value.Value = readUShort[AddID++];
+                    cboCT2_value.SelectedIndex = readUShort[AddID++];
+                    nudPT1_value.Value = readUShort[AddID++];
+                    nudPT2_value.Value = readUShort[AddID++];
+                    LoadTransformerNumber(readUShort[AddID++]);
 
                     cboLanguage_value.Enabled = true;
-                    cboLanguage_value.SelectedIndex = int1[AddID++];
+                    cboLanguage_value.SelectedIndex = readUShort[AddID++];
                     txtTimeout_value.Enabled = true;
-                    txtTimeout_value.Text = int1[AddID++].ToString();
+                    txtTimeout_value.Text = readUShort[AddID++].ToString();
                     cboBacklight_value.Enabled = true;
-                    cboBacklight_value.SelectedIndex = int1[AddID++];
+                    cboBacklight_value.SelectedIndex = readUShort[AddID++];
 
-                    cboBaudRate_value.SelectedIndex = int1[AddID++];
-                    cboMode_value.SelectedIndex = int1[AddID++];
-                    cboDataBit_value.SelectedIndex = int1[AddID++];
-                    cboParity_value.SelectedIndex = int1[AddID++];
-                    cboStopBit_value.SelectedIndex = int1[AddID++];
-                    nudStation_value.Value = int1[AddID++];
+                    cboBaudRate_value.SelectedIndex = readUShort[AddID++];
+                    cboMode_value.SelectedIndex = readUShort[AddID++];
+                    cboDataBit_value.SelectedIndex = readUShort[AddID++];
+                    cboParity_value.SelectedIndex = readUShort[AddID++];
+                    cboStopBit_value.SelectedIndex = readUShort[AddID++];
+                    nudStation_value.Value = readUShort[AddID++];
                     // The register after the station number is not shown.
                     AddID++;
 
                     cboDemandMethod_value.Enabled = true;
-                    cboDemandMethod_value.SelectedIndex = int1[AddID++];//demand method
+                    cboDemandMethod_value.SelectedIndex = readUShort[AddID++];//demand method
                     txtDemandInterval_value.Enabled = true;
-                    txtDemandInterval_value.Text = int1[AddID++].ToString();//demand method time
+                    txtDemandInterval_value.Text = readUShort[AddID++].ToString();//demand method time
 
                     cboAlarmType1_value.Visible = true;
                     cboAlarmType1_value.Enabled = true;
@@ -333,7 +333,7 @@ namespace DorneVo
                     {
                         grpBACnet.Visible = true;
                         // This hex text is overwritten by the read of 0xDE below.
-                        txtBACnetDeviceID_value.Text = Convert.ToString(int1[AddID++], 16) + Convert.ToString(int1[AddID], 16);
+                        txtBACnetDeviceID_value.Text = Convert.ToString(readUShort[AddID++], 16) + Convert.ToString(readUShort[AddID], 16);
                         nudPT1_value.Maximum = 65535;
                     }
                     else
@@ -344,39 +344,39 @@ namespace DorneVo
                     StartAddress = Convert.ToUInt16("DE", 16);
                     Length = 2;
                     Data0[0] = Length;
-                    int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                    readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
                     AddID = 0;
                     // The device ID is high word times 65536 plus low word. For example, 1 and 2
                     // give 65538.
-                    txtBACnetDeviceID_value.Text = Convert.ToString(int1[AddID++] * 65536 + int1[AddID]);
+                    txtBACnetDeviceID_value.Text = Convert.ToString(readUShort[AddID++] * 65536 + readUShort[AddID]);
 
                 }
                 else if (Parameter.MeterModel == 2 || Parameter.MeterModel == 4 || Parameter.MeterModel == 5 || Parameter.MeterModel == 6 || Parameter.MeterModel == 10 || Parameter.MeterModel == 11 || Parameter.MeterModel == 12)
                 {
-                    lblMeterTime_value.Text = API.UShort2DateWithWeek(int1[AddID++], int1[AddID++]) + " " + API.UShort2Time(int1[AddID++], int1[AddID++]);
-                    lblMeterConstant_value.Text = int1[AddID++].ToString();
+                    lblMeterTime_value.Text = API.UShort2DateWithWeek(readUShort[AddID++], readUShort[AddID++]) + " " + API.UShort2Time(readUShort[AddID++], readUShort[AddID++]);
+                    lblMeterConstant_value.Text = readUShort[AddID++].ToString();
 
-                    Parameter.MeterModel = int1[AddID++];
+                    Parameter.MeterModel = readUShort[AddID++];
                     lblMeterModel_value.Text = Parameter.strMeterModel[(int)Parameter.MeterModel];
 
-                    lblOperationTimeday_value.Text = int1[AddID++].ToString();
-                    lblOperationTimetime_value.Text = Convert.ToUInt16(Convert.ToString(int1[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(int1[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
+                    lblOperationTimeday_value.Text = readUShort[AddID++].ToString();
+                    lblOperationTimetime_value.Text = Convert.ToUInt16(Convert.ToString(readUShort[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(readUShort[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
 
-                    Parameter.MeterVersion = int1[AddID++];
+                    Parameter.MeterVersion = readUShort[AddID++];
                     lblFWVersion_value.Text = (Parameter.MeterVersion / 10000.0f).ToString("#.0000");
-                    lblFWDate_value.Text = API.UShort2Date(int1[AddID++], int1[AddID++]);
+                    lblFWDate_value.Text = API.UShort2Date(readUShort[AddID++], readUShort[AddID++]);
 
                     // These models do not show rotation, so its register is skipped to keep the
                     // offsets aligned.
                     AddID++;
                     //rotation
                     cboRotation_value.Enabled = false;
-                    cboPowerSystem_value.SelectedIndex = int1[AddID++];
-                    nudCT1_value.Value = int1[AddID++];
-                    cboCT2_value.SelectedIndex = int1[AddID++];
-                    nudPT1_value.Value = int1[AddID++];
-                    nudPT2_value.Value = int1[AddID++];
-                    LoadTransformerNumber(int1[AddID++]);
+                    cboPowerSystem_value.SelectedIndex = readUShort[AddID++];
+                    nudCT1_value.Value = readUShort[AddID++];
+                    cboCT2_value.SelectedIndex = readUShort[AddID++];
+                    nudPT1_value.Value = readUShort[AddID++];
+                    nudPT2_value.Value = readUShort[AddID++];
+                    LoadTransformerNumber(readUShort[AddID++]);
                     AddID++; //third current transformer
 
                     #region language && backlight && timeout
@@ -386,7 +386,7 @@ namespace DorneVo
                     if (Parameter.MeterModel == 10 || Parameter.MeterModel == 11 || Parameter.MeterModel == 12)
                     {
                         txtTimeout_value.Enabled = true;
-                        txtTimeout_value.Text = int1[AddID++].ToString();
+                        txtTimeout_value.Text = readUShort[AddID++].ToString();
                     }
                     else
                     {
@@ -398,13 +398,13 @@ namespace DorneVo
                     #endregion
 
                     #region Communication
-                    cboBaudRate_value.SelectedIndex = int1[AddID++];
-                    cboMode_value.SelectedIndex = int1[AddID++];
-                    cboDataBit_value.SelectedIndex = int1[AddID++];
-                    cboParity_value.SelectedIndex = int1[AddID++];
-                    cboStopBit_value.SelectedIndex = int1[AddID++];
+                    cboBaudRate_value.SelectedIndex = readUShort[AddID++];
+                    cboMode_value.SelectedIndex = readUShort[AddID++];
+                    cboDataBit_value.SelectedIndex = readUShort[AddID++];
+                    cboParity_value.SelectedIndex = readUShort[AddID++];
+                    cboStopBit_value.SelectedIndex = readUShort[AddID++];
                     ushort tmpStation = 0;
-                    tmpStation = int1[AddID++];
+                    tmpStation = readUShort[AddID++];
                     nudStation_value.Value = tmpStation;
                     if (Parameter.MeterModel == 5)
                     {
@@ -445,9 +445,9 @@ namespace DorneVo
                     // registers.
                     if (Parameter.MeterModel == 12)
                     {
-                        cboDemandMethod_value.SelectedIndex = int1[AddID++];
+                        cboDemandMethod_value.SelectedIndex = readUShort[AddID++];
                         cboDemandMethod_value.Enabled = true;
-                        txtDemandInterval_value.Text = int1[AddID++].ToString();
+                        txtDemandInterval_value.Text = readUShort[AddID++].ToString();
                         txtDemandInterval_value.Enabled = true;
                     }
                     else
@@ -533,28 +533,28 @@ namespace DorneVo
                 }
                 else if (Parameter.MeterModel == 3)
                 {
-                    lblMeterTime_value.Text = API.UShort2DateWithWeek(int1[AddID++], int1[AddID++]) + " " + API.UShort2Time(int1[AddID++], int1[AddID++]);
-                    lblMeterConstant_value.Text = int1[AddID++].ToString();
+                    lblMeterTime_value.Text = API.UShort2DateWithWeek(readUShort[AddID++], readUShort[AddID++]) + " " + API.UShort2Time(readUShort[AddID++], readUShort[AddID++]);
+                    lblMeterConstant_value.Text = readUShort[AddID++].ToString();
 
-                    Parameter.MeterModel = int1[AddID++];
+                    Parameter.MeterModel = readUShort[AddID++];
                     lblMeterModel_value.Text = Parameter.strMeterModel[(int)Parameter.MeterModel];
 
-                    lblOperationTimeday_value.Text = int1[AddID++].ToString();
-                    lblOperationTimetime_value.Text = Convert.ToUInt16(Convert.ToString(int1[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(int1[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
+                    lblOperationTimeday_value.Text = readUShort[AddID++].ToString();
+                    lblOperationTimetime_value.Text = Convert.ToUInt16(Convert.ToString(readUShort[AddID], 16).PadLeft(4, '0').Substring(0, 2), 16).ToString() + ":" + Convert.ToUInt16(Convert.ToString(readUShort[AddID++], 16).PadLeft(4, '0').Substring(2, 2), 16).ToString();
 
-                    Parameter.MeterVersion = int1[AddID++];
+                    Parameter.MeterVersion = readUShort[AddID++];
                     lblFWVersion_value.Text = (Parameter.MeterVersion / 10000.0f).ToString("#.0000");
-                    lblFWDate_value.Text = API.UShort2Date(int1[AddID++], int1[AddID++]);
+                    lblFWDate_value.Text = API.UShort2Date(readUShort[AddID++], readUShort[AddID++]);
 
                     //rotation
                     cboRotation_value.Enabled = true;
-                    cboRotation_value.SelectedIndex = int1[AddID++];
-                    cboPowerSystem_value.SelectedIndex = int1[AddID++];
-                    nudCT1_value.Value = int1[AddID++];
-                    cboCT2_value.SelectedIndex = int1[AddID++];
-                    nudPT1_value.Value = int1[AddID++];
-                    nudPT2_value.Value = int1[AddID++];
-                    LoadTransformerNumber(int1[AddID++]);
+                    cboRotation_value.SelectedIndex = readUShort[AddID++];
+                    cboPowerSystem_value.SelectedIndex = readUShort[AddID++];
+                    nudCT1_value.Value = readUShort[AddID++];
+                    cboCT2_value.SelectedIndex = readUShort[AddID++];
+                    nudPT1_value.Value = readUShort[AddID++];
+                    nudPT2_value.Value = readUShort[AddID++];
+                    LoadTransformerNumber(readUShort[AddID++]);
                     // Model 3 lays out rotation like models 1 and 7, but then skips the third CT,
                     // language and timeout slots like models 2 to 12.
                     AddID++; //third current transformer
@@ -568,18 +568,18 @@ namespace DorneVo
                     #endregion
 
                     #region Communication
-                    cboBaudRate_value.SelectedIndex = int1[AddID++];
-                    cboMode_value.SelectedIndex = int1[AddID++];
-                    cboDataBit_value.SelectedIndex = int1[AddID++];
-                    cboParity_value.SelectedIndex = int1[AddID++];
-                    cboStopBit_value.SelectedIndex = int1[AddID++];
-                    nudStation_value.Value = int1[AddID++];
+                    cboBaudRate_value.SelectedIndex = readUShort[AddID++];
+                    cboMode_value.SelectedIndex = readUShort[AddID++];
+                    cboDataBit_value.SelectedIndex = readUShort[AddID++];
+                    cboParity_value.SelectedIndex = readUShort[AddID++];
+                    cboStopBit_value.SelectedIndex = readUShort[AddID++];
+                    nudStation_value.Value = readUShort[AddID++];
                     AddID++;
                     #endregion
                     cboDemandMethod_value.Enabled = true;
-                    cboDemandMethod_value.SelectedIndex = int1[AddID++];
+                    cboDemandMethod_value.SelectedIndex = readUShort[AddID++];
                     txtDemandInterval_value.Enabled = true;
-                    txtDemandInterval_value.Text = int1[AddID++].ToString();
+                    txtDemandInterval_value.Text = readUShort[AddID++].ToString();
 
                     cboAlarmType1_value.Enabled = true;
                     cboAlarmType1_value.Visible = true;
@@ -613,45 +613,45 @@ namespace DorneVo
                     StartAddress = Convert.ToUInt16("0588", 16);
                     Length = 6;
                     Data0[0] = Length;
-                    int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                    readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
                     // Only 0 and 1 change a checkbox. Any other value leaves its previous state.
-                    if (int1[0] == 0)
+                    if (readUShort[0] == 0)
                     {
                         chkDI1_value.Checked = false;
                     }
-                    else if (int1[0] == 1)
+                    else if (readUShort[0] == 1)
                     {
                         chkDI1_value.Checked = true;
                     }
-                    if (int1[1] == 0)
+                    if (readUShort[1] == 0)
                     {
                         chkDI2_value.Checked = false;
                     }
-                    else if (int1[1] == 1)
+                    else if (readUShort[1] == 1)
                     {
                         chkDI2_value.Checked = true;
                     }
-                    if (int1[2] == 0)
+                    if (readUShort[2] == 0)
                     {
                         chkDI3_value.Checked = false;
                     }
-                    else if (int1[2] == 1)
+                    else if (readUShort[2] == 1)
                     {
                         chkDI3_value.Checked = true;
                     }
-                    if (int1[3] == 0)
+                    if (readUShort[3] == 0)
                     {
                         chkDI4_value.Checked = false;
                     }
-                    else if (int1[3] == 1)
+                    else if (readUShort[3] == 1)
                     {
                         chkDI4_value.Checked = true;
                     }
 
                     //DO1~2 relay output
-                    cboRelayOutput1_value.SelectedIndex = int1[4];
+                    cboRelayOutput1_value.SelectedIndex = readUShort[4];
                     // DO1 and DO2 modes come from registers 4 and 5 of the 0x588 block.
-                    cboRelayOutput2_value.SelectedIndex = int1[5];
+                    cboRelayOutput2_value.SelectedIndex = readUShort[5];
 
                     // Meter Status
                     //DI1~4
@@ -659,54 +659,54 @@ namespace DorneVo
                     // Length is still 6 from the previous read, so this reads DI1 to DI4 and DO1
                     // to DO2.
                     Data0[0] = Length;
-                    int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
-                    if (int1[0] == 0)
+                    readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                    if (readUShort[0] == 0)
                     {
                         lblDI1Status_value.BackColor = Color.FromArgb(0, 64, 0);
                     }
-                    else if (int1[0] == 1)
+                    else if (readUShort[0] == 1)
                     {
                         lblDI1Status_value.BackColor = Color.Lime;
                     }
-                    if (int1[1] == 0)
+                    if (readUShort[1] == 0)
                     {
                         lblDI2Status_value.BackColor = Color.FromArgb(0, 64, 0);
                     }
-                    else if (int1[1] == 1)
+                    else if (readUShort[1] == 1)
                     {
                         lblDI2Status_value.BackColor = Color.Lime;
                     }
-                    if (int1[2] == 0)
+                    if (readUShort[2] == 0)
                     {
                         lblDI3Status_value.BackColor = Color.FromArgb(0, 64, 0);
                     }
-                    else if (int1[2] == 1)
+                    else if (readUShort[2] == 1)
                     {
                         lblDI3Status_value.BackColor = Color.Lime;
                     }
-                    if (int1[3] == 0)
+                    if (readUShort[3] == 0)
                     {
                         lblDI4Status_value.BackColor = Color.FromArgb(0, 64, 0);
                     }
-                    else if (int1[3] == 1)
+                    else if (readUShort[3] == 1)
                     {
                         lblDI4Status_value.BackColor = Color.Lime;
                     }
 
                     //DO1~2
-                    if (int1[4] == 0)
+                    if (readUShort[4] == 0)
                     {
                         lblDO1Status_value.BackColor = Color.FromArgb(64, 0, 0);
                     }
-                    else if (int1[4] == 1)
+                    else if (readUShort[4] == 1)
                     {
                         lblDO1Status_value.BackColor = Color.Red;
                     }
-                    if (int1[5] == 0)
+                    if (readUShort[5] == 0)
                     {
                         lblDO2Status_value.BackColor = Color.FromArgb(64, 0, 0);
                     }
-                    else if (int1[5] == 1)
+                    else if (readUShort[5] == 1)
                     {
                         lblDO2Status_value.BackColor = Color.Red;
                     }
@@ -721,16 +721,16 @@ namespace DorneVo
                         StartAddress = Convert.ToUInt16("F200", 16);
                         Length = 34;
                         Data0[0] = Length;
-                        int1 = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
+                        readUShort = API.nModbus(Parameter.Meter_Station, 3, StartAddress, Data0);
 
-                        lblWifiModuleFWVersion_value.Text = int1[DataIndex++].ToString();
-                        nudKeepAliveTime_value.Value = int1[DataIndex++];
+                        lblWifiModuleFWVersion_value.Text = readUShort[DataIndex++].ToString();
+                        nudKeepAliveTime_value.Value = readUShort[DataIndex++];
                         DataIndex++;
                         DataIndex++;
-                        txtIP1_value.Text = int1[DataIndex++].ToString();
-                        txtIP2_value.Text = int1[DataIndex++].ToString();
-                        txtIP3_value.Text = int1[DataIndex++].ToString();
-                        txtIP4_value.Text = int1[DataIndex++].ToString();
+                        txtIP1_value.Text = readUShort[DataIndex++].ToString();
+                        txtIP2_value.Text = readUShort[DataIndex++].ToString();
+                        txtIP3_value.Text = readUShort[DataIndex++].ToString();
+                        txtIP4_value.Text = readUShort[DataIndex++].ToString();
 
                         string readSSID = "";
                         string readPassword = "";
@@ -741,16 +741,16 @@ namespace DorneVo
                         DataIndex = 8;
                         for(; DataIndex<=24; DataIndex++)                        
                         {
-                            if(int1[DataIndex]/256 != 0)
+                            if(readUShort[DataIndex]/256 != 0)
                             {
-                                readSSID += Convert.ToChar(int1[DataIndex] / 256).ToString();
+                                readSSID += Convert.ToChar(readUShort[DataIndex] / 256).ToString();
                             }
                             else                            
                                 break;
 
-                            if (int1[DataIndex] % 256 != 0)
+                            if (readUShort[DataIndex] % 256 != 0)
                             {
-                                readSSID += Convert.ToChar(int1[DataIndex] % 256).ToString();
+                                readSSID += Convert.ToChar(readUShort[DataIndex] % 256).ToString();
                             }
                             else
                                 break;
@@ -760,16 +760,16 @@ namespace DorneVo
                         DataIndex = 25;
                         for (; DataIndex <= 33; DataIndex++)
                         {
-                            if (int1[DataIndex] / 256 != 0)
+                            if (readUShort[DataIndex] / 256 != 0)
                             {
-                                readPassword += Convert.ToChar(int1[DataIndex] / 256).ToString();
+                                readPassword += Convert.ToChar(readUShort[DataIndex] / 256).ToString();
                             }
                             else
                                 break;
 
-                            if (int1[DataIndex] % 256 != 0)
+                            if (readUShort[DataIndex] % 256 != 0)
                             {
-                                readPassword += Convert.ToChar(int1[DataIndex] % 256).ToString();
+                                readPassword += Convert.ToChar(readUShort[DataIndex] % 256).ToString();
                             }
                             else
                                 break;

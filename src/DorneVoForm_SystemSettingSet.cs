@@ -509,11 +509,11 @@ namespace DorneVo
                 }
                 else if (cboPowerSystem_value.Text == "1P3W")
                 {
-                    iTemp[0] = Convert.ToUInt16(3);
+                    iTemp[0] = 3;
                 }
                 else if (cboPowerSystem_value.Text == "1P2W")
                 {
-                    iTemp[0] = Convert.ToUInt16(6);
+                    iTemp[0] = 6;
                 }
                 else if (cboPowerSystem_value.Text == "3P3W")
                 {
