@@ -34,8 +34,8 @@ namespace DorneVo
                 {
                     // Packs minutes into the high byte and seconds into the low byte, each as two
                     // hex digits, e.g. 12:30 gives "0C"+"1E" = 0x0C1E.
-                    data[0] = Convert.ToUInt16(Convert.ToString(Convert.ToUInt16(dtpDataLogInterval_value.Value.Minute), 16).PadLeft(2, '0') +
-                        Convert.ToString(Convert.ToUInt16(dtpDataLogInterval_value.Value.Second), 16).PadLeft(2, '0'), 16);
+                    data[0] = Convert.ToUInt16(Convert.ToString(dtpDataLogInterval_value.Value.Minute, 16).PadLeft(2, '0') +
+                        Convert.ToString(dtpDataLogInterval_value.Value.Second, 16).PadLeft(2, '0'), 16);
                     API.nModbus(Parameter.Meter_Station, 6, addr, data);
                 }
 

@@ -131,7 +131,7 @@ namespace DorneVo
                     data[0] = 1;
                     ushort[] reData = API.nModbus(Parameter.Meter_Station, 3, address, data);
                     ushort DataLogInterval = reData[0];
-                    Int32 num = 0;
+                    Int32 recordTotal = 0;
                     int DataLogIntervalMin = 0;
                     // Maps the interval code to records per day, e.g. code 2 gives 288, one every
                     // 5 minutes.
@@ -164,7 +164,7 @@ namespace DorneVo
                     // Each day takes DataLogIntervalMin addresses, so day 3 at code 2 starts at
                     // 0x0800 + 2*288.
                     address = Convert.ToUInt16(Convert.ToUInt16("0800", 16) + (((DateTime)this.Invoke(new Func<DateTime>(() => dtpReadSavingDataStartDate_value.Value))).Day - 1) * DataLogIntervalMin);
-                    num = Convert.ToInt32((decimal)this.Invoke(new Func<decimal>(() => dudReadSavingDataDay_value.Value)) * DataLogIntervalMin);
+                    recordTotal = Convert.ToInt32((decimal)this.Invoke(new Func<decimal>(() => dudReadSavingDataDay_value.Value)) * DataLogIntervalMin);
                     if (DataLogInterval == 0)
                     {
                         Parameter.LastStatus = "Data Log didn't enable!";
@@ -209,12 +209,12 @@ namespace DorneVo
                                 }
                                 Parameter.sw_DataLog.WriteLine(header);
                             }
-                            // num is records per day times the day count; the loop stops once
-                            // count reaches num.
-                            Parameter.ProgressBarValue = (count * 100) / num;
+                            // recordTotal is records per day times the day count; the loop stops once
+                            // count reaches recordTotal.
+                            Parameter.ProgressBarValue = (count * 100) / recordTotal;
                             // Remaining seconds = average ms per record * records left / 1000,
                             // e.g. 50 ms * 200 left gives 10 s.
-                            long estimatedTimes = sw.ElapsedMilliseconds / count * (num - count) / 1000;
+                            long estimatedTimes = sw.ElapsedMilliseconds / count * (recordTotal - count) / 1000;
                             long h = estimatedTimes / 3600;
                             long m = estimatedTimes / 60 - h * 60;
                             long s = estimatedTimes % 60;
@@ -224,7 +224,7 @@ namespace DorneVo
                                 Parameter.LastStatus = "Save Data Log Stop!";
                                 break;
                             }
-                            if (count >= num)
+                            if (count >= recordTotal)
                             {
                                 break;
                             }

@@ -135,22 +135,19 @@ namespace DorneVo
                         switch (control.Name)
                         {
                             case "btnSystemSetting":
-                                System.Collections.Generic.List<string> array_system = new System.Collections.Generic.List<string>();
-                                array_system = SystemSetting_processing();
+                                System.Collections.Generic.List<string> systemStrs = SystemSetting_processing();
                                 excelSheet_No = excelSheet_No + 1;
-                                ExportExcel(newWorkbook, control as System.Windows.Forms.Button, excelSheet_No, array_system);
+                                ExportExcel(newWorkbook, control as System.Windows.Forms.Button, excelSheet_No, systemStrs);
                                 break;
                             case "btnAdvanceSetting":
-                                System.Collections.Generic.List<string> array_advance = new System.Collections.Generic.List<string>();
-                                array_advance = AdvanceSetting_processing();
+                                System.Collections.Generic.List<string> advanceStrs = AdvanceSetting_processing();
                                 excelSheet_No = excelSheet_No + 1;
-                                ExportExcel(newWorkbook, control as System.Windows.Forms.Button, excelSheet_No, array_advance);
+                                ExportExcel(newWorkbook, control as System.Windows.Forms.Button, excelSheet_No, advanceStrs);
                                 break;
                             case "btnDataLog":
-                                System.Collections.Generic.List<string> array_datalog = new System.Collections.Generic.List<string>();
-                                array_datalog = DataLog_processing();
+                                System.Collections.Generic.List<string> dlStrs = DataLog_processing();
                                 excelSheet_No = excelSheet_No + 1;
-                                ExportExcel(newWorkbook, control as System.Windows.Forms.Button, excelSheet_No, array_datalog);
+                                ExportExcel(newWorkbook, control as System.Windows.Forms.Button, excelSheet_No, dlStrs);
                                 break;
                         }
                     }
@@ -167,8 +164,8 @@ namespace DorneVo
                     // file names can't contain them, and "T" becomes "-", so the name looks like
                     // yyyy-MM-dd-HHmmss(Setting). The file type comes from Excel's default save
                     // format.
-                    string ExcelExportFileNmae = Time.ToString("s").Replace(":", "").Replace("T", "-").Trim() + "(Setting)";
-                    wBook.SaveAs(curDir + "\\ExportFile(Setting)\\" + ExcelExportFileNmae, System.Reflection.Missing.Value,
+                    string ExcelExportFileName = Time.ToString("s").Replace(":", "").Replace("T", "-").Trim() + "(Setting)";
+                    wBook.SaveAs(curDir + "\\ExportFile(Setting)\\" + ExcelExportFileName, System.Reflection.Missing.Value,
                          System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
                          XlSaveAsAccessMode.xlNoChange, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value,
                          System.Reflection.Missing.Value, System.Reflection.Missing.Value);

@@ -193,21 +193,21 @@ namespace DorneVo
                 try
                 {
                     wr_Data[0] = num_ofData;
-                    ushort[] _D = API.nModbus(Parameter.Meter_Station, 3, AddressS, wr_Data);
+                    ushort[] alarmData = API.nModbus(Parameter.Meter_Station, 3, AddressS, wr_Data);
                     int index = 0;
                     // A register value of 0 means the alarm is enabled, so the checkbox is ticked
                     // on 0, not on 1.
-                    this.chkAlarmEnable_value.Checked = _D[index++] == 0 ? true : false;
+                    this.chkAlarmEnable_value.Checked = alarmData[index++] == 0;
                     if (cboAlarmType1_value.SelectedIndex < 28)
                     {
                         // The 7-register block is laid out as enable, pickup (2 words as a float),
                         // upper delay, dropout (2 words as a float), lower delay. The index++
                         // order must follow that layout. The numeric controls throw if the value
                         // falls outside their Minimum/Maximum, and that lands in the catch below.
-                        this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2Float(_D[index++], _D[index++]));
-                        this.nudUpperTimeDelay_value.Value = Convert.ToDecimal(_D[index++]);
-                        this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2Float(_D[index++], _D[index++]));
-                        this.nudLowerTimeDelay_value.Value = Convert.ToDecimal(_D[index++]);
+                        this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2Float(alarmData[index++], alarmData[index++]));
+                        this.nudUpperTimeDelay_value.Value = Convert.ToDecimal(alarmData[index++]);
+                        this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2Float(alarmData[index++], alarmData[index++]));
+                        this.nudLowerTimeDelay_value.Value = Convert.ToDecimal(alarmData[index++]);
                         this.chkAlarmEnable_value.Enabled = true;
                         this.nudPickup_value.Enabled = true;
                         this.nudUpperTimeDelay_value.Enabled = true;
@@ -276,19 +276,19 @@ namespace DorneVo
                 try
                 {
                     wr_Data[0] = num_ofData;
-                    ushort[] _D = API.nModbus(Parameter.Meter_Station, 3, AddressS, wr_Data);
+                    ushort[] alarmData = API.nModbus(Parameter.Meter_Station, 3, AddressS, wr_Data);
                     int index = 0;
-                    this.chkAlarmEnable_value.Checked = _D[index++] != 0;
+                    this.chkAlarmEnable_value.Checked = alarmData[index++] != 0;
                     // SelectedIndex here is at most 10, so this branch is always taken when a read
                     // succeeds.
                     if (cboAlarmType_value.SelectedIndex < 28)
                     {
                         // The floats are stored low word first, as btnAlarmSet_Click writes them.
-                        this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2FloatReverse(_D[index++], _D[index++]));
+                        this.nudPickup_value.Value = Convert.ToDecimal(API.UShort2FloatReverse(alarmData[index++], alarmData[index++]));
                         // Skip the upper delay register. This combo's alarm types use only the
                         // pickup and dropout values.
                         index++;
-                        this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2FloatReverse(_D[index++], _D[index++]));
+                        this.nudDropout_value.Value = Convert.ToDecimal(API.UShort2FloatReverse(alarmData[index++], alarmData[index++]));
                         // Skip the lower delay register, so that all 7 words of the block are
                         // still accounted for.
                         index++;
@@ -467,8 +467,7 @@ namespace DorneVo
                         switch (ctrl.Name)
                         {
                             case "btnInfomation":
-                                List<string> infoStrs = new List<string>();
-                                infoStrs = this.Infomation_processing();
+                                List<string> infoStrs = this.Infomation_processing();
                                 // step is incremented before each export, so sheets are numbered
                                 // from 1 in the order of groupBox1.Controls.
                                 step++;
@@ -594,20 +593,17 @@ namespace DorneVo
                                 ExportExcel(excelBook, ctrl, step, Parameter.TariffDV);
                                 break;
                             case "btnSystemSetting":
-                                List<string> systemStrs = new List<string>();
-                                systemStrs = this.SystemSetting_processing();
+                                List<string> systemStrs = this.SystemSetting_processing();
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, systemStrs);
                                 break;
                             case "btnAdvanceSetting":
-                                List<string> advanceStrs = new List<string>();
-                                advanceStrs = this.AdvanceSetting_processing();
+                                List<string> advanceStrs = this.AdvanceSetting_processing();
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, advanceStrs);
                                 break;
                             case "btnDataLog":
-                                List<string> dlStrs = new List<string>();
-                                dlStrs = this.DataLog_processing();
+                                List<string> dlStrs = this.DataLog_processing();
                                 step++;
                                 ExportExcel(excelBook, ctrl, step, dlStrs);
                                 break;
@@ -625,9 +621,7 @@ namespace DorneVo
                     string dir = System.IO.Directory.GetCurrentDirectory();
                     if (!System.IO.Directory.Exists(dir + "\\ExportFile(Data)"))
                         System.IO.Directory.CreateDirectory(dir + "\\ExportFile(Data)");
-                    DateTime dt;
-                    dt = new DateTime();
-                    dt = DateTime.Now;
+                    DateTime dt = DateTime.Now;
                     // The sortable "s" format gives yyyy-MM-ddTHH:mm:ss. Removing the colons and
                     // turning T into a dash gives a name like yyyy-MM-dd-HHmmss(Data). Exports
                     // made within the same second get the same name.

@@ -58,13 +58,13 @@ namespace DorneVo
 			// sheetcount 2, 3 and so on must find their sheet already present.
 			if (sheetcount == 1)
 			{
-				int num = wBook.Worksheets.Count;
+				int worksheetCount = wBook.Worksheets.Count;
 				if (IsNormalProcess)
 				{
 					// Adds totalPage minus the current sheet count after the sheet named "工作表3",
 					// so the workbook ends up with totalPage sheets. For example, 3 existing
 					// sheets and totalPage 8 adds 5.
-					excelApp.Worksheets.Add(Type.Missing, excelApp.Worksheets["工作表3"], totalPage - num, Type.Missing);
+					excelApp.Worksheets.Add(Type.Missing, excelApp.Worksheets["工作表3"], totalPage - worksheetCount, Type.Missing);
 				}
 				else if (IsSettingProcess)
 				{
@@ -84,7 +84,7 @@ namespace DorneVo
 				Type type = datasource.GetType();
 				if (type.Equals(typeof(DataView[])))
 				{
-					DataView[] array = (DataView[])datasource;
+					DataView[] rows = (DataView[])datasource;
 					// The button's Name picks the column layout. A name not listed here writes
 					// nothing and leaves wRange pointing at whatever range it held before.
 					switch (sheetName.Name)
@@ -144,38 +144,38 @@ namespace DorneVo
 							wSheet.Cells[1, 5] = "หน่วย";
 							wSheet.Cells[1, 6] = "ที่อยู่";
 						}
-						for (int i = 0; i < array.Count(); i++)
+						for (int i = 0; i < rows.Count(); i++)
 						{
 							// The leading apostrophe makes Excel store the cell as text, so
 							// indexes, register numbers and values keep their exact written form
 							// and are not turned into numbers or dates.
-							wSheet.Cells[i + 2, 1] = "'" + array[i].index;
-							wSheet.Cells[i + 2, 2] = "'" + array[i].name;
-							wSheet.Cells[i + 2, 3] = "'" + array[i].description;
+							wSheet.Cells[i + 2, 1] = "'" + rows[i].index;
+							wSheet.Cells[i + 2, 2] = "'" + rows[i].name;
+							wSheet.Cells[i + 2, 3] = "'" + rows[i].description;
 							// NaN is written without an apostrophe, so Excel may read it as plain
 							// text or as a value of its own.
-							if (double.IsNaN(array[i].value))
+							if (double.IsNaN(rows[i].value))
 							{
 								wSheet.Cells[i + 2, 4] = "NaN";
 							}
-							else if (array[i].value == 0)
+							else if (rows[i].value == 0)
 							{
 								wSheet.Cells[i + 2, 4] = "'0";
 							}
-							else if (array[i].value.ToString("f3").Split('.')[1] == "000")
+							else if (rows[i].value.ToString("f3").Split('.')[1] == "000")
 							{
-								wSheet.Cells[i + 2, 4] = "'" + array[i].value.ToString("f3").Split('.')[0];
+								wSheet.Cells[i + 2, 4] = "'" + rows[i].value.ToString("f3").Split('.')[0];
 							}
 							else
 							{
-								wSheet.Cells[i + 2, 4] = "'" + array[i].value.ToString("f3");
+								wSheet.Cells[i + 2, 4] = "'" + rows[i].value.ToString("f3");
 							}
-							wSheet.Cells[i + 2, 5] = "'" + array[i].unit;
-							wSheet.Cells[i + 2, 6] = "'" + array[i].reg;
+							wSheet.Cells[i + 2, 5] = "'" + rows[i].unit;
+							wSheet.Cells[i + 2, 6] = "'" + rows[i].reg;
 						}
 						// The range covers the header row plus one row per entry. With an empty
 						// array it is just the header row.
-						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[array.Count() + 1, 6]];
+						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[rows.Count() + 1, 6]];
 						break;
 					// Demand, extreme and alarm tables add date and time columns, so the value
 					// moves to column 6.
@@ -238,35 +238,35 @@ namespace DorneVo
 							wSheet.Cells[1, 7] = "หน่วย";
 							wSheet.Cells[1, 8] = "ที่อยู่";
 						}
-						for (int j = 0; j < array.Count(); j++)
+						for (int j = 0; j < rows.Count(); j++)
 						{
 							// Rows start at 2 because row 1 holds the headers. The value rule
 							// below is the same as in the electrical-value branch.
-							wSheet.Cells[j + 2, 1] = "'" + array[j].index;
-							wSheet.Cells[j + 2, 2] = "'" + array[j].name;
-							wSheet.Cells[j + 2, 3] = "'" + array[j].description;
-							wSheet.Cells[j + 2, 4] = "'" + array[j].date;
-							wSheet.Cells[j + 2, 5] = "'" + array[j].time;
-							if (double.IsNaN(array[j].value))
+							wSheet.Cells[j + 2, 1] = "'" + rows[j].index;
+							wSheet.Cells[j + 2, 2] = "'" + rows[j].name;
+							wSheet.Cells[j + 2, 3] = "'" + rows[j].description;
+							wSheet.Cells[j + 2, 4] = "'" + rows[j].date;
+							wSheet.Cells[j + 2, 5] = "'" + rows[j].time;
+							if (double.IsNaN(rows[j].value))
 							{
 								wSheet.Cells[j + 2, 6] = "NaN";
 							}
-							else if (array[j].value == 0)
+							else if (rows[j].value == 0)
 							{
 								wSheet.Cells[j + 2, 6] = "'0";
 							}
-							else if (array[j].value.ToString("f3").Split('.')[1] == "000")
+							else if (rows[j].value.ToString("f3").Split('.')[1] == "000")
 							{
-								wSheet.Cells[j + 2, 6] = "'" + array[j].value.ToString("f3").Split('.')[0];
+								wSheet.Cells[j + 2, 6] = "'" + rows[j].value.ToString("f3").Split('.')[0];
 							}
 							else
 							{
-								wSheet.Cells[j + 2, 6] = "'" + array[j].value.ToString("f3");
+								wSheet.Cells[j + 2, 6] = "'" + rows[j].value.ToString("f3");
 							}
-							wSheet.Cells[j + 2, 7] = "'" + array[j].unit;
-							wSheet.Cells[j + 2, 8] = "'" + array[j].reg;
+							wSheet.Cells[j + 2, 7] = "'" + rows[j].unit;
+							wSheet.Cells[j + 2, 8] = "'" + rows[j].reg;
 						}
-						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[array.Count() + 1, 8]];
+						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[rows.Count() + 1, 8]];
 						break;
 					// The group table has a seventh column headed as the group setting.
 					case "btnGroup":
@@ -320,33 +320,33 @@ namespace DorneVo
 							wSheet.Cells[1, 6] = "ที่อยู่";
 							wSheet.Cells[1, 7] = "การตั้งค่ากลุ่ม";
 						}
-						for (int k = 0; k < array.Count(); k++)
+						for (int k = 0; k < rows.Count(); k++)
 						{
-							wSheet.Cells[k + 2, 1] = "'" + array[k].index;
-							wSheet.Cells[k + 2, 2] = "'" + array[k].name;
-							wSheet.Cells[k + 2, 3] = "'" + array[k].description;
-							if (double.IsNaN(array[k].value))
+							wSheet.Cells[k + 2, 1] = "'" + rows[k].index;
+							wSheet.Cells[k + 2, 2] = "'" + rows[k].name;
+							wSheet.Cells[k + 2, 3] = "'" + rows[k].description;
+							if (double.IsNaN(rows[k].value))
 							{
 								wSheet.Cells[k + 2, 4] = "NaN";
 							}
-							else if (array[k].value == 0)
+							else if (rows[k].value == 0)
 							{
 								wSheet.Cells[k + 2, 4] = "'0";
 							}
-							else if (array[k].value.ToString("f3").Split('.')[1] == "000")
+							else if (rows[k].value.ToString("f3").Split('.')[1] == "000")
 							{
-								wSheet.Cells[k + 2, 4] = "'" + array[k].value.ToString("f3").Split('.')[0];
+								wSheet.Cells[k + 2, 4] = "'" + rows[k].value.ToString("f3").Split('.')[0];
 							}
 							else
 							{
-								wSheet.Cells[k + 2, 4] = "'" + array[k].value.ToString("f3");
+								wSheet.Cells[k + 2, 4] = "'" + rows[k].value.ToString("f3");
 							}
-							wSheet.Cells[k + 2, 5] = "'" + array[k].unit;
-							wSheet.Cells[k + 2, 6] = "'" + array[k].reg;
+							wSheet.Cells[k + 2, 5] = "'" + rows[k].unit;
+							wSheet.Cells[k + 2, 6] = "'" + rows[k].reg;
 							// Column 7 is filled from description, the same field as column 3.
-							wSheet.Cells[k + 2, 7] = "'" + array[k].description;
+							wSheet.Cells[k + 2, 7] = "'" + rows[k].description;
 						}
-						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[array.Count() + 1, 7]];
+						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[rows.Count() + 1, 7]];
 						break;
 					// Alarm history rows have no value column. Type and count are written as text
 					// like the other fields.
@@ -396,16 +396,16 @@ namespace DorneVo
 							wSheet.Cells[1, 5] = "เวลา";
 							wSheet.Cells[1, 6] = "ที่อยู่";
 						}
-						for (int l = 0; l < array.Count(); l++)
+						for (int l = 0; l < rows.Count(); l++)
 						{
-							wSheet.Cells[l + 2, 1] = "'" + array[l].index;
-							wSheet.Cells[l + 2, 2] = "'" + array[l].type;
-							wSheet.Cells[l + 2, 3] = "'" + array[l].count;
-							wSheet.Cells[l + 2, 4] = "'" + array[l].date;
-							wSheet.Cells[l + 2, 5] = "'" + array[l].time;
-							wSheet.Cells[l + 2, 6] = "'" + array[l].reg;
+							wSheet.Cells[l + 2, 1] = "'" + rows[l].index;
+							wSheet.Cells[l + 2, 2] = "'" + rows[l].type;
+							wSheet.Cells[l + 2, 3] = "'" + rows[l].count;
+							wSheet.Cells[l + 2, 4] = "'" + rows[l].date;
+							wSheet.Cells[l + 2, 5] = "'" + rows[l].time;
+							wSheet.Cells[l + 2, 6] = "'" + rows[l].reg;
 						}
-						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[array.Count() + 1, 6]];
+						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[rows.Count() + 1, 6]];
 						break;
 					}
 					// Select works only on the active sheet, which is why wSheet.Activate() runs
@@ -525,15 +525,15 @@ namespace DorneVo
 						}
 						// Each entry needs at least four '+'-separated fields. Any fields beyond
 						// the fourth are ignored.
-						List<string> list2 = (List<string>)datasource;
-						for (int n = 0; n < list2.Count; n++)
+						List<string> list = (List<string>)datasource;
+						for (int n = 0; n < list.Count; n++)
 						{
-							wSheet.Cells[n + 2, 1] = list2[n].Split('+')[0];
-							wSheet.Cells[n + 2, 2] = list2[n].Split('+')[1];
-							wSheet.Cells[n + 2, 3] = list2[n].Split('+')[2];
-							wSheet.Cells[n + 2, 4] = list2[n].Split('+')[3];
+							wSheet.Cells[n + 2, 1] = list[n].Split('+')[0];
+							wSheet.Cells[n + 2, 2] = list[n].Split('+')[1];
+							wSheet.Cells[n + 2, 3] = list[n].Split('+')[2];
+							wSheet.Cells[n + 2, 4] = list[n].Split('+')[3];
 						}
-						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[list2.Count + 1, 4]];
+						wRange = wSheet.Range[wSheet.Cells[1, 1], wSheet.Cells[list.Count + 1, 4]];
 						wRange.Select();
 						wRange.HorizontalAlignment = XlHAlign.xlHAlignCenter;
 						wRange.Columns.AutoFit();

@@ -97,15 +97,15 @@ namespace DorneVo
                             oXL.Cells[1, 6] = "พารามิเตอร์";
                             oXL.Cells[1, 7] = "รหัส";
                         }
-                        dynamic dynamic1 = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[1, 2]];
-                        dynamic1.Select();  // Select range
-                        dynamic1.Font.Color = ColorTranslator.ToOle(Color.Red);  // Font
-                        dynamic1.Interior.Color = ColorTranslator.ToOle(Color.Yellow);  // Color
+                        dynamic headerRange = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[1, 2]];
+                        headerRange.Select();  // Select range
+                        headerRange.Font.Color = ColorTranslator.ToOle(Color.Red);  // Font
+                        headerRange.Interior.Color = ColorTranslator.ToOle(Color.Yellow);  // Color
 
-                        dynamic dynamic2 = oSheet.Range[oSheet.Cells[1, 6], oSheet.Cells[1, 7]];
-                        dynamic2.Select();  // Select range
-                        dynamic2.Font.Color = ColorTranslator.ToOle(Color.White);  // Font
-                        dynamic2.Interior.Color = ColorTranslator.ToOle(System.Drawing.Color.FromArgb(91, 155, 213));  // Color
+                        dynamic legendHeaderRange = oSheet.Range[oSheet.Cells[1, 6], oSheet.Cells[1, 7]];
+                        legendHeaderRange.Select();  // Select range
+                        legendHeaderRange.Font.Color = ColorTranslator.ToOle(Color.White);  // Font
+                        legendHeaderRange.Interior.Color = ColorTranslator.ToOle(System.Drawing.Color.FromArgb(91, 155, 213));  // Color
 
                         // Group interface
                         for (int Index = 0; Index < this.dataGridView3.Rows.Count; ++Index)
@@ -162,11 +162,11 @@ namespace DorneVo
                         // The auto-fit and centering range ends one row below the GroupParameter
                         // row count and reaches column G, so it covers both the group table and
                         // the legend.
-                        dynamic dynamic3 = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[Parameter.GroupParameter.GetLength(0) + 1, 7]];
-                        dynamic3.Select();
+                        dynamic tableRange = oSheet.Range[oSheet.Cells[1, 1], oSheet.Cells[Parameter.GroupParameter.GetLength(0) + 1, 7]];
+                        tableRange.Select();
 
-                        dynamic3.Columns.AutoFit();
-                        dynamic3.EntireColumn.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
+                        tableRange.Columns.AutoFit();
+                        tableRange.EntireColumn.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
 
                         oWB.SaveAs(stFilePath, saveFileDialog1.FilterIndex == 1 ? (object)Excel.XlFileFormat.xlExcel8 : Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                             Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing,
@@ -181,7 +181,7 @@ namespace DorneVo
 
                         oWB = null;
                         oSheet = null;
-                        dynamic1 = null;
+                        headerRange = null;
                         oXL = null;
                         GC.Collect();
 
