@@ -388,15 +388,15 @@ namespace DorneVo
 
                                     // Offset of record j inside the reply: each record is 12
                                     // date/time chars plus 8 per channel.
-                                    int Pi = j * (12 + length * 8);
+                                    int recordOffset = j * (12 + length * 8);
                                     //判斷此區間是否為無記錄值(FFFF)
-                                    if (sData.Substring(Pi, 4).Equals("FFFF"))
+                                    if (sData.Substring(recordOffset, 4).Equals("FFFF"))
                                     {
                                         end = true;
                                         break;
                                     }
-                                    header = API.Hex2Date(sData.Substring(Pi, 4) + "00" + sData.Substring(Pi + 4, 2), false);
-                                    header = header + sComma + API.Hex2Time(sData.Substring(Pi + 6, 4) + "00" + sData.Substring(Pi + 10, 2));
+                                    header = API.Hex2Date(sData.Substring(recordOffset, 4) + "00" + sData.Substring(recordOffset + 4, 2), false);
+                                    header = header + sComma + API.Hex2Time(sData.Substring(recordOffset + 6, 4) + "00" + sData.Substring(recordOffset + 10, 2));
                                     Parameter.DataLog_DateTime = header.Split(',')[0] + "," + header.Split(',')[1];
                                     for (int i = 0; i < length; i++)
                                     {
@@ -411,7 +411,7 @@ namespace DorneVo
                                                 {
                                                     if ((i + 2).ToString() == noEnergy.Split(',')[k])
                                                     {
-                                                        header = header + sComma + API.Hex2UInt(sData.Substring(Pi + 12 + i * 8 + 4, 4) + sData.Substring(Pi + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
+                                                        header = header + sComma + API.Hex2UInt(sData.Substring(recordOffset + 12 + i * 8 + 4, 4) + sData.Substring(recordOffset + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
                                                         break;
                                                     }
                                                     //data中Value只有Float
@@ -419,13 +419,13 @@ namespace DorneVo
                                                         t = true;
                                                 }
                                                 if (t)
-                                                    header = header + sComma + API.Hex2Float(sData.Substring(Pi + 12 + i * 8 + 4, 4) + sData.Substring(Pi + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
+                                                    header = header + sComma + API.Hex2Float(sData.Substring(recordOffset + 12 + i * 8 + 4, 4) + sData.Substring(recordOffset + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
                                             }
                                             else
-                                                header = header + sComma + API.Hex2Float(sData.Substring(Pi + 12 + i * 8 + 4, 4) + sData.Substring(Pi + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
+                                                header = header + sComma + API.Hex2Float(sData.Substring(recordOffset + 12 + i * 8 + 4, 4) + sData.Substring(recordOffset + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
                                         }
                                         else
-                                            header = header + sComma + API.Hex2Float(sData.Substring(Pi + 12 + i * 8 + 4, 4) + sData.Substring(Pi + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
+                                            header = header + sComma + API.Hex2Float(sData.Substring(recordOffset + 12 + i * 8 + 4, 4) + sData.Substring(recordOffset + 12 + i * 8, 4)).ToString("0.000").Replace(',', '.');
                                     }
                                     Parameter.sw_DataLog.WriteLine(header);
                                 }

@@ -134,16 +134,16 @@ namespace DorneVo {
                 ushort[] WriteData = new ushort[1];
                 try {
                     //先讀取能量計算模式
-                    ushort[] TmpData = null;
+                    ushort[] energyTypeData = null;
                     // The energy mode is read only for model 3. On any other model, EnergyType
                     // keeps whatever value it already had.
                     if(Parameter.MeterModel == 3) {
                         WriteData[0] = 1;
-                        TmpData = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("056C", 16), WriteData);
+                        energyTypeData = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("056C", 16), WriteData);
                         Thread.Sleep(50);
-                        // One register is requested, so only TmpData[0] is used. Zero means the
+                        // One register is requested, so only energyTypeData[0] is used. Zero means the
                         // energy block holds floats like every other block.
-                        Parameter.EnergyType = TmpData[0];
+                        Parameter.EnergyType = energyTypeData[0];
                     }
                     // Shows the outage-hold status on the status bar before the block reads. Any
                     // exception from this read is caught by the surrounding catch, so the whole

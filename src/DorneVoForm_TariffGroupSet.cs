@@ -119,9 +119,9 @@ namespace DorneVo
                     // 100 characters divided by 4 gives 25 registers. For a given slot, the type
                     // register comes immediately before that slot's two time registers.
                     value = new ushort[text.Length / 4];
-                    for (int i2 = 0; i2 < text.Length; i2 += 4)
+                    for (int i = 0; i < text.Length; i += 4)
                     {
-                        value[i2 / 4] = System.Convert.ToUInt16(text.Substring(i2, 4), 16);
+                        value[i / 4] = System.Convert.ToUInt16(text.Substring(i, 4), 16);
                     }
                     // The write is one request; the meter receives the whole schedule at once
                     // rather than slot by slot.
