@@ -209,8 +209,8 @@ namespace DorneVo
                                 }
                                 Parameter.sw_DataLog.WriteLine(header);
                             }
-                            // recordTotal is records per day times the day count; the loop stops once
-                            // count reaches recordTotal.
+                            // recordTotal is records per day times the day count; the loop stops
+                            // once count reaches recordTotal.
                             Parameter.ProgressBarValue = (count * 100) / recordTotal;
                             // Remaining seconds = average ms per record * records left / 1000,
                             // e.g. 50 ms * 200 left gives 10 s.

@@ -141,8 +141,8 @@ namespace DorneVo {
                         WriteData[0] = 1;
                         energyTypeData = API.nModbus(Parameter.Meter_Station, 3, Convert.ToUInt16("056C", 16), WriteData);
                         Thread.Sleep(50);
-                        // One register is requested, so only energyTypeData[0] is used. Zero means the
-                        // energy block holds floats like every other block.
+                        // One register is requested, so only energyTypeData[0] is used. Zero means
+                        // the energy block holds floats like every other block.
                         Parameter.EnergyType = energyTypeData[0];
                     }
                     // Shows the outage-hold status on the status bar before the block reads. Any
